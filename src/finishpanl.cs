@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class finishpanl : finishparent {
+	public RectTransform rect;
+	public override void sucaction(){
+		base.sucaction();
+		bool span = NewCelue.single.LuckWheelActive();
+		luckyw.SetActive(span);
+		// The panel is 200 taller when the lucky wheel is shown.
+		transform.GetComponent<RectTransform>().sizeDelta = new Vector2(915,span?1580:1380);
+		}
+}
