@@ -2,13 +2,10 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using DG;
 using DG.Tweening;
 using DeadMosquito.AndroidGoodies;
 using UnityEngine.Purchasing;
-using UnityEngine.Purchasing.Security;
 using Language;
-using VersionOne;
 
 public delegate void ActiveSet(params object[] parm);
 public delegate void DelSendMsg();

@@ -4,7 +4,6 @@ using Language;
 using UnityEngine;
 using DG.Tweening;
 using UnityEngine.UI;
-using DataAnalysisService;
 
 /// <summary>
 /// Daily slot-machine reward popup: three reels show the hundreds, tens and units digits of the

@@ -4,7 +4,6 @@ using DG.Tweening;
 using Language;
 using UnityEngine;
 using UnityEngine.UI;
-using DataAnalysisService;
 
 /// <summary>
 /// Special-offer purchase popup. Prices, coin amount and product id come from chelue.

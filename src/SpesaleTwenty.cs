@@ -4,7 +4,6 @@ using DG.Tweening;
 using Language;
 using UnityEngine;
 using UnityEngine.UI;
-using DataAnalysisService;
 
 /// <summary>
 /// Layout variant of the special offer that is used when buyid is 19. It always buys index 18,

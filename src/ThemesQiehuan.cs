@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using DataAnalysisService;
 using DG.Tweening;
 
 /// <summary>

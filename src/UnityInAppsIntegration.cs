@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 //Add UnityPurchasing namespace to access StandardPurchasingModule and its extensions
 using UnityEngine.Purchasing;
-using UnityEngine.Purchasing.Security;
 using System.Collections;
 using System.Collections.Generic;
 using SimpleJSON;

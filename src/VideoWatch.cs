@@ -1,6 +1,5 @@
 using System;
 using Language;
-using DataAnalysisService;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,5 +1,4 @@
 using Language;
-using DataAnalysisService;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;

@@ -4,7 +4,6 @@ using System.Collections;
 using UnityEngine.UI;
 using Language;
 using System.Collections.Generic;
-using Tapjoy;
 using DG.Tweening;
 using UnityEngine.EventSystems;
 

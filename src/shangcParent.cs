@@ -8,7 +8,6 @@ using UnityEngine.Purchasing;
 using System.Collections.Generic;
 using System.Text;
 using System.Security;
-using Security;
 
 /// <summary>
 /// Shop popup showing coin packs and a countdown special offer; closing goes through backAction,
