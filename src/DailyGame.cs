@@ -363,7 +363,7 @@ public class DailyGame : GameScene
 				kbtn.DoinitActor(vector);
 			}
 			kbtn.tvalue = words[i].ToString();
-			kbtn.keyNumSet();
+			kbtn.keyNumSet(false);
 			keylist.Add(kbtn);
 		}
 	}

@@ -43,6 +43,6 @@ public class InterstitialAdListener : AndroidJavaProxy {
         AD.ad.loadflag = false;
         Debug.Log("Interstitial bo fang");
 
-		AD.ad.gam.startSuccesstor ();
+		GameScene.single.startSuccesstor ();
     }
 }

@@ -45,7 +45,7 @@ public class ReadChapter:MonoBehaviour
     /// at 35+46*20=955, pack 75 at 955+25*40=1955. Other languages: pack 17 starts at 5+16*10=165,
     /// and pack 27 at 165+10*20=365.
     /// </summary>
-    public static System.Array packValue(int n)
+    public static int[] packValue(int n)
     {
         int[] cell = new int[2] ;
         if (ShareClass.languageNow == 0)
@@ -107,7 +107,7 @@ public class ReadChapter:MonoBehaviour
         return cell;
     }
 
-    public static System.Array packProgress(int n)
+    public static int[] packProgress(int n)
     {
         int[] cell = new int[2];
         int wordNum = PlayerPrefs.GetInt(ShareClass.FINISHNUM);

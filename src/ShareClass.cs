@@ -7,7 +7,7 @@ using DeadMosquito.AndroidGoodies;
 using UnityEngine.Purchasing;
 using Language;
 
-public delegate void ActiveSet(params object[] parm);
+public delegate void ActiveSet(bool flag);
 public delegate void DelSendMsg();
 public delegate string DelSendStrMsg();
 public class ShareClass{

@@ -13,6 +13,7 @@ public class ValueParent :buttonevent
     public GameObject xingpanl;
     public Image xingying;
     public int Vtype;
+    public static class type { public const int table = 0; } // Vtype of a hidden cell
 
     public ParticleSystem liziobj;
 	protected float vsize;

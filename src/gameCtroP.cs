@@ -183,6 +183,18 @@ public class gameCtroP : GameScene
         week = tran.GetComponent<WeekendQuest>();
     }
 
+    // The level's own set-up, run by GameScene.Start and again by sucClear for the next level.
+    protected override void initGame()
+    {
+        base.initGame();
+        initguanword();
+        keyReady(ShareClass.Theme == ThemeType.normal ? 280 : 260);
+        GameReady();
+        initkeySyNum();
+        if (ShareClass.Theme == ThemeType.normal) Mulhint.single.hintpg.GetComponent<hintScal>().size = Vsize;
+        else themeHint.size = Vsize;
+    }
+
     protected void GameReady()
     {
 		//增加新游戏类型

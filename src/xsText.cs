@@ -13,7 +13,7 @@ public class xsText : xsTextP {
 	public override void gengxingtext(){
 		rect.gameObject.SetActive(true);
 		str = string.Empty;
-		foreach(keyBtn kb in KeyParent.keys){
+		foreach(KeyParent kb in KeyParent.keys){
 			str += kb.tvalue;
 		}
 		text.text = str;

@@ -1,0 +1,153 @@
+// Unity's part: a fresh world with the scene table, frames, and the user's lines
+// (tap Type.method [arg], swipe LETTERS, wait SECONDS, show).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public class Host
+{
+    // Simulated time given to the game after each tap or swipe, so popups and tweens settle.
+    const float SettleSeconds = 1f;
+
+    public Host(string dataPath)
+    {
+        Engine.Reset(dataPath);
+        Scenes.Register();
+    }
+
+    // Loads the boot scene and runs frames until it has handed over to the next scene.
+    public string Boot()
+    {
+        SceneManager.LoadScene("Splash");
+        for (float t = 0; t < 30 && (Engine.ActiveScene == "" || Engine.ActiveScene == "Splash"); t += Engine.FrameStep)
+        {
+            Engine.RunFrame();
+        }
+        Engine.Run(2);
+        return Show();
+    }
+
+    public string Do(string line)
+    {
+        string[] parts = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+        if (parts.Length == 0) return "";
+        string rest = parts.Length > 1 ? parts[1].Trim() : "";
+        try
+        {
+            switch (parts[0])
+            {
+                case "tap": Tap(rest); Engine.Run(SettleSeconds); return "";
+                case "swipe": Swipe(rest); Engine.Run(SettleSeconds); return "";
+                case "wait": Engine.Run(float.Parse(rest, CultureInfo.InvariantCulture)); return "";
+                case "show": return Show();
+                default: return "unknown action: " + parts[0] + "\n";
+            }
+        }
+        catch (HostException e)
+        {
+            return e.Message + "\n";
+        }
+    }
+
+    // A tap on the button wired to a public handler of the active component of that type.
+    void Tap(string what)
+    {
+        string[] words = what.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+        int dot = words[0].LastIndexOf('.');
+        if (dot < 0) throw new HostException("tap takes Type.method [arg]");
+        string typeName = words[0].Substring(0, dot), method = words[0].Substring(dot + 1);
+        Component target = Active().LastOrDefault(c => c.GetType().Name == typeName
+            || c.GetType().BaseType != null && c.GetType().BaseType.Name == typeName);
+        if (target == null) throw new HostException("no active " + typeName + " on screen");
+        MethodInfo m = target.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
+            .FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (words.Length > 1 ? 1 : 0));
+        if (m == null) throw new HostException(typeName + " has no handler " + method);
+        object[] args = words.Length > 1
+            ? new[] { Convert.ChangeType(words[1], m.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) }
+            : new object[0];
+        try
+        {
+            m.Invoke(m.IsStatic ? null : target, args);
+        }
+        catch (TargetInvocationException e)
+        {
+            Engine.Errors.Add(e.InnerException.ToString());
+            Console.Error.WriteLine(e.InnerException);
+        }
+    }
+
+    // A finger pressed on the first letter key, moved over the others, lifted.
+    void Swipe(string letters)
+    {
+        var keys = Active().OfType<KeyParent>().ToList();
+        var path = new List<KeyParent>();
+        foreach (char ch in letters.ToUpperInvariant())
+        {
+            KeyParent key = keys.FirstOrDefault(k => !path.Contains(k)
+                && string.Equals(k.tvalue, ch.ToString(), StringComparison.OrdinalIgnoreCase));
+            if (key == null) throw new HostException("no letter key " + ch + " on the board");
+            path.Add(key);
+        }
+        Input.HostMouse(path[0].transform.position, true);
+        Engine.RunFrame();
+        Engine.Send(path[0].gameObject, "OnMouseDown");
+        foreach (KeyParent key in path.Skip(1))
+        {
+            Input.HostMouse(key.transform.position, true);
+            Engine.RunFrame();
+            Engine.Send(key.gameObject, "OnMouseEnter");
+        }
+        Input.HostMouse(path[path.Count - 1].transform.position, false);
+        Engine.RunFrame();
+    }
+
+    // The scene, the open popups, the coin total and the texts on screen.
+    public string Show()
+    {
+        var sb = new StringBuilder();
+        sb.Append("scene: ").Append(Engine.ActiveScene).Append('\n');
+        var popups = Active().OfType<tanchuang>().Select(p => p.GetType().Name).ToList();
+        sb.Append("popups: ").Append(popups.Count == 0 ? "none" : string.Join(", ", popups)).Append('\n');
+        sb.Append("coins: ").Append(PlayerPrefs.GetInt("Totalcoin")).Append('\n');
+        foreach (Text t in Active().OfType<Text>())
+        {
+            if (!string.IsNullOrWhiteSpace(t.text))
+                sb.Append("text ").Append(Path(t.transform)).Append(": ").Append(t.text.Replace("\n", " ")).Append('\n');
+        }
+        return sb.ToString();
+    }
+
+    static string Path(Transform t)
+    {
+        return t.parent == null ? t.name : Path(t.parent) + "/" + t.name;
+    }
+
+    // Every enabled component on an active object, in hierarchy order.
+    static IEnumerable<Component> Active()
+    {
+        foreach (GameObject root in Engine.Roots.ToList())
+            foreach (Component c in Walk(root.transform))
+                yield return c;
+    }
+
+    static IEnumerable<Component> Walk(Transform t)
+    {
+        if (t == null || !t.gameObject.activeSelf) yield break;
+        foreach (Component c in Engine.Components(t.gameObject))
+            if (!(c is Behaviour b) || b.enabled) yield return c;
+        foreach (Transform child in Engine.Children(t))
+            foreach (Component c in Walk(child))
+                yield return c;
+    }
+
+    class HostException : Exception
+    {
+        public HostException(string message) : base(message) { }
+    }
+}

@@ -1,0 +1,42 @@
+// The scene table Unity's build would hold: each scene's root objects, their scripts and the
+// named children the code finds. Inspector fields nothing names here are filled by the engine.
+using UnityEngine;
+
+public static class Scenes
+{
+    // Unity UI reference resolution of the game's canvas.
+    static readonly Vector2 CanvasSize = new Vector2(1080, 1920);
+
+    public static void Register()
+    {
+        Engine.RegisterScene("Splash", () =>
+        {
+            GameObject splash = Engine.Build("Splash", "{'c':['Splash'],'len':{'obj':2}}");
+            splash.GetComponent<Splash>().bjim.rectTransform.sizeDelta = CanvasSize;
+            Engine.Build("PlaySound", "{'c':['PlaySound'],'len':{'soundtype':4}}");
+            Engine.Build("AD", "{'c':['AD','UnityInAppsIntegration','Myfb','tuisong']}");
+        });
+        Engine.RegisterScene("Start2", () => StartScene("Theme_start"));
+        Engine.RegisterScene("Start", () => StartScene("Theme_start"));
+    }
+
+    // The start screen: Theme_start on "StartControl", the popup cover "Canvas/zhepanl", the leaf
+    // counter, the trees, the coin bar, the special offer and the daily button.
+    static void StartScene(string controller)
+    {
+        Engine.Build("Canvas", @"{'kids':{
+            'zhepanl':{'c':['Image'],'off':true},
+            'suye':{'c':['suye']},
+            'StartControl':{'c':['" + controller + @"'],'kids':{
+                'playbtn':{'c':['Button','Image']},
+                'dailybtnobj':{'kids':{'ying':{}}},
+                'daContro':{'c':['DailyControl'],'off':true},
+                'TTSRM':{'c':['Theme_TreesScrollRectManager'],'len':{'Trees':2},'kids':{'shuiwen':{'c':['CanvasGroup']}}}}},
+            'logo':{'c':['Image','Theme_logoAnim']},
+            'scjinbi':{'c':['scjinbi']},
+            'Special':{'c':['Special']},
+            'Theme_change':{'c':['Theme_change']},
+            'Dailybtn':{'c':['Dailybtn']},
+            'BgmController':{'c':['BgmController']}}}");
+    }
+}

@@ -1,0 +1,63 @@
+// Issue: the game boots from Splash to the start screen.
+using System.IO;
+using Xunit;
+
+public class StartTests
+{
+    [Fact]
+    public void FirstLaunchReachesStart2WithTheServedConfig()
+    {
+        using var server = new Server();
+        using var world = new World();
+        string screen = world.Boot();
+        Assert.Contains("scene: Start2", screen);
+        Assert.Equal(1, world.Int("Themetype"));
+        Assert.True(world.Has("usertype4_0"));
+        Assert.True(world.Has("Totalcoin"));
+        // The served config (video reward 25) is applied and cached; the local one says 20.
+        Assert.Equal(25, world.Get("chelue", "freecoin"));
+        Assert.Contains("\"NoPaycoin\"", File.ReadAllText(Path.Combine(world.DataPath, "space_config")));
+        // Theme_start runs on the start screen.
+        Assert.Equal("Statr2", world.Get("ShareClass", "scen"));
+    }
+
+    [Fact]
+    public void WithoutTheServerTheCachedOrLocalConfigIsUsed()
+    {
+        Server.Stopped();
+        using (var first = new World())
+        {
+            Assert.Contains("scene: Start2", first.Boot());
+            Assert.Equal(20, first.Get("chelue", "freecoin"));
+            Assert.False(File.Exists(Path.Combine(first.DataPath, "space_config")));
+        }
+        string data;
+        using (var server = new Server())
+        using (var served = new World())
+        {
+            served.Boot();
+            data = served.DataPath;
+        }
+        Server.Stopped();
+        using var offline = new World(data);
+        Assert.Contains("scene: Start2", offline.Boot());
+        Assert.Equal(25, offline.Get("chelue", "freecoin"));
+    }
+
+    [Fact]
+    public void ASecondLaunchKeepsTheSavedPrefs()
+    {
+        Server.Stopped();
+        string data;
+        using (var first = new World())
+        {
+            first.Boot();
+            first.Call("UnityEngine.PlayerPrefs", "SetInt", "Totalcoin", 777);
+            data = first.DataPath;
+        }
+        using var second = new World(data);
+        second.Boot();
+        Assert.Equal(777, second.Int("Totalcoin"));
+        Assert.Equal(2, second.Int("launch"));
+    }
+}
