@@ -1,5 +1,5 @@
 // Unity's part: a fresh world with the scene table, frames, and the user's lines
-// (tap Type.method [arg], swipe LETTERS, wait SECONDS, show).
+// (tap Type.method [arg], swipe LETTERS, back, wait SECONDS, show).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -44,6 +44,7 @@ public class Host
             {
                 case "tap": Tap(rest); Engine.Run(SettleSeconds); return "";
                 case "swipe": Swipe(rest); Engine.Run(SettleSeconds); return "";
+                case "back": Input.HostKey(KeyCode.Escape); Engine.Run(SettleSeconds); return "";
                 case "wait": Engine.Run(float.Parse(rest, CultureInfo.InvariantCulture)); return "";
                 case "show": return Show();
                 default: return "unknown action: " + parts[0] + "\n";
@@ -62,8 +63,7 @@ public class Host
         int dot = words[0].LastIndexOf('.');
         if (dot < 0) throw new HostException("tap takes Type.method [arg]");
         string typeName = words[0].Substring(0, dot), method = words[0].Substring(dot + 1);
-        Component target = Active().LastOrDefault(c => c.GetType().Name == typeName
-            || c.GetType().BaseType != null && c.GetType().BaseType.Name == typeName);
+        Component target = Active().LastOrDefault(c => IsA(c.GetType(), typeName));
         if (target == null) throw new HostException("no active " + typeName + " on screen");
         MethodInfo m = target.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
             .FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (words.Length > 1 ? 1 : 0));
@@ -121,6 +121,13 @@ public class Host
                 sb.Append("text ").Append(Path(t.transform)).Append(": ").Append(t.text.Replace("\n", " ")).Append('\n');
         }
         return sb.ToString();
+    }
+
+    static bool IsA(Type type, string name)
+    {
+        for (; type != null; type = type.BaseType)
+            if (type.Name == name) return true;
+        return false;
     }
 
     static string Path(Transform t)

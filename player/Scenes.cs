@@ -2,10 +2,10 @@
 // named children the code finds. Inspector fields nothing names here are filled by the engine.
 using UnityEngine;
 
-public static class Scenes
+public static partial class Scenes
 {
     // Unity UI reference resolution of the game's canvas.
-    static readonly Vector2 CanvasSize = new Vector2(1080, 1920);
+    internal static readonly Vector2 CanvasSize = new Vector2(1080, 1920);
 
     public static void Register()
     {
@@ -18,6 +18,13 @@ public static class Scenes
         });
         Engine.RegisterScene("Start2", () => StartScene("Theme_start"));
         Engine.RegisterScene("Start", () => StartScene("Theme_start"));
+        Engine.RegisterScene("Game2", () => GameScene(true));
+        Engine.RegisterScene("Game", () => GameScene(false));
+        Engine.RegisterScene("Page2", PageScene);
+        Engine.RegisterScene("Guan2", () => GuanScene());
+        Engine.RegisterScene("Guan", () => GuanScene());
+        Engine.RegisterScene("DailySence", () => DailyScene(true));
+        Engine.RegisterScene("OldDailySence", () => DailyScene(false));
     }
 
     // The start screen: Theme_start on "StartControl", the popup cover "Canvas/zhepanl", the leaf

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Coin bar: shows PlayerPrefs "Totalcoin". addcoin credits the coins at once; a coin icon then
-/// flies from the given source to the bar, and coins still in flight are left off the label.
+/// flies from the given source to the bar; with flag false the label waits for it to land.
 /// </summary>
 public class scjinbi : MonoBehaviour {
     public static scjinbi single;
