@@ -1,5 +1,5 @@
 // Unity's part: a fresh world with the scene table, frames, and the user's lines
-// (tap Type.method [arg], swipe LETTERS, back, wait SECONDS, show).
+// (tap Type.method [arg], swipe LETTERS, back, wait SECONDS, pause, show).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -46,6 +46,7 @@ public class Host
                 case "swipe": Swipe(rest); Engine.Run(SettleSeconds); return "";
                 case "back": Input.HostKey(KeyCode.Escape); Engine.Run(SettleSeconds); return "";
                 case "wait": Engine.Run(float.Parse(rest, CultureInfo.InvariantCulture)); return "";
+                case "pause": Engine.ApplicationPause(true); Engine.RunFrame(); Engine.ApplicationPause(false); Engine.Run(SettleSeconds); return "";
                 case "show": return Show();
                 default: return "unknown action: " + parts[0] + "\n";
             }
@@ -63,8 +64,14 @@ public class Host
         int dot = words[0].LastIndexOf('.');
         if (dot < 0) throw new HostException("tap takes Type.method [arg]");
         string typeName = words[0].Substring(0, dot), method = words[0].Substring(dot + 1);
-        Component target = Active().LastOrDefault(c => IsA(c.GetType(), typeName));
+        // Type#N: the N-th of several on screen (hierarchy order, from 1); else the last one.
+        string[] pick = typeName.Split('#');
+        int n = 0;
+        if (pick.Length > 1 && !int.TryParse(pick[1], out n)) throw new HostException("tap takes Type#N.method");
+        var all = Active().Where(c => IsA(c.GetType(), pick[0])).ToList();
+        Component target = pick.Length > 1 ? all.ElementAtOrDefault(n - 1) : all.LastOrDefault();
         if (target == null) throw new HostException("no active " + typeName + " on screen");
+        if (target.GetComponent<Button>() is Button b && !b.interactable) throw new HostException(typeName + " is not interactable");
         MethodInfo m = target.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
             .FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (words.Length > 1 ? 1 : 0));
         if (m == null) throw new HostException(typeName + " has no handler " + method);

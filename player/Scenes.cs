@@ -28,22 +28,34 @@ public static partial class Scenes
     }
 
     // The start screen: Theme_start on "StartControl", the popup cover "Canvas/zhepanl", the leaf
-    // counter, the trees, the coin bar, the special offer and the daily button.
+    // counter, the two trees with their arrows, the daily canvas (hidden), the coin bar, the
+    // special offer and the daily button.
     static void StartScene(string controller)
     {
-        Engine.Build("Canvas", @"{'kids':{
+        GameObject canvas = Engine.Build("Canvas", @"{'kids':{
             'zhepanl':{'c':['Image'],'off':true},
             'suye':{'c':['suye']},
             'StartControl':{'c':['" + controller + @"'],'kids':{
+                'loadingImg':{'off':true},'DailyloadingImg':{'off':true},
                 'playbtn':{'c':['Button','Image']},
-                'dailybtnobj':{'kids':{'ying':{}}},
-                'daContro':{'c':['DailyControl'],'off':true},
-                'TTSRM':{'c':['Theme_TreesScrollRectManager'],'len':{'Trees':2},'kids':{'shuiwen':{'c':['CanvasGroup']}}}}},
+                'dailybtnobj':{'off':true,'kids':{'ying':{'off':true}}},
+                'TreesScrollRect':{'c':['ScrollRect'],'kids':{'TreesRect':{'kids':{
+                    'tree':{'kids':{'su':{'c':['Image']},'sujdText':{'c':['Text']},'sumax':{'off':true}}},
+                    'newTreePanel':{'off':true,'kids':{'newsu':{'c':['Image']},'newsujdText':{'c':['Text']},'newsumax':{'off':true}}}}}}},
+                'leftArrow':{'off':true},'rightArrow':{'off':true},
+                'TTSRM':{'c':['Theme_TreesScrollRectManager'],'kids':{'shuiwen':{'c':['CanvasGroup']}}}}},
+            'daCanvas':{'off':true,'kids':{'Dailyzhepanl':{'c':['Image'],'off':true},'daContro':{'c':['DailyControl'],'off':true}}},
             'logo':{'c':['Image','Theme_logoAnim']},
             'scjinbi':{'c':['scjinbi']},
             'Special':{'c':['Special']},
-            'Theme_change':{'c':['Theme_change']},
+            'Theme_change':{'c':['Theme_change'],'len':{'ims':1,'sprs':3}},
             'Dailybtn':{'c':['Dailybtn']},
             'BgmController':{'c':['BgmController']}}}");
+        // The tree pager works on the controller's trees, scroll content and arrows.
+        Theme_start start = canvas.transform.Find("StartControl").GetComponent<Theme_start>();
+        start.TTSRM.rect = start.TreesRect;
+        start.TTSRM.Trees = new[] { start.tree, start.newTreePanel.transform };
+        start.TTSRM.leftA = start.leftArrow;
+        start.TTSRM.RightA = start.rightArrow;
     }
 }

@@ -44,7 +44,7 @@ public class Adbtn : MonoBehaviour
     // AD raises AdbtnEvent after caching or playing a video.
     void refresh()
     {
-        gameObject.SetActive(PlayerPrefs.GetInt("hsales") == 0 && AD.ad.Hascash());
+        gameObject.SetActive(AD.ad.Hascash());
     }
 
     public void click()

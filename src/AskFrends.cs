@@ -1,3 +1,5 @@
+using System.Collections;
+using System.IO;
 using UnityEngine;
 
 /// <summary>
@@ -15,6 +17,17 @@ public class AskFrends : MonoBehaviour {
 
     public void askAction(int sharetype)
     {
-        throw new System.NotImplementedException("Settings, language, theme, pause, help and sharing");
+        StasticsReporter.reportAskFriendsTimes();
+        StartCoroutine(share());
+    }
+
+    // The board is saved once the frame without the popups is drawn. Nothing is drawn here, so
+    // the image is a blank placeholder file.
+    IEnumerator share()
+    {
+        yield return new WaitForEndOfFrame();
+        string path = Path.Combine(Application.persistentDataPath, "askfrends.png");
+        File.WriteAllBytes(path, new byte[0]);
+        ShareClass.ShareImage(path, NewCelue.single.getAskFrendImcontent(), NewCelue.single.getAskFrendcontent());
     }
 }

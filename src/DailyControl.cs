@@ -30,4 +30,12 @@ public class DailyControl : MonoBehaviour
             kal.yuan.DOScale(1.3f, 0.3f).SetLoops(2, LoopType.Yoyo);
         }
     }
+
+    // The calendar's month arrows: -1 the month before, 1 the month after.
+    public void page(int n)
+    {
+        PlaySound.Psound.playsound(0);
+        DailySave.AddMonth(n);
+        kal.init();
+    }
 }

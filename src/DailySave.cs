@@ -15,6 +15,16 @@ public static class DailySave
         current = Getnow;
     }
 
+    /// <summary>
+    /// Pages the calendar n months on (back when n is negative).
+    /// </summary>
+    public static void AddMonth(int n)
+    {
+        point p = GetCurrent;
+        DateTime d = new DateTime(p.x, p.y, 1).AddMonths(n);
+        current = new point(d.Year, d.Month);
+    }
+
     public static point GetCurrent
     {
         get

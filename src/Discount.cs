@@ -48,6 +48,8 @@ public class Discount : tanchuang
     protected override void callback()
     {
         ShareClass.zhepanlset(false);
+        // Off before the next popup turns the cover on again, so it is not enabled once more.
+        gameObject.SetActive(false);
         if (backevent != null)
         {
             backevent();

@@ -452,4 +452,88 @@ public abstract class GameScene : MonoBehaviour
     public virtual void skiplevel()
     {
     }
+
+    // ---- Helpers of the hint bar (Mulhint) and the shuffle button ----
+
+    /// <summary>
+    /// Single hint: shows the first hidden cell from hintPosition on; false if none is left.
+    /// </summary>
+    public bool hint()
+    {
+        for (int i = hintPosition.x; i < vstr.Length; i++)
+        {
+            for (int j = i == hintPosition.x ? hintPosition.y : 0; j < valuearr[i].Length; j++)
+            {
+                if (valuearr[i][j].Vtype != ValueParent.type.table)
+                {
+                    continue;
+                }
+                hintPosition = new point(i, j);
+                showhint(valuearr[i][j], vstr[i][j].ToString());
+                hintreport(j, i, vstr[i].Length);
+                afterhint();
+                return true;
+            }
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// Letter hint: shows every hidden cell of letter.
+    /// </summary>
+    public void letterhint(string letter)
+    {
+        for (int i = 0; i < vstr.Length; i++)
+        {
+            for (int j = 0; j < valuearr[i].Length; j++)
+            {
+                if (valuearr[i][j].Vtype == ValueParent.type.table && vstr[i][j].ToString() == letter)
+                {
+                    showhint(valuearr[i][j], letter);
+                }
+            }
+        }
+        afterhint();
+    }
+
+    /// <summary>
+    /// Shuffle: the keys arc to new places on the circle.
+    /// </summary>
+    public void shuffle()
+    {
+        PlaySound.Psound.playsound(0);
+        Generalfunction.instance.suiji();
+        for (int i = 0; i < keylist.Count; i++)
+        {
+            keylist[i].rectposition = Generalfunction.instance.position[i];
+        }
+    }
+
+    // The cell shows its letter at half alpha under the hint effect (hintScal, or themeHint with the
+    // letter's sprite), which goes after 0.5 s.
+    void showhint(ValueParent v, string letter)
+    {
+        themeHint.Value = letter;
+        GameObject fx = Instantiate(Mulhint.single.hintpg, v.transform);
+        fx.transform.localPosition = Vector3.zero;
+        fx.SetActive(true);
+        StartCoroutine(hintfxEnd(fx));
+        v.setValue(letter, 1);
+    }
+
+    IEnumerator hintfxEnd(GameObject fx)
+    {
+        yield return new WaitForSeconds(0.5f);
+        Destroy(fx);
+    }
+
+    // After a hint: the frog pays if its cell was shown, the key counts drop, words with no hidden
+    // cell left are found, and the progress is saved.
+    void afterhint()
+    {
+        FrogAndUFO.hint();
+        keySyNum();
+        valueArrf();
+        jiluJINdu();
+    }
 }

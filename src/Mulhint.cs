@@ -77,14 +77,60 @@ public class Mulhint : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Hint button: one hidden letter for GethintPrice coins. Inside its guide the hint is free and
+    /// closes the guide; with too few coins the shop opens.
+    /// </summary>
     public void hintbtn()
     {
-        throw new System.NotImplementedException("Hints and helpers in a level: hint, letter hint, letter frequency, shuffle, skip, discount, frog, word definitions, quests");
+        PlaySound.Psound.playsound(0);
+        bool free = tanchuang.tcName == "hintyd";
+        int price = NewCelue.single.GethintPrice();
+        if (!free && PlayerPrefs.GetInt(ShareClass.TOTALCOIN) < price)
+        {
+            shangcParent.shangcbtn(false);
+            return;
+        }
+        if (!GameScene.single.hint())
+        {
+            return;
+        }
+        pay(free, price);
+        StasticsReporter.ReportHintUse4_7(0);
     }
 
+    /// <summary>
+    /// Letter-hint button: every hidden cell of seletkey for GetLetterHintsCoins(key count) coins,
+    /// once per level; free inside its guide.
+    /// </summary>
     public void mulhintbtn()
     {
-        throw new System.NotImplementedException("Hints and helpers in a level: hint, letter hint, letter frequency, shuffle, skip, discount, frog, word definitions, quests");
+        PlaySound.Psound.playsound(0);
+        bool free = tanchuang.tcName == "hintyd";
+        int price = NewCelue.single.GetLetterHintsCoins(KeyParent.keynum);
+        if (!free && PlayerPrefs.GetInt(ShareClass.TOTALCOIN) < price)
+        {
+            shangcParent.shangcbtn(false);
+            return;
+        }
+        pay(free, price);
+        PlayerPrefs.SetInt(ShareClass.MULHINTLV, ShareClass.guan);
+        StasticsReporter.reportLetterHintsPurchase(KeyParent.keynum, seletkey[0]);
+        StasticsReporter.ReportHintUse4_7(1);
+        GameScene.single.letterhint(seletkey);
+        fhKuang();
+    }
+
+    void pay(bool free, int price)
+    {
+        if (free)
+        {
+            tanchuang.nowPopup.tyback();
+        }
+        else
+        {
+            scjinbi.single.addcoin(-price);
+        }
     }
 
     // The letter with the most hidden cells; a cell shared by two words counts once.

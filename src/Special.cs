@@ -194,7 +194,7 @@ public class Special : MonoBehaviour {
             if (time > 3600) {
                 timeText.text = string.Format ("{0:00}:{1:00}:{2:00}", h, m, s);
             } else {
-                timeText.text = string.Format ("{0:00}:{1:00}", m, s);
+                timeText.text = string.Format ("{0:00}:{1:00}", time / 60, s);
             }
 
             time--;

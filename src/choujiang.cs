@@ -69,12 +69,13 @@ public class choujiang : tanchuang
     }
 
     /// <summary>
-    /// Closes the wheel; AD also calls it when the reward video is dismissed.
+    /// Closes the wheel, after a running spin has stopped; AD also calls it when the reward video
+    /// is dismissed.
     /// </summary>
     public void guan()
     {
         PlaySound.Psound.playsound(0);
-        backAction(transform);
+        backAction(transform, spinbtn.interactable ? 0 : 3);
     }
 
     // Only the wheel closes; the result popup below it stays.

@@ -193,6 +193,8 @@ public class gameCtroP : GameScene
         initkeySyNum();
         if (ShareClass.Theme == ThemeType.normal) Mulhint.single.hintpg.GetComponent<hintScal>().size = Vsize;
         else themeHint.size = Vsize;
+        // The swipe tutorial of the first level.
+        if (ShareClass.guan == 0 && !PlayerPrefs.HasKey("huaciyd")) huaciYd.Open();
     }
 
     protected void GameReady()

@@ -3,7 +3,8 @@ using System.Globalization;
 using UnityEngine;
 
 /// <summary>
-/// Quest bookkeeping. The weekend quest runs on Saturdays and Sundays while quests are on.
+/// Quest bookkeeping. The weekend quest runs on Saturdays and Sundays while quests are on
+/// (ShareClass.isQuest, the 5.2 group of the 5.2/4.3 test, and NewCelue.questActive).
 /// </summary>
 public class taskInformation
 {
@@ -25,7 +26,7 @@ public class taskInformation
     public void ReceiveForLevel()
     {
         DayOfWeek d = DateTime.Now.DayOfWeek;
-        weekflag = NewCelue.single.questActive() && (d == DayOfWeek.Saturday || d == DayOfWeek.Sunday);
+        weekflag = ShareClass.isQuest && NewCelue.single.questActive() && (d == DayOfWeek.Saturday || d == DayOfWeek.Sunday);
     }
 
     /// <summary>
@@ -44,8 +45,21 @@ public class taskInformation
         return CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(DateTime.Now, CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
     }
 
+    /// <summary>
+    /// The count a quest is reported with: the week, the levels finished, the frogs caught. The game
+    /// keeps no count for the other quests.
+    /// </summary>
     public int GetTaskNum(Quest q)
     {
-        throw new NotImplementedException("Hints and helpers in a level: hint, letter hint, letter frequency, shuffle, skip, discount, frog, word definitions, quests");
+        switch (q)
+        {
+            case Quest.Weekend:
+                return getTaskWeek();
+            case Quest.LevelReach:
+                return PlayerPrefs.GetInt(ShareClass.FINISHNUM);
+            case Quest.CatchFrog:
+                return FrogTotal;
+        }
+        throw new ArgumentOutOfRangeException("q", q, "no record is kept for this quest");
     }
 }

@@ -1,6 +1,7 @@
-// Stand-in for the Facebook SDK (Facebook.Unity): init works; log-in signs in one local user with a fixed id; log-out works.
+// Stand-in for the Facebook SDK (Facebook.Unity): init works; log-in signs in one local user with a fixed id, kept on the device like the SDK's token until log-out.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 
 namespace Facebook.Unity
@@ -22,8 +23,9 @@ namespace Facebook.Unity
     {
         const string LocalUserId = "100000000000001";
         class LoginResult : ILoginResult { }
+        static string TokenFile { get { return Path.Combine(Application.persistentDataPath, "facebook_token"); } }
 
-        // A new world (Engine.Reset) is a fresh install: not initialised, nobody logged in.
+        // A new world (Engine.Reset) is a new launch: not initialised; Init restores a log-in kept on the device.
         static FB() { Engine.Resetting += () => { IsInitialized = false; AccessToken.CurrentAccessToken = null; }; }
 
         public static bool IsInitialized { get; private set; }
@@ -32,6 +34,7 @@ namespace Facebook.Unity
         public static void Init(InitDelegate onInitComplete = null, HideUnityDelegate onHideUnity = null)
         {
             IsInitialized = true;
+            if (File.Exists(TokenFile)) AccessToken.CurrentAccessToken = new AccessToken(File.ReadAllText(TokenFile));
             Console.WriteLine("[facebook] init");
             if (onInitComplete != null) onInitComplete();
         }
@@ -41,6 +44,7 @@ namespace Facebook.Unity
         public static void LogInWithReadPermissions(IEnumerable<string> permissions = null, FacebookDelegate<ILoginResult> callback = null)
         {
             AccessToken.CurrentAccessToken = new AccessToken(LocalUserId);
+            File.WriteAllText(TokenFile, LocalUserId);
             Console.WriteLine("[facebook] logged in as " + LocalUserId);
             if (callback != null) callback(new LoginResult());
         }
@@ -48,6 +52,7 @@ namespace Facebook.Unity
         public static void LogOut()
         {
             AccessToken.CurrentAccessToken = null;
+            File.Delete(TokenFile);
             Console.WriteLine("[facebook] logged out");
         }
     }

@@ -9,13 +9,13 @@ public class JSONObject
 {
     public enum Type { NULL, STRING, NUMBER, OBJECT, ARRAY, BOOL }
 
-    public Type type = Type.NULL;
-    public List<JSONObject> list;
-    public List<string> keys;
-    public string str;
-    public double n;
+    Type type = Type.NULL;
+    List<JSONObject> list;
+    List<string> keys;
+    string str;
+    double n;
+    bool b;
     public long i;
-    public bool b;
 
     public bool IsNumber { get { return type == Type.NUMBER; } }
     public bool IsObject { get { return type == Type.OBJECT; } }

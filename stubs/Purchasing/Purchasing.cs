@@ -1,4 +1,4 @@
-// Stand-in for Unity IAP (UnityEngine.Purchasing): initialises at once; every purchase fails (unpaid) unless a test approves it.
+// Stand-in for Unity IAP (UnityEngine.Purchasing): initialises at once (unless GAME_STORE=unavailable); every purchase fails (unpaid) unless a test approves it.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -86,9 +86,15 @@ namespace UnityEngine.Purchasing
 
     public static class UnityPurchasing
     {
-        // Calls back OnInitialized at once with a controller holding the configured products.
+        // Calls back OnInitialized at once with a controller holding the configured products;
+        // with the setting GAME_STORE=unavailable (a device without a store) OnInitializeFailed instead.
         public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
         {
+            if (Environment.GetEnvironmentVariable("GAME_STORE") == "unavailable")
+            {
+                listener.OnInitializeFailed(InitializationFailureReason.PurchasingUnavailable);
+                return;
+            }
             var store = new TestStore.Controller(listener);
             foreach (var d in builder.products)
                 store.products.all.Add(new Product { definition = d, availableToPurchase = true });

@@ -21,7 +21,8 @@ namespace UnityEngine
         public static RuntimePlatform platform { get { return IsAndroid ? RuntimePlatform.Android : RuntimePlatform.LinuxEditor; } }
         public static bool isEditor { get { return !IsAndroid; } }
         public static string version { get { return "1.0"; } }
-        public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
+        // GAME_NETWORK=off: the device has no network.
+        public static NetworkReachability internetReachability { get { return Environment.GetEnvironmentVariable("GAME_NETWORK") == "off" ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork; } }
         public static SystemLanguage systemLanguage { get { return SystemLanguage.English; } }
         public static ThreadPriority backgroundLoadingPriority { get; set; } = ThreadPriority.Normal;
 

@@ -150,6 +150,9 @@ namespace UnityEngine
                 Coroutine.Stop(mb, null);
                 return;
             }
+            // An object already marked for destruction is not woken or enabled again.
+            for (Transform t = go.transform; t != null; t = t.parentT)
+                if (t.go.destroyQueued) return;
             if (!mb.awoken) { mb.awoken = true; Messages.Call(mb, "Awake"); }
             bool on = mb.enabledFlag && go.activeInHierarchy && !mb.IsDestroyed();
             if (on && !mb.isOn) { mb.isOn = true; Messages.Call(mb, "OnEnable"); }

@@ -8,7 +8,7 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 
-public static class GameServer
+public static partial class GameServer
 {
     // Files served here sit beside the program (copied to the output by Server.csproj).
     static readonly string DataDir = AppContext.BaseDirectory;
@@ -19,6 +19,9 @@ public static class GameServer
     {
         ["/WordServer/space_config.json"] = Config,
         ["/WordServer/space_test.json"] = Config,
+        ["/cgi-bin/WordServer/space.py"] = CloudSave,
+        ["/cgi-bin/WordServer/giftcode.py"] = GiftCode,
+        ["/WordServer/space.php"] = PurchaseCheck,
     };
 
     class Reply

@@ -1,0 +1,194 @@
+// Issue: rewarded video and ads. On Android (GAME_PLATFORM) the ad library's stand-in behind
+// AndroidJavaObject loads and shows ads; off Android the code takes its own editor paths.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+public class AdTests
+{
+    // Sets an environment setting for one test and restores it.
+    sealed class Env : IDisposable
+    {
+        readonly string name, old;
+        public Env(string name, string value) { this.name = name; old = Environment.GetEnvironmentVariable(name); Environment.SetEnvironmentVariable(name, value); }
+        public void Dispose() { Environment.SetEnvironmentVariable(name, old); }
+    }
+
+    static List<string> AdCalls(World w) { return (List<string>)w.Get("UnityEngine.AndroidJavaObject", "AdCalls"); }
+
+    static List<string> Events(World w) { return (List<string>)w.Get("GameAnalyticsSDK.GameAnalytics", "Events"); }
+
+    static int Coins(string screen) { return int.Parse(Regex.Match(screen, @"coins: (\d+)").Groups[1].Value); }
+
+    // A first launch, past the swipe guide, with `finished` levels done, then level finished+1 opened.
+    static World Level(int finished, params (string key, int value)[] prefs)
+    {
+        var w = new World();
+        w.Boot();
+        foreach (var p in prefs.Concat(new[] { ("huaciyd", 1), ("finishnum", finished), ("nowL", finished) }))
+            w.Call("UnityEngine.PlayerPrefs", "SetInt", p.Item1, p.Item2);
+        w.Do("tap giftPanl.giftbtn");
+        w.Do("wait 3");
+        w.Do("tap Theme_start.play");
+        w.Do("wait 3");
+        Assert.Contains("Level " + (finished + 1), w.Do("show"));
+        return w;
+    }
+
+    [Fact]
+    public void AVideoFromTheLevelButtonPaysTheVideoCoinsAndStartsTheCooldown()
+    {
+        using var android = new Env("GAME_PLATFORM", "Android");
+        using var server = new Server();
+        using var w = Level(1);
+        w.Do("tap Adbtn.click");
+        string offer = w.Do("show");
+        Assert.Contains("popups: VideoWatch", offer);
+        Assert.Contains("content: Watch a video to get 25 coins!", offer);
+        Assert.Contains("Freet: Get It", offer);
+        int before = Coins(offer);
+        w.Do("tap VideoWatch.watchbtn");
+        string paid = w.Do("show");
+        Assert.Contains("popups: jilijiangli", paid);
+        Assert.Contains("CoinsNum: + 25", paid);
+        Assert.Equal(before + 25, w.Int("Totalcoin"));
+        Assert.Equal(1, w.Int("jilibofangnum"));
+        double minutes = (DateTime.Parse(w.Str("Freetime")) - DateTime.Now).TotalMinutes;
+        Assert.InRange(minutes, 4, 5);
+        Assert.Contains("showReward", AdCalls(w));
+        Assert.Contains("Video_Click:Store Video", Events(w));
+        Assert.Contains("Video_Watch:Store Video", Events(w));
+        w.Do("tap jilijiangli.backbtn");
+        // The button comes back with the next cached video (checked every 60 s); the offer then counts down.
+        Assert.Contains("no active Adbtn", w.Do("tap Adbtn.click"));
+        w.Do("wait 60");
+        w.Do("tap Adbtn.click");
+        Assert.Matches(@"content: Next free video in 0[45]:\d\d", w.Do("show"));
+        Assert.Empty(w.Errors);
+    }
+
+    [Fact]
+    public void TheVideoOfferAfterTheShopStopsAtTheDailyCap()
+    {
+        using var server = new Server();
+        using var w = new World();
+        w.Boot();
+        w.Do("tap giftPanl.giftbtn");
+        w.Do("wait 3");
+        w.Do("tap scjinbi.scbtn");
+        w.Do("tap shangcParent.back");
+        Assert.Contains("popups: VideoWatch", w.Do("show"));
+        w.Do("tap VideoWatch.guan");
+        w.Call("UnityEngine.PlayerPrefs", "SetInt", "jilibofangnum", 12);
+        w.Do("tap scjinbi.scbtn");
+        w.Do("tap shangcParent.back");
+        Assert.Contains("popups: none", w.Do("show"));
+        Assert.Empty(w.Errors);
+    }
+
+    [Fact]
+    public void TheChapterVideoDoublesTheChapterCoinsAndAnEarlyCloseGivesTheVideoReward()
+    {
+        using var android = new Env("GAME_PLATFORM", "Android");
+        using var server = new Server();
+        foreach (bool early in new[] { false, true })
+        {
+            using var closed = new Env("GAME_VIDEO_CLOSED_EARLY", early ? "1" : null);
+            using var w = Level(4);
+            w.Do("swipe BAD");
+            w.Do("swipe DAB");
+            w.Do("wait 8");
+            string result = w.Do("show");
+            int chapter = int.Parse(Regex.Match(result, @"Newcoin/Text: \+(\d+)").Groups[1].Value);
+            int before = Coins(result);
+            w.Do("tap finishparent.watchDoubleBonusVideo");
+            string after = w.Do("show");
+            Assert.Equal(before + (early ? 25 : chapter), Coins(after));
+            Assert.Equal(early ? 1 : 0, w.Int("jilibofangnum"));
+            Assert.Equal(early, after.Contains("jilijiangli"));
+            Assert.Contains("Video_Watch:Chapter Video", Events(w));
+            Assert.Empty(w.Errors);
+        }
+    }
+
+    [Fact]
+    public void AVideoGivesTheWordDefinition()
+    {
+        using var android = new Env("GAME_PLATFORM", "Android");
+        using var server = new Server();
+        using var w = Level(0);
+        // The definition panel of RUN with its last two letters not found (as a tap on its tiles opens it).
+        w.Call("DictionaryBuy", "Open", "RUN", new List<int> { 1, 2 });
+        w.Do("tap DictionaryBuy.video");
+        Assert.Contains("content: Look up the meanings of \"RUN\" for free by watching videos!", w.Do("show"));
+        int coins = w.Int("Totalcoin");
+        w.Do("tap VideoWatchGetJieShi.watchbtn");
+        Assert.Contains("showReward", AdCalls(w));
+        Assert.Contains("AfterVideoWatchGetJieShi", w.Do("show"));
+        w.Do("tap AfterVideoWatchGetJieShi.watchbtn");
+        dynamic panel = w.Get("tanchuang", "nowPopup");
+        Assert.Equal("DictionaryBuy", panel.GetType().Name);
+        Assert.StartsWith("move fast", (string)panel.meanText.text);
+        Assert.Equal(coins, w.Int("Totalcoin"));
+        Assert.Equal(0, w.Int("jilibofangnum"));
+        Assert.Contains("Video_Watch:Store Video", Events(w));
+        // DictionaryBuy.video opens the next popup in the frame that closes the popup layer; the
+        // closed panel is enabled again before its destruction, so the popup-name stack runs short.
+        Assert.All(w.Errors, e => Assert.Contains("tanchuang.set_tcName", e));
+    }
+
+    [Fact]
+    public void InterstitialsFollowTheConfigAndEverySecondResumeAndStopAfterAPurchase()
+    {
+        using var android = new Env("GAME_PLATFORM", "Android");
+        using var server = new Server();
+        using var w = Level(1);
+        Assert.Contains("load BannerAdListener", AdCalls(w));
+        // The config shows one on every second level (the level index even, not 0).
+        w.Do("swipe PAY");
+        w.Do("swipe YAP");
+        w.Do("wait 5");
+        Assert.Contains("popups: theme_finishpanl", w.Do("show"));
+        Assert.DoesNotContain("showInterAd inter 0", AdCalls(w));
+        w.Do("tap finishparent.next");
+        w.Do("wait 3");
+        w.Do("swipe ACT");
+        w.Do("swipe CAT");
+        w.Do("wait 5");
+        Assert.Contains("popups: theme_finishpanl", w.Do("show"));
+        Assert.Single(AdCalls(w), "showInterAd inter 0");
+        for (int i = 0; i < 3; i++) w.Do("pause");
+        Assert.Equal(2, AdCalls(w).Count(c => c == "showInterAd inter 1"));
+        w.Call("UnityEngine.Purchasing.TestStore", "ApproveNext", "com.crossword.bible.cookies.find.english.tie1");
+        w.Do("tap scjinbi.scbtn");
+        w.Do("tap shangcParent.buyAction 0");
+        Assert.NotEqual(0, w.Int("hsales"));
+        Assert.Contains("setVisibility False", AdCalls(w));
+        int shown = AdCalls(w).Count(c => c.StartsWith("showInterAd"));
+        w.Do("pause");
+        w.Do("pause");
+        Assert.Equal(shown, AdCalls(w).Count(c => c.StartsWith("showInterAd")));
+        Assert.Empty(w.Errors);
+    }
+
+    [Fact]
+    public void TheLevelVideoButtonShowsTheIconOfItsTestGroupAndOpensTheOffer()
+    {
+        using var android = new Env("GAME_PLATFORM", "Android");
+        using var server = new Server();
+        foreach (int type in new[] { 0, 1 })
+        {
+            using var w = Level(1, ("is5_5jiliicontestuser", 1), ("is5_5jiliicontesttype", type));
+            object canvas = w.Call("UnityEngine.GameObject", "Find", "Canvas/Adbtn");
+            dynamic button = ((IEnumerable<object>)w.Call("UnityEngine.Engine", "Components", canvas)).First(c => c.GetType().Name == "Diamondbtn");
+            Assert.Equal(type == 1 ? "video AD" : "video", (string)button.AdIconimg.sprite.name);
+            w.Do("tap Adbtn.click");
+            dynamic offer = w.Get("tanchuang", "nowPopup");
+            Assert.Equal("VideoWatch", offer.GetType().Name);
+            Assert.Equal(type == 1, (bool)offer.ADIcon.gameObject.activeSelf);
+            Assert.Empty(w.Errors);
+        }
+    }
+}

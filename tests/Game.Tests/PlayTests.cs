@@ -1,0 +1,277 @@
+// Issue: play a level: swipe words, fill the grid, finish, next level.
+using System;
+using System.Linq;
+using System.Reflection;
+using Xunit;
+
+public class PlayTests
+{
+    // Boots, makes `level` (0-based) the saved and furthest level, then Play opens it in Game2.
+    static World Open(int level, string data = null)
+    {
+        Server.Stopped();
+        var w = new World(data);
+        w.Boot();
+        // The guides of the first levels were seen.
+        foreach (string guide in new[] { "huaciyd", "hintyd", "mulhintLV" }) Set(w, guide, 1);
+        Set(w, "buykeyyd4_6", -1);
+        string lang = w.Int("language") == 1 ? "German" : "";
+        Set(w, lang == "" ? "nowL" : "GermanNowL", level);
+        Set(w, lang + "finishnum", level);
+        w.Do("tap Theme_start.play");
+        w.Do("wait 1");
+        // The player closes the guide or offer that the level start may bring.
+        if (!w.Do("show").Contains("popups: none")) w.Do("back");
+        return w;
+    }
+
+    static void NoErrors(World w)
+    {
+        if (w.Errors.Length > 0) Assert.Fail(string.Join("\n", w.Errors));
+    }
+
+    static void Set(World w, string key, object value)
+    {
+        w.Call("UnityEngine.PlayerPrefs", value is int ? "SetInt" : "SetString", key, value);
+    }
+
+    // A field or property of a game object, public or not, declared on its type or a base type.
+    static object M(object o, string name)
+    {
+        for (Type t = o.GetType(); t != null; t = t.BaseType)
+        {
+            const BindingFlags f = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+            FieldInfo fi = t.GetField(name, f);
+            if (fi != null) return fi.GetValue(o);
+            PropertyInfo p = t.GetProperty(name, f);
+            if (p != null) return p.GetValue(o);
+        }
+        throw new ArgumentException(name);
+    }
+
+    static object Game(World w) { return w.Get("GameScene", "single"); }
+
+    static string[] Words(World w) { return (string[])M(Game(w), "LevelWord"); }
+
+    // The tile states of word n: 0 hidden, 1 shown by a hint, 2 found.
+    static int[] Tiles(World w, int n)
+    {
+        return ((Array)((Array)M(Game(w), "Wordv")).GetValue(n)).Cast<object>().Select(v => (int)M(v, "Vtype")).ToArray();
+    }
+
+    [Fact]
+    public void PlayOpensTheSavedLevelWithItsGridAndKeys()
+    {
+        using var w = Open(13);
+        string screen = w.Do("show");
+        Assert.Contains("scene: Game2", screen);
+        Assert.Contains("title: Level 14", screen);
+        Assert.Equal(new[] { "SIR", "RISE", "SIRE" }, Words(w));
+        var keys = ((System.Collections.IList)M(Game(w), "getkeylist")).Cast<object>().ToList();
+        Assert.Equal("EIRS", string.Concat(keys.Select(k => (string)M(k, "tvalue")).OrderBy(c => c)));
+        // Tiles are hidden, each in its own place inside the grid panel; keys sit on the circle (R 260).
+        var tiles = ((Array)M(Game(w), "Wordv")).Cast<Array>().SelectMany(a => a.Cast<object>()).ToList();
+        Assert.All(tiles, v => Assert.Equal(0, (int)M(v, "Vtype")));
+        Assert.Equal(11, tiles.Select(v => (M(v, "PosX"), M(v, "PosY"))).Distinct().Count());
+        Assert.All(tiles, v => Assert.InRange((float)M(v, "PosX"), 0f, 1000f));
+        Assert.All(keys, k =>
+        {
+            object p = M(M(k, "Rect"), "anchoredPosition");
+            Assert.Equal(260.0, Math.Sqrt(Math.Pow((float)M(p, "x"), 2) + Math.Pow((float)M(p, "y"), 2)), 1);
+        });
+        Assert.Equal(13, w.Int("nowL"));
+        NoErrors(w);
+
+        // Theme 0 plays in "Game": its keys and tiles carry their letters as texts.
+        w.Call("ShareClass", "set_Theme", 0);
+        w.Call("UnityEngine.SceneManagement.SceneManager", "LoadScene", "Game");
+        w.Do("wait 1");
+        w.Do("swipe SIR");
+        screen = w.Do("show");
+        Assert.Contains("scene: Game", screen);
+        Assert.Contains("Keybtn(Clone)/text: E", screen);
+        Assert.Contains("Valuebtn(Clone)/text: S", screen);
+        NoErrors(w);
+    }
+
+    [Fact]
+    public void AFoundWordFillsItsTilesAndIsSaved()
+    {
+        using var w = Open(13);
+        w.Do("swipe SIR");
+        Assert.Equal(new[] { 2, 2, 2 }, Tiles(w, 0));
+        Assert.Equal(new[] { 0, 0, 0, 0 }, Tiles(w, 1));
+        Assert.Equal("SIR;,0000,0000,", w.Str("FinishWord"));
+        NoErrors(w);
+    }
+
+    [Fact]
+    public void EachOtherSwipeGetsItsAnswer()
+    {
+        using var w = Open(13);
+        w.Do("swipe SIR");
+        int combo = (int)w.Get("ShareClass", "PlayCombo");
+        // A found word again: no answer text, nothing changes.
+        w.Do("swipe SIR");
+        Assert.DoesNotContain("tishi/Text", w.Do("show"));
+        Assert.Equal("SIR;,0000,0000,", w.Str("FinishWord"));
+        Assert.Equal(0, (int)w.Get("ShareClass", "PlayCombo"));
+        Assert.Equal(1, combo);
+
+        w.Do("swipe IRE");
+        Assert.Contains("tishi/Text: Bonus Word!", w.Do("show"));
+        Assert.Equal("IRE", w.Str("Ewkey"));
+        Assert.True((int)w.Get("Etextps", "total") > 0);
+        w.Do("wait 1");
+        w.Do("swipe IRE");
+        Assert.Contains("tishi/Text: Duplicate Bonus Word!", w.Do("show"));
+        Assert.Equal("IRE", w.Str("Ewkey"));
+        w.Do("wait 1");
+        w.Do("swipe IS");
+        Assert.Contains("tishi/Text: Wrong Word Length!", w.Do("show"));
+        w.Do("wait 1");
+        // A wrong word of a length the level has: no text; like the wrong length it counts towards the skip offer.
+        w.Do("swipe RIS");
+        Assert.DoesNotContain("tishi/Text", w.Do("show"));
+        Assert.Equal(2, w.Int("skiplevelnum4_4"));
+        Assert.Equal(new[] { 0, 0, 0, 0 }, Tiles(w, 1));
+        NoErrors(w);
+    }
+
+    [Fact]
+    public void TheLastWordShowsTheResultAndNextOpensTheNextLevel()
+    {
+        using var w = Open(13);
+        w.Do("swipe IRE");
+        int bonus = (int)w.Get("Etextps", "total");
+        int coins = w.Int("Totalcoin");
+        foreach (string word in new[] { "SIR", "RISE", "SIRE" }) w.Do("swipe " + word);
+        w.Do("wait 4");
+        string screen = w.Do("show");
+        Assert.Contains("popups: theme_finishpanl", screen);
+        Assert.Contains("suyenumText: +3", screen);
+        Assert.Contains("BonusNumtext: +" + bonus, screen);
+        Assert.Contains("chapterText: Chapter 4/10", screen);
+        Assert.Equal(coins + bonus, w.Int("Totalcoin"));
+        Assert.Equal(14, w.Int("finishnum"));
+        Assert.Equal(14, w.Int("nowL"));
+        Assert.False(w.Has("FinishWord"));
+
+        w.Do("tap finishparent.next");
+        screen = w.Do("show");
+        // The next level opens in place, with the offer its start chain brings.
+        Assert.Contains("popups: RemoveAds", screen);
+        Assert.Contains("title: Level 15", screen);
+        Assert.Equal(new[] { 0, 0, 0 }, Tiles(w, 0));
+        Assert.Equal(14, w.Int("nowL"));
+        NoErrors(w);
+    }
+
+    [Fact]
+    public void TheLastLevelPaysTheChapterGiftAndNextGoesBackToTheStart()
+    {
+        using var w = Open(2914);
+        int coins = w.Int("Totalcoin");
+        int pack = (int)w.Get("ShareClass", "Pack");
+        foreach (string word in Words(w)) w.Do("swipe " + word);
+        w.Do("wait 6");
+        string screen = w.Do("show");
+        Assert.Contains("chapterText: Chapter 40/40", screen);
+        Assert.Contains("Newcoin/Text: +" + (w.Int("Totalcoin") - coins), screen);
+        Assert.True(w.Int("Totalcoin") > coins);
+        Assert.Equal(pack + 1, (int)w.Get("ShareClass", "Pack"));
+        w.Do("tap finishparent.next");
+        Assert.Contains("scene: Start2", w.Do("show"));
+        NoErrors(w);
+    }
+
+    [Fact]
+    public void AHalfDoneLevelComesBackAsItWasLeft()
+    {
+        string data;
+        using (var first = Open(1))
+        {
+            first.Do("swipe PAY");
+            Assert.Equal("PAY;,000,", first.Str("FinishWord"));
+            data = first.DataPath;
+        }
+        // Relaunched, with the Y of YAP shown by a hint meanwhile.
+        using (var w = new World(data))
+        {
+            w.Boot();
+            Set(w, "FinishWord", "PAY;,Y00,");
+            w.Do("tap Theme_start.play");
+            w.Do("wait 1");
+            Assert.Contains("title: Level 2", w.Do("show"));
+            Assert.Equal(new[] { 2, 2, 2 }, Tiles(w, 0));
+            Assert.Equal(new[] { 1, 0, 0 }, Tiles(w, 1));
+            w.Do("swipe YAP");
+            w.Do("wait 3");
+            Assert.Contains("popups: theme_finishpanl", w.Do("show"));
+            NoErrors(w);
+        }
+    }
+
+    [Fact]
+    public void TheSpecialWordPaysItsStarsAndIsRecorded()
+    {
+        using var w = Open(9);
+        int n = Array.IndexOf(Words(w), "APT");
+        var stars = ((Array)((Array)M(Game(w), "Wordv")).GetValue(n)).Cast<object>().Select(v => (bool)M(M(v, "xingpanl"), "activeSelf")).ToList();
+        Assert.Equal(new[] { true, true, false }, stars);
+        int coins = w.Int("Totalcoin");
+        w.Do("swipe APT");
+        Assert.Equal(coins + 2, w.Int("Totalcoin"));
+        Assert.Equal(9, w.Int("spelevel"));
+        NoErrors(w);
+    }
+
+    [Fact]
+    public void TheFirstLevelOpensTheSwipeTutorial()
+    {
+        Server.Stopped();
+        using var w = new World();
+        w.Boot();
+        w.Do("tap Theme_start.play");
+        w.Do("wait 1");
+        string screen = w.Do("show");
+        // On top of any guide the level start brought (the quest guide on a weekend).
+        Assert.Equal("huaciYd", w.Get("tanchuang", "nowPopup").GetType().Name);
+        Assert.Contains("Theme_huaciYd(Clone)/t: Swipe from R to U to make RUN.", screen);
+        Assert.Equal(1, w.Int("huaciyd"));
+        // Under the tutorial only its two keys take the finger.
+        w.Do("swipe RUN");
+        Assert.Equal(new[] { 0, 0, 0 }, Tiles(w, 0));
+        w.Do("back");
+        Assert.Contains("popups: none", w.Do("show"));
+        w.Do("swipe RUN");
+        Assert.Equal(new[] { 2, 2, 2 }, Tiles(w, 0));
+        NoErrors(w);
+    }
+
+    [Fact]
+    public void OutsideEnglishBonusWordsFillTheStageRewardCollectedFromThePanel()
+    {
+        Server.Stopped();
+        string data;
+        using (var first = new World())
+        {
+            first.Boot();
+            Set(first, "language", 1);
+            Set(first, "GermanBounsCollectedNum", 4);
+            data = first.DataPath;
+        }
+        using var w = Open(13, data);
+        w.Do("swipe TAG");
+        Assert.Equal(5, w.Int("GermanBounsCollectedNum"));
+        int coins = w.Int("Totalcoin");
+        // The bonus button opens the panel, which offers the stage reward.
+        M(Game(w), "ep").GetType().GetMethod("dianji").Invoke(M(Game(w), "ep"), new object[] { true });
+        w.Do("wait 1");
+        Assert.Contains("collectBounsBtn/cointextButton: 10", w.Do("show"));
+        w.Do("tap Epanl.CollectBounsReward");
+        Assert.Equal(coins + 10, w.Int("Totalcoin"));
+        Assert.Equal(1, w.Int("GermanBounsRewardStage"));
+        NoErrors(w);
+    }
+}

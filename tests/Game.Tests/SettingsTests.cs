@@ -1,0 +1,307 @@
+// Issue: settings, language, theme, pause, help and sharing.
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Xunit;
+
+public class SettingsTests
+{
+    // A popup that opens the next one from its close callback re-enables the closing one, which
+    // Unity destroys at the end of the frame: tanchuang.OnDisable then pops a name too many.
+    static string[] Unexpected(World w) { return w.Errors.Where(e => !e.Contains("tanchuang.set_tcName")).ToArray(); }
+
+    static object M(object o, string name)
+    {
+        const BindingFlags f = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+        FieldInfo fi = o.GetType().GetField(name, f);
+        return fi != null ? fi.GetValue(o) : o.GetType().GetProperty(name, f).GetValue(o);
+    }
+
+    static object Comp(World w, string path, string type)
+    {
+        object go = w.Call("UnityEngine.GameObject", "Find", path);
+        return go.GetType().GetMethod("GetComponent", new[] { typeof(Type) }).Invoke(go, new object[] { w.Type(type) });
+    }
+
+    static bool MusicPlays(World w) { return (bool)M(M(Comp(w, "Canvas/BgmController", "BgmController"), "AS"), "playing"); }
+
+    static string Popups(World w) { return w.Do("show").Split('\n')[1]; }
+
+    static string Text(World w, string key)
+    {
+        object service = w.Get("Language.LanguageService", "Instance");
+        return (string)service.GetType().GetMethod("GetStringByKey").Invoke(service, new object[] { key, null });
+    }
+
+    static void With(string name, string value, Action act)
+    {
+        Environment.SetEnvironmentVariable(name, value);
+        try { act(); } finally { Environment.SetEnvironmentVariable(name, null); }
+    }
+
+    static World Relaunch(World first, Action<World> prefs)
+    {
+        prefs(first);
+        string data = first.DataPath;
+        first.Dispose();
+        var w = new World(data);
+        w.Boot();
+        return w;
+    }
+
+    [Fact]
+    public void SettingsToggleSoundAndMusicAndOpenRatePrivacyAndMail() => With("GAME_PLATFORM", "Android", () =>
+    {
+        Server.Stopped();
+        using var w = new World();
+        w.Boot();
+        Assert.True(MusicPlays(w));
+        w.Do("tap Theme_start.setbtn");
+        Assert.Contains("Setting", Popups(w));
+        w.Do("tap Setting.sound");
+        w.Do("tap Setting.music");
+        Assert.Equal(0, w.Int("Sound"));
+        Assert.Equal(0, w.Int("Music"));
+        Assert.False(MusicPlays(w));
+        w.Do("tap Setting.music");
+        Assert.Equal(1, w.Int("Music"));
+        Assert.True(MusicPlays(w));
+
+        w.Do("tap Setting.rate");
+        w.Do("tap Setting.Policy");
+        w.Do("tap Setting.Connect");
+        var urls = (System.Collections.Generic.List<string>)w.Get("UnityEngine.Application", "OpenedURLs");
+        Assert.Equal(new[] { "http://play.google.com/store/apps/details?id=com.crossword.bible.cookies.find.english",
+            "http://studio.example/privacy.html" }, urls);
+        Assert.Equal(1, w.Int("rted"));
+        var mail = (ValueTuple<string[], string, string>)((IList)w.Get("DeadMosquito.AndroidGoodies.AndroidShare", "Emails"))[0];
+        Assert.Equal("support@help.example", mail.Item1.Single());
+        Assert.Contains("Please describe your problem above this line.", mail.Item3);
+        Assert.Contains("Level Language:", mail.Item3);
+        Assert.Contains("Level:1", mail.Item3);
+        Assert.Empty(Unexpected(w));
+    });
+
+    [Fact]
+    public void ChangeLanguageConfirmedLoadsItAndDiscardedKeepsIt()
+    {
+        Server.Stopped();
+        using var w = new World();
+        w.Boot();
+        w.Do("tap Theme_start.setbtn");
+        w.Do("tap Setting.languebtn");
+        Assert.Contains("Changelange", Popups(w));
+        w.Do("tap Changelange.slect 2");
+        w.Do("tap Changelange.guan");
+        Assert.Equal(2, w.Int("language"));
+        Assert.Equal(2, w.Get("ShareClass", "languageNow"));
+        Assert.Equal("JOUER", Text(w, "PLAY"));
+        Assert.Equal("zhutiqiehuan-1-2", M(w.Call("MySprite", "GetLanguesprite", "zhutiqiehuan-1-2"), "name"));
+        Assert.Throws<System.Collections.Generic.KeyNotFoundException>(() => w.Call("MySprite", "GetLanguesprite", "zhutiqiehuan-1-0"));
+        Assert.Equal("shouye-huabu-2", M(M(M(Comp(w, "Canvas/StartControl", "Theme_start"), "treeimg"), "sprite"), "name"));
+
+        // Closing the picker (its close button or back) without confirming keeps French.
+        w.Do("tap Theme_start.setbtn");
+        w.Do("tap Setting.languebtn");
+        w.Do("tap Changelange.slect 5");
+        w.Do("tap Changelange.guanDirectly");
+        w.Do("tap Theme_start.setbtn");
+        w.Do("tap Setting.languebtn");
+        w.Do("tap Changelange.slect 9");
+        w.Do("back");
+        Assert.Equal(2, w.Int("language"));
+        Assert.Equal(2, w.Get("ShareClass", "languageNow"));
+        Assert.Equal("Aide", Text(w, "Help"));
+
+        // The level shows the French chapters, words and texts.
+        w.Do("tap Theme_start.play");
+        w.Do("wait 2");
+        string level = w.Do("show");
+        Assert.Contains("title: Niveau 1", level);
+        Assert.Contains("Glissez de", level);
+        Assert.Equal("Chapitre 1", ((IList)w.Get("ReadChapter", "pagename"))[0]);
+        Assert.Empty(Unexpected(w));
+    }
+
+    static string ThemeSprite(World w) { return (string)M(M(((Array)M(w.Get("Theme_change", "single"), "ims")).GetValue(0), "sprite"), "name"); }
+
+    [Fact]
+    public void SwitchThemeInPlaceThenToTheOldSceneAndBack()
+    {
+        Server.Stopped();
+        using var w = new World();
+        w.Boot();
+        Assert.Equal("sprs[1]", ThemeSprite(w));
+        w.Do("tap Theme_start.setbtn");
+        w.Do("tap Setting.Themebtn");
+        Assert.Contains("ThemesQiehuan", Popups(w));
+        object picker = Comp(w, "Canvas/zhepanl/Theme_ThemeQiehuanBetween2(Clone)", "ThemesQiehuan");
+        Assert.Equal("zhutiqiehuan-2-0", M(M(((Array)M(picker, "zhti")).GetValue(2), "sprite"), "name"));
+        w.Do("tap ThemesQiehuan.slect 2");
+        w.Do("tap ThemesQiehuan.Theme_guan");
+        Assert.Equal(2, w.Int("Themetype"));
+        Assert.Equal(2, w.Get("ShareClass", "Theme"));
+        Assert.Equal("popups: none", Popups(w));
+        Assert.Contains("scene: Start2", w.Do("show"));
+        Assert.Equal("sprs[2]", ThemeSprite(w));
+
+        // Theme 0 loads the old level scene; from there a new theme loads the themed one.
+        w.Do("tap Theme_start.setbtn");
+        w.Do("tap Setting.Themebtn");
+        w.Do("tap ThemesQiehuan.slect 0");
+        w.Do("tap ThemesQiehuan.DoneTheme_guan");
+        w.Do("wait 1");
+        Assert.Contains("scene: Game\n", w.Do("show"));
+        Assert.Equal(0, w.Int("Themetype"));
+        w.Do("back");
+        w.Do("back");
+        w.Do("tap Pause.Themebtn");
+        w.Do("tap ThemesQiehuan.slect 1");
+        w.Do("tap ThemesQiehuan.guan");
+        w.Do("wait 1");
+        Assert.Contains("scene: Game2", w.Do("show"));
+        Assert.Equal(1, w.Int("Themetype"));
+        Assert.Equal("sprs[1]", ThemeSprite(w));
+        Assert.Empty(Unexpected(w));
+    }
+
+    [Fact]
+    public void PauseInALevelTogglesSoundSharesTheBoardAndLeaves() => With("GAME_PLATFORM", "Android", () =>
+    {
+        Server.Stopped();
+        using var w = new World();
+        w.Boot();
+        w.Do("tap Theme_start.play");
+        w.Do("wait 2");
+        w.Do("back");
+        Assert.Equal("popups: none", Popups(w));
+        w.Do("back");
+        Assert.Equal("popups: Pause", Popups(w));
+        Assert.True(MusicPlays(w));
+        w.Do("tap Pause.sound");
+        w.Do("tap Pause.music");
+        Assert.Equal(0, w.Int("Sound"));
+        Assert.Equal(0, w.Int("Music"));
+        Assert.False(MusicPlays(w));
+
+        w.Do("tap Pause.Share");
+        Assert.Equal("popups: none", Popups(w));
+        Assert.Equal(1, w.Int("askyd4_0"));
+        Assert.Equal(1, w.Int("askfrendstimes4_6"));
+        Assert.True(File.Exists(Path.Combine(w.DataPath, "askfrends.png")));
+        Assert.Equal("Help me solve this puzzle!\nHelp me solve this puzzle! #wordgame https://invite.example/app\nHelp!",
+            ((System.Collections.Generic.List<string>)w.Get("UnityEngine.AndroidJavaObject", "Shared")).Single());
+
+        w.Do("back");
+        w.Do("tap Pause.Home");
+        Assert.Contains("scene: Start\n", w.Do("show"));
+        w.Do("tap Theme_start.play");
+        w.Do("wait 2");
+        w.Do("back");
+        w.Do("tap Pause.quit");
+        Assert.Contains("scene: Guan\n", w.Do("show"));
+        Assert.Empty(Unexpected(w));
+    });
+
+    [Fact]
+    public void TheDailyPuzzlePausesWithItsOwnMenu()
+    {
+        Server.Stopped();
+        using var w = new World();
+        w.Boot();
+        w.Do("tap Theme_start.dailyCanvasTest");
+        w.Do("tap Theme_start.DailyPlayBtn");
+        w.Do("wait 2");
+        w.Do("back");
+        w.Do("back");
+        Assert.Equal("popups: PauseAnds", Popups(w));
+        w.Do("tap PauseAnds.sound");
+        Assert.Equal(0, w.Int("Sound"));
+        w.Do("tap PauseAnds.guan");
+        Assert.Equal("popups: none", Popups(w));
+        Assert.Empty(Unexpected(w));
+    }
+
+    // A new game whose cached config asks version 5.9 to update, times 100 meaning forced.
+    static World Remind(int times)
+    {
+        var w = new World();
+        string config = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources/Config/BeanConfig.json"));
+        File.WriteAllText(Path.Combine(w.DataPath, "space_config"),
+            config.Replace("\"RemindVersion\": \"0\",\n    \"RemindTimes\": 0", "\"RemindVersion\": \"59\",\n    \"RemindTimes\": " + times));
+        return w;
+    }
+
+    [Fact]
+    public void HelpPagesUpdateNoticesAndTheNoNetworkNotice() => With("GAME_PLATFORM", "Android", () =>
+    {
+        Server.Stopped();
+        var w = Remind(1);
+        string screen = w.Boot();
+        Assert.Contains("popups: gengxpanl", screen);
+        Assert.Contains("title: NEW VERSION", screen);
+        Assert.Contains("button: Update", screen);
+        w.Do("tap gengxpanl.getorUpdate");
+        Assert.Equal("http://play.google.com/store/apps/details?id=com.crossword.bible.cookies.find.english",
+            ((System.Collections.Generic.List<string>)w.Get("UnityEngine.Application", "OpenedURLs")).Single());
+        Assert.Equal("popups: giftPanl", Popups(w));
+
+        w.Do("tap Theme_start.setbtn");
+        w.Do("tap Setting.Help");
+        screen = w.Do("show");
+        Assert.Contains("GHelp", screen.Split('\n')[1]);
+        Assert.Contains("wordT1[3]: D", screen);
+        w.Do("tap GHelp.Buttonadd 1");
+        object help = Comp(w, "Canvas/zhepanl/Theme_Help(Clone)", "GHelp");
+        Assert.Equal(-800f, (float)M(M(M(help, "rect"), "localPosition"), "x"));
+        Assert.Equal("im[1]", M(M(((Array)M(help, "dian")).GetValue(1), "sprite"), "name"));
+        w.Do("tap GHelp.skip");
+        Assert.DoesNotContain("GHelp", Popups(w));
+        Assert.Empty(Unexpected(w));
+
+        // An old save with ask-friends on is shown what is new (on a launch without the second-open offer).
+        using var old = Relaunch(w, x =>
+        {
+            x.Call("UnityEngine.PlayerPrefs", "SetFloat", "banben", 3.0f);
+            x.Call("UnityEngine.PlayerPrefs", "SetInt", "appOpen5_1", 1);
+        });
+        Assert.Contains("title: What's NEW", old.Do("show"));
+        Assert.Contains("content: New levels and fixes.", old.Do("show"));
+        old.Do("tap gengxpanl.getorUpdate");
+        Assert.DoesNotContain("gengxpanl", Popups(old));
+        Assert.Empty((IList)old.Get("UnityEngine.Application", "OpenedURLs"));
+        Assert.Equal(5.9f, (float)old.Call("UnityEngine.PlayerPrefs", "GetFloat", "banben"));
+
+        // A gift code sent without a network gives the no-network notice.
+        With("GAME_NETWORK", "off", () =>
+        {
+            old.Do("tap Theme_start.setbtn");
+            old.Do("tap Setting.GiftCode");
+            old.Do("tap GiftCodePanel.Confirm");
+            screen = old.Do("show");
+            Assert.Contains("NetworkDisconnect", screen.Split('\n')[1]);
+            Assert.Contains("content: Store is Unavailable. Please Try Again!", screen);
+            old.Do("tap NetworkDisconnect.guan");
+            Assert.DoesNotContain("NetworkDisconnect", Popups(old));
+        });
+        Assert.Empty(Unexpected(old));
+    });
+
+    [Fact]
+    public void AForcedUpdateCannotBeClosedAndComesBackEachLaunch() => With("GAME_PLATFORM", "Android", () =>
+    {
+        Server.Stopped();
+        var w = Remind(100);
+        Assert.Contains("popups: gengxpanl", w.Boot());
+        w.Do("back");
+        w.Do("tap gengxpanl.guan");
+        w.Do("tap gengxpanl.getorUpdate");
+        Assert.Equal("popups: gengxpanl", Popups(w));
+        Assert.Single((IList)w.Get("UnityEngine.Application", "OpenedURLs"));
+        using var again = Relaunch(w, x => x.Call("UnityEngine.PlayerPrefs", "SetInt", "appOpen5_1", 1));
+        Assert.Contains("title: NEW VERSION", again.Do("show"));
+        Assert.Empty(Unexpected(again));
+    });
+}

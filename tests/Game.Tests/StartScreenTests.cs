@@ -1,0 +1,276 @@
+// Issue: start screen, pack pages and level map.
+using System;
+using System.Collections;
+using System.Linq;
+using System.Reflection;
+using Xunit;
+
+public class StartScreenTests
+{
+    // A second launch with these prefs (key, value pairs) saved by the first.
+    static World Boot(params object[] prefs)
+    {
+        Server.Stopped();
+        var first = new World();
+        first.Boot();
+        for (int i = 0; i < prefs.Length; i += 2) Set(first, (string)prefs[i], prefs[i + 1]);
+        first.Dispose();
+        var w = new World(first.DataPath);
+        w.Boot();
+        return w;
+    }
+
+    static void Set(World w, string key, object value)
+    {
+        w.Call("UnityEngine.PlayerPrefs", value is int ? "SetInt" : "SetString", key, value);
+    }
+
+    static object M(object o, string name)
+    {
+        const BindingFlags f = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+        FieldInfo fi = o.GetType().GetField(name, f);
+        return fi != null ? fi.GetValue(o) : o.GetType().GetProperty(name, f).GetValue(o);
+    }
+
+    static void SetM(object o, string name, object value) { o.GetType().GetField(name).SetValue(o, value); }
+
+    static void Load(World w, string scene)
+    {
+        w.Call("UnityEngine.SceneManagement.SceneManager", "LoadScene", scene);
+        w.Do("wait 1");
+    }
+
+    static string Popups(World w) { return w.Do("show").Split('\n')[1]; }
+
+    static bool Active(object component) { return (bool)M(M(component, "gameObject"), "activeSelf"); }
+
+    // The components of that type on screen, in screen order.
+    static object[] OnScreen(World w, string type)
+    {
+        var roots = (IEnumerable)w.Get("UnityEngine.Engine", "Roots");
+        Type t = w.Type(type);
+        var found = new System.Collections.Generic.List<object>();
+        void Walk(object tr)
+        {
+            object go = M(tr, "gameObject");
+            if (!(bool)M(go, "activeSelf")) return;
+            foreach (object c in (IEnumerable)w.Call("UnityEngine.Engine", "Components", go))
+                if (t.IsInstanceOfType(c)) found.Add(c);
+            foreach (object child in (IEnumerable)w.Call("UnityEngine.Engine", "Children", tr)) Walk(child);
+        }
+        foreach (object root in roots.Cast<object>().ToList()) Walk(M(root, "transform"));
+        return found.ToArray();
+    }
+
+    [Fact]
+    public void StartPopupsChainInOrderOnAFirstLaunchAndALaterDay()
+    {
+        Server.Stopped();
+        using var w = new World();
+        // First launch: no discount, no update notice: the chain ends at the first gift.
+        string screen = w.Boot();
+        Assert.Contains("popups: giftPanl", screen);
+        Assert.Contains("content: Welcome! Here are some coins to start.", screen);
+        Assert.Contains("cointext: 0", screen);
+        w.Do("back");
+        screen = w.Do("show");
+        Assert.Contains("popups: none", screen);
+        Assert.Contains("cointext: 100", screen);
+        Assert.Equal(DateTime.Now.AddDays(7).ToShortDateString(), w.Str("giftday"));
+
+        // A later day: the gift is due, the hint discount runs, an update is to be reminded.
+        Set(w, "giftday", DateTime.Now.ToShortDateString());
+        Set(w, "discounttype4_6", 1);
+        object config = M(w.Get("NewCelue", "single"), "config");
+        SetM(M(config, "Strategies"), "Test_India_HintDiscount_V4_6", 20991231);
+        object remind = ((IList)M(M(config, "Update"), "Type"))[0];
+        SetM(remind, "RemindVersion", "59");
+        SetM(remind, "RemindTimes", 1);
+        Load(w, "Start2");
+        Assert.Equal("popups: Discount", Popups(w));
+        Assert.Equal(DateTime.Now.ToShortDateString(), w.Str("discounthinttime4_4"));
+        w.Do("tap Discount.guan");
+        Assert.Equal("popups: gengxpanl", Popups(w));
+        w.Do("tap gengxpanl.guan");
+        screen = w.Do("show");
+        Assert.Contains("popups: giftPanl", screen);
+        Assert.Contains("content: Here is a gift for you!", screen);
+        w.Do("tap giftPanl.ThemeGiftBtn");
+        w.Do("wait 2");
+        screen = w.Do("show");
+        Assert.Contains("popups: none", screen);
+        Assert.Contains("cointext: 300", screen);
+
+        // Next visit: discount shown today, nothing else due, the weekend quest runs: its guide.
+        SetM(w.Get("taskInformation", "instance"), "weekflag", true);
+        Load(w, "Start2");
+        Assert.Equal("popups: WeekendYd", Popups(w));
+        Assert.Equal(1, w.Int("weekquestyd4_9"));
+        w.Do("back");
+        Load(w, "Start2");
+        Assert.Equal("popups: none", Popups(w));
+        Assert.True(w.Errors.Length == 0, string.Join("\n", w.Errors));
+    }
+
+    [Fact]
+    public void PlayGoesToTheSavedLevelOrOnceAllIsDoneToThePackPage()
+    {
+        using (var w = Boot("finishnum", 6, "nowL", 6))
+        {
+            // The second start of the day opens the special offer first.
+            Assert.Equal("popups: LevelSpecial", Popups(w));
+            w.Do("back");
+            w.Do("tap Theme_start.play");
+            w.Do("wait 1");
+            Assert.Contains("title: Level 7", w.Do("show"));
+            Assert.Equal(6, w.Get("ShareClass", "guan"));
+        }
+        using (var w = Boot("finishnum", 2915, "nowL", 2915, "maxtreeyd", 1, "country5_2vs4_3ga", 52))
+        {
+            // Past level 32 the daily challenge opens (A/B group 5.2): its intro comes first.
+            Assert.Equal("popups: DailyOpen", Popups(w));
+            w.Do("back");
+            w.Do("tap Theme_start.play");
+            Assert.Contains("scene: Page2", w.Do("show"));
+            // Pack 3 (levels 10-19), then back: Guan2 -> Page2 -> Start2.
+            w.Do("tap theme_pL#3.selectPage");
+            string map = w.Do("show");
+            Assert.Contains("scene: Guan2", map);
+            Assert.Contains("GuanControl/title: Root", map);
+            Assert.Contains("levelT: LEVEL 11", map);
+            Assert.Contains("levelT: LEVEL 20", map);
+            w.Do("tap theme_Guan.back");
+            Assert.Contains("scene: Page2", w.Do("show"));
+            w.Do("back");
+            Assert.Contains("scene: Start2", w.Do("show"));
+            // Back on the start screen, the notice that every level is done (once per run).
+            Assert.Equal("popups: finishtishi", Popups(w));
+            w.Do("back");
+            // Pack -> level -> Game2 on that level.
+            w.Do("tap Theme_start.play");
+            w.Do("tap theme_pL#3.selectPage");
+            w.Do("tap theme_gL#4.ToGame");
+            w.Do("wait 1");
+            string game = w.Do("show");
+            Assert.Contains("scene: Game2", game);
+            Assert.Contains("title: Level 14", game);
+            Assert.Equal(13, w.Get("ShareClass", "guan"));
+            Assert.Empty(w.Errors);
+        }
+    }
+
+    [Fact]
+    public void PacksAndLevelsShowFinishedCurrentAndLocked()
+    {
+        // Mid-game the way to the pack page is the pause menu's quit (to the map) and back.
+        using var w = Boot("finishnum", 12, "nowL", 12);
+        w.Do("back"); // the second start's special offer
+        w.Do("tap Theme_start.play");
+        w.Do("wait 1");
+        Assert.Equal("popups: none", Popups(w));
+        w.Do("back");
+        w.Do("tap Pause.quit");
+        Assert.Contains("scene: Guan", w.Do("show"));
+        w.Do("tap theme_Guan.back");
+        object[] packs = OnScreen(w, "theme_pL");
+        Assert.Equal((int)w.Get("ShareClass", "Packnum"), packs.Length);
+        Assert.True(Active(M(packs[1], "finishim")));
+        Assert.False(Active(M(packs[2], "finishim")));
+        Assert.Equal("2/10", M(M(packs[2], "Tf"), "text"));
+        Assert.False(Active(M(packs[3], "Tf")));
+        Assert.Equal("theme_pL#4 is not interactable\n", w.Do("tap theme_pL#4.selectPage"));
+        w.Do("tap theme_pL#3.selectPage");
+        object[] levels = OnScreen(w, "theme_gL");
+        Assert.Equal(10, levels.Length);
+        Assert.True(Active(M(levels[1], "PassedIm")));
+        Assert.False(Active(M(levels[2], "PassedIm")));
+        object tr = M(levels[2], "transform");
+        Assert.NotNull(tr.GetType().GetMethod("Find").Invoke(tr, new object[] { "saoguang" }));
+        Assert.Equal("theme_gL#4 is not interactable\n", w.Do("tap theme_gL#4.ToGame"));
+        w.Do("tap theme_gL#2.ToGame");
+        Assert.Equal(11, w.Get("ShareClass", "guan"));
+        Assert.Contains("scene: Game2", w.Do("show"));
+        Assert.Empty(w.Errors);
+    }
+
+    [Fact]
+    public void EscapeClosesTheTopPopupElseAsksToQuit()
+    {
+        using var w = Boot();
+        Assert.Equal("popups: LevelSpecial", Popups(w));
+        w.Do("back");
+        Assert.Equal("popups: none", Popups(w));
+        w.Do("tap Theme_start.setbtn");
+        Assert.Equal("popups: Setting", Popups(w));
+        w.Do("back");
+        Assert.Equal("popups: none", Popups(w));
+        w.Do("back");
+        Assert.Equal("popups: quitPanl", Popups(w));
+        w.Do("back");
+        Assert.Equal("popups: none", Popups(w));
+        Assert.False((bool)w.Get("UnityEngine.Application", "QuitRequested"));
+        w.Do("back");
+        w.Do("tap quitPanl.quit");
+        Assert.True((bool)w.Get("UnityEngine.Application", "QuitRequested"));
+        Assert.Empty(w.Errors);
+    }
+
+    [Fact]
+    public void ThemeZeroHomeAndQuitFromThePauseMenuLandOnWorkingScreens()
+    {
+        using var w = Boot("finishnum", 12, "nowL", 12, "Themetype", 0);
+        Assert.Contains("scene: Start\n", w.Do("show"));
+        w.Do("back"); // the second start's special offer
+        w.Do("tap Theme_start.play");
+        w.Do("wait 1");
+        w.Do("back");
+        // Only what the landing raises counts here (the level scene is another issue's).
+        int errors = w.Errors.Length;
+        w.Do("tap Pause.Home");
+        string start = w.Do("show");
+        Assert.Contains("scene: Start\n", start);
+        Assert.Contains("tree/sujdText:", start);
+        Assert.Equal(errors, w.Errors.Length);
+        w.Do("tap Theme_start.play");
+        w.Do("wait 1");
+        w.Do("back");
+        errors = w.Errors.Length;
+        w.Do("tap Pause.quit");
+        string map = w.Do("show");
+        Assert.Contains("scene: Guan\n", map);
+        Assert.Contains("levelT: LEVEL 13", map);
+        Assert.Equal(errors, w.Errors.Length);
+        w.Do("tap theme_gL#3.ToGame");
+        w.Do("wait 1");
+        Assert.Contains("title: Level 13", w.Do("show"));
+    }
+
+    [Fact]
+    public void TheTwoTreesPageWithTheirArrowsAfterTheMaxTreeGuide()
+    {
+        using var w = Boot("finishnum", 600, "nowL", 600, "EnglishReachMaxTree", 1);
+        string screen = w.Do("show");
+        Assert.Contains("tree/sujdText: MAX", screen);
+        Assert.Contains("newTreePanel/newsujdText: ", screen);
+        object start = OnScreen(w, "Theme_start")[0];
+        float X() => (float)M(M(M(start, "TreesRect"), "anchoredPosition"), "x");
+        bool Arrows(bool left, bool right) => Active(M(start, "leftArrow")) == left && Active(M(start, "rightArrow")) == right;
+        Assert.True((bool)w.Get("HuaKuangYd", "isOpening"));
+        // Escape waits while the swipe guide is up; its swipe pages to the new tree.
+        w.Do("back");
+        Assert.Equal("popups: none", Popups(w));
+        w.Do("tap HuaKuangYd.EndYd");
+        w.Do("wait 1");
+        Assert.Equal(1, w.Int("maxtreeyd"));
+        Assert.Equal(-1080f, X());
+        Assert.True(Arrows(false, true));
+        w.Do("tap Theme_TreesScrollRectManager.Buttonadd -1");
+        Assert.Equal(0f, X());
+        Assert.True(Arrows(true, false));
+        w.Do("tap Theme_TreesScrollRectManager.Buttonadd -1");
+        Assert.Equal(0f, X());
+        w.Do("tap Theme_TreesScrollRectManager.Buttonadd 1");
+        Assert.Equal(-1080f, X());
+        Assert.Empty(w.Errors);
+    }
+}
