@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Text;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 public class Host
@@ -72,12 +73,19 @@ public class Host
         Component target = pick.Length > 1 ? all.ElementAtOrDefault(n - 1) : all.LastOrDefault();
         if (target == null) throw new HostException("no active " + typeName + " on screen");
         if (target.GetComponent<Button>() is Button b && !b.interactable) throw new HostException(typeName + " is not interactable");
-        MethodInfo m = target.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
-            .FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (words.Length > 1 ? 1 : 0));
-        if (m == null) throw new HostException(typeName + " has no handler " + method);
-        object[] args = words.Length > 1
+        var handlers = target.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
+            .Where(x => x.Name == method).ToList();
+        MethodInfo m = handlers.FirstOrDefault(x => x.GetParameters().Length == (words.Length > 1 ? 1 : 0));
+        object[] args = words.Length > 1 && m != null
             ? new[] { Convert.ChangeType(words[1], m.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) }
             : new object[0];
+        // A pointer handler (press, release or click on a UI object) gets the pointer's event.
+        if (m == null && words.Length == 1)
+        {
+            m = handlers.FirstOrDefault(x => x.GetParameters().Length == 1 && x.GetParameters()[0].ParameterType == typeof(PointerEventData));
+            args = new object[] { new PointerEventData(EventSystem.current) };
+        }
+        if (m == null) throw new HostException(typeName + " has no handler " + method);
         try
         {
             m.Invoke(m.IsStatic ? null : target, args);

@@ -29,7 +29,7 @@ public static partial class Scenes
 
     // The start screen: Theme_start on "StartControl", the popup cover "Canvas/zhepanl", the leaf
     // counter, the two trees with their arrows, the daily canvas (hidden), the coin bar, the
-    // special offer and the daily button.
+    // special offer, the daily button and the buttons the Facebook login moves.
     static void StartScene(string controller)
     {
         GameObject canvas = Engine.Build("Canvas", @"{'kids':{
@@ -42,9 +42,10 @@ public static partial class Scenes
                 'TreesScrollRect':{'c':['ScrollRect'],'kids':{'TreesRect':{'kids':{
                     'tree':{'kids':{'su':{'c':['Image']},'sujdText':{'c':['Text']},'sumax':{'off':true}}},
                     'newTreePanel':{'off':true,'kids':{'newsu':{'c':['Image']},'newsujdText':{'c':['Text']},'newsumax':{'off':true}}}}}}},
-                'leftArrow':{'off':true},'rightArrow':{'off':true},
+                'leftArrow':{'off':true},'rightArrow':{'off':true},'fbbtn':{},
                 'TTSRM':{'c':['Theme_TreesScrollRectManager'],'kids':{'shuiwen':{'c':['CanvasGroup']}}}}},
             'daCanvas':{'off':true,'kids':{'Dailyzhepanl':{'c':['Image'],'off':true},'daContro':{'c':['DailyControl'],'off':true}}},
+            'fbbottom':{'c':['AfterFBLogBottom']},
             'logo':{'c':['Image','Theme_logoAnim']},
             'scjinbi':{'c':['scjinbi']},
             'Special':{'c':['Special']},

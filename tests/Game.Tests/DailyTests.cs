@@ -265,8 +265,8 @@ public class DailyTests
             Set(w, "Totalcoin", 150);
             w.Do("tap Theme_start.play");
             w.Do("wait 2");
-            w.Do("swipe RUN");
-            w.Do("swipe URN");
+            w.Do("swipe AT");
+            w.Do("swipe HAT");
             w.Do("wait 8");
             w.Do("tap finishparent.luckopen");
             Assert.Contains("popups: theme_finishpanl, choujiang", w.Do("show"));

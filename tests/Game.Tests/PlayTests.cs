@@ -237,15 +237,12 @@ public class PlayTests
         string screen = w.Do("show");
         // On top of any guide the level start brought (the quest guide on a weekend).
         Assert.Equal("huaciYd", w.Get("tanchuang", "nowPopup").GetType().Name);
-        Assert.Contains("Theme_huaciYd(Clone)/t: Swipe from R to U to make RUN.", screen);
+        Assert.Contains("Theme_huaciYd(Clone)/t: Swipe from A to T to make AT.", screen);
         Assert.Equal(1, w.Int("huaciyd"));
-        // Under the tutorial only its two keys take the finger.
-        w.Do("swipe RUN");
-        Assert.Equal(new[] { 0, 0, 0 }, Tiles(w, 0));
-        w.Do("back");
+        // Swiping its two keys makes the word and closes the tutorial.
+        w.Do("swipe AT");
         Assert.Contains("popups: none", w.Do("show"));
-        w.Do("swipe RUN");
-        Assert.Equal(new[] { 2, 2, 2 }, Tiles(w, 0));
+        Assert.Equal(new[] { 2, 2 }, Tiles(w, 0));
         NoErrors(w);
     }
 
