@@ -18,8 +18,6 @@ public class AdTests
 
     static List<string> AdCalls(World w) { return (List<string>)w.Get("UnityEngine.AndroidJavaObject", "AdCalls"); }
 
-    static List<string> Events(World w) { return (List<string>)w.Get("GameAnalyticsSDK.GameAnalytics", "Events"); }
-
     static int Coins(string screen) { return int.Parse(Regex.Match(screen, @"coins: (\d+)").Groups[1].Value); }
 
     // A first launch, past the swipe guide, with `finished` levels done, then level finished+1 opened.
@@ -28,7 +26,7 @@ public class AdTests
         var w = new World();
         w.Boot();
         foreach (var p in prefs.Concat(new[] { ("huaciyd", 1), ("finishnum", finished), ("nowL", finished) }))
-            w.Call("UnityEngine.PlayerPrefs", "SetInt", p.Item1, p.Item2);
+            w.Set(p.Item1, p.Item2);
         w.Do("tap giftPanl.giftbtn");
         w.Do("wait 3");
         w.Do("tap Theme_start.play");
@@ -41,7 +39,7 @@ public class AdTests
     public void AVideoFromTheLevelButtonPaysTheVideoCoinsAndStartsTheCooldown()
     {
         using var android = new Env("GAME_PLATFORM", "Android");
-        using var server = new Server();
+        using var server = new TestServer();
         using var w = Level(1);
         w.Do("tap Adbtn.click");
         string offer = w.Do("show");
@@ -58,8 +56,8 @@ public class AdTests
         double minutes = (DateTime.Parse(w.Str("Freetime")) - DateTime.Now).TotalMinutes;
         Assert.InRange(minutes, 4, 5);
         Assert.Contains("showReward", AdCalls(w));
-        Assert.Contains("Video_Click:Store Video", Events(w));
-        Assert.Contains("Video_Watch:Store Video", Events(w));
+        Assert.Contains("Video_Click:Store Video", w.Events);
+        Assert.Contains("Video_Watch:Store Video", w.Events);
         w.Do("tap jilijiangli.backbtn");
         // The button comes back with the next cached video (checked every 60 s); the offer then counts down.
         Assert.Contains("no active Adbtn", w.Do("tap Adbtn.click"));
@@ -72,7 +70,7 @@ public class AdTests
     [Fact]
     public void TheVideoOfferAfterTheShopStopsAtTheDailyCap()
     {
-        using var server = new Server();
+        using var server = new TestServer();
         using var w = new World();
         w.Boot();
         w.Do("tap giftPanl.giftbtn");
@@ -81,7 +79,7 @@ public class AdTests
         w.Do("tap shangcParent.back");
         Assert.Contains("popups: VideoWatch", w.Do("show"));
         w.Do("tap VideoWatch.guan");
-        w.Call("UnityEngine.PlayerPrefs", "SetInt", "jilibofangnum", 12);
+        w.Set("jilibofangnum", 12);
         w.Do("tap scjinbi.scbtn");
         w.Do("tap shangcParent.back");
         Assert.Contains("popups: none", w.Do("show"));
@@ -92,7 +90,7 @@ public class AdTests
     public void TheChapterVideoDoublesTheChapterCoinsAndAnEarlyCloseGivesTheVideoReward()
     {
         using var android = new Env("GAME_PLATFORM", "Android");
-        using var server = new Server();
+        using var server = new TestServer();
         foreach (bool early in new[] { false, true })
         {
             using var closed = new Env("GAME_VIDEO_CLOSED_EARLY", early ? "1" : null);
@@ -108,7 +106,7 @@ public class AdTests
             Assert.Equal(before + (early ? 25 : chapter), Coins(after));
             Assert.Equal(early ? 1 : 0, w.Int("jilibofangnum"));
             Assert.Equal(early, after.Contains("jilijiangli"));
-            Assert.Contains("Video_Watch:Chapter Video", Events(w));
+            Assert.Contains("Video_Watch:Chapter Video", w.Events);
             Assert.Empty(w.Errors);
         }
     }
@@ -117,7 +115,7 @@ public class AdTests
     public void AVideoGivesTheWordDefinition()
     {
         using var android = new Env("GAME_PLATFORM", "Android");
-        using var server = new Server();
+        using var server = new TestServer();
         using var w = Level(0);
         // The definition panel of RUN with its last two letters not found (as a tap on its tiles opens it).
         w.Call("DictionaryBuy", "Open", "RUN", new List<int> { 1, 2 });
@@ -133,17 +131,15 @@ public class AdTests
         Assert.StartsWith("move fast", (string)panel.meanText.text);
         Assert.Equal(coins, w.Int("Totalcoin"));
         Assert.Equal(0, w.Int("jilibofangnum"));
-        Assert.Contains("Video_Watch:Store Video", Events(w));
-        // DictionaryBuy.video opens the next popup in the frame that closes the popup layer; the
-        // closed panel is enabled again before its destruction, so the popup-name stack runs short.
-        Assert.All(w.Errors, e => Assert.Contains("tanchuang.set_tcName", e));
+        Assert.Contains("Video_Watch:Store Video", w.Events);
+        Assert.Empty(w.Errors);
     }
 
     [Fact]
     public void InterstitialsFollowTheConfigAndEverySecondResumeAndStopAfterAPurchase()
     {
         using var android = new Env("GAME_PLATFORM", "Android");
-        using var server = new Server();
+        using var server = new TestServer();
         using var w = Level(1);
         Assert.Contains("load BannerAdListener", AdCalls(w));
         // The config shows one on every second level (the level index even, not 0).
@@ -177,7 +173,7 @@ public class AdTests
     public void TheLevelVideoButtonShowsTheIconOfItsTestGroupAndOpensTheOffer()
     {
         using var android = new Env("GAME_PLATFORM", "Android");
-        using var server = new Server();
+        using var server = new TestServer();
         foreach (int type in new[] { 0, 1 })
         {
             using var w = Level(1, ("is5_5jiliicontestuser", 1), ("is5_5jiliicontesttype", type));

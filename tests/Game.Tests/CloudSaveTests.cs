@@ -12,7 +12,7 @@ public class CloudSaveTests
         var w = new World();
         w.Boot();
         for (int i = 0; i < prefs.Length; i += 2)
-            w.Call("UnityEngine.PlayerPrefs", prefs[i + 1] is int ? "SetInt" : "SetString", prefs[i], prefs[i + 1]);
+            w.Set((string)prefs[i], prefs[i + 1]);
         return w;
     }
 
@@ -27,22 +27,15 @@ public class CloudSaveTests
         return w.Do("show");
     }
 
-    // tanchuang.OnDisable pops a name from an empty list when a popup opened from Settings closes
-    // (an existing fault outside this issue); anything else is unexpected.
-    static string[] Unexpected(World w)
-    {
-        return w.Errors.Where(e => !e.Contains("tanchuang.set_tcName")).ToArray();
-    }
-
     [Fact]
     public void LoginStoresANewUserTakesAServerCopyAheadAndLetsAMixedCaseChoose()
     {
-        using var server = new Server();
+        using var server = new TestServer();
         using (var a = Device("finishnum", 40, "Germanfinishnum", 10, "Totalcoin", 900, "hsales", 2))
         {
             Assert.Contains("title: Saved", Login(a));
             Assert.Equal("100000000000001", a.Str("facebook_id"));
-            Assert.Empty(Unexpected(a));
+            Assert.Empty(a.Errors);
         }
         using (var b = Device())
         {
@@ -53,7 +46,7 @@ public class CloudSaveTests
             Assert.Equal(900, b.Int("Totalcoin"));
             Assert.Equal(2, b.Int("hsales"));
             Assert.Equal(1, b.Int("hintyd"));
-            Assert.Empty(Unexpected(b));
+            Assert.Empty(b.Errors);
         }
         // Ahead in English, behind in German: the player chooses.
         using (var c = Device("finishnum", 50, "Totalcoin", 5))
@@ -67,7 +60,7 @@ public class CloudSaveTests
             Assert.Equal(10, c.Int("Germanfinishnum"));
             Assert.Equal(900, c.Int("Totalcoin"));
             Assert.Equal(2, c.Int("hsales"));
-            Assert.Empty(Unexpected(c));
+            Assert.Empty(c.Errors);
         }
         using (var d = Device("finishnum", 60, "Totalcoin", 7))
         {
@@ -75,7 +68,7 @@ public class CloudSaveTests
             d.Do("tap DateSavePanl.Submit");
             d.Do("wait 1");
             Assert.Equal(60, d.Int("finishnum"));
-            Assert.Empty(Unexpected(d));
+            Assert.Empty(d.Errors);
         }
         // The forced copy is what the server now holds.
         using var e = Device();
@@ -89,7 +82,7 @@ public class CloudSaveTests
     [Fact]
     public void AFinishedLevelSendsTheProgressAndLogOutHidesTheSave()
     {
-        using var server = new Server();
+        using var server = new TestServer();
         using (var a = Device("nowL", 13, "finishnum", 13, "huaciyd", 1))
         {
             Login(a);
@@ -99,7 +92,7 @@ public class CloudSaveTests
             foreach (string word in new[] { "SIR", "RISE", "SIRE" }) a.Do("swipe " + word);
             a.Do("wait 3");
             Assert.Equal(14, a.Int("finishnum"));
-            Assert.Empty(Unexpected(a));
+            Assert.Empty(a.Errors);
         }
         using var b = Device();
         Login(b);
@@ -114,7 +107,7 @@ public class CloudSaveTests
         Assert.False((bool)b.Get("Facebook.Unity.FB", "IsLoggedIn"));
         b.Do("tap Theme_start.setbtn");
         Assert.Contains("Setting(Clone)/fbtext: Data Save", b.Do("show"));
-        Assert.Empty(Unexpected(b));
+        Assert.Empty(b.Errors);
     }
 
     static string Redeem(World w, string code)
@@ -127,7 +120,7 @@ public class CloudSaveTests
     [Fact]
     public void AKnownGiftCodePaysItsCoinsOthersAreWrong()
     {
-        using var server = new Server();
+        using var server = new TestServer();
         using var w = Device("Totalcoin", 30);
         w.Do("tap Theme_start.setbtn");
         w.Do("tap Setting.GiftCode");
@@ -139,13 +132,13 @@ public class CloudSaveTests
         Assert.Contains("GiftCoinPanel(Clone)/CoinsNum: + 500", screen);
         Assert.Equal(530, w.Int("Totalcoin"));
         Assert.Equal(1, w.Int("hsales"));
-        Assert.Empty(Unexpected(w));
+        Assert.Empty(w.Errors);
     }
 
     [Fact]
     public void WithoutNetworkAGiftCodeGetsTheDisconnectNotice()
     {
-        Server.Stopped();
+        TestServer.Stopped();
         using var w = Device("Totalcoin", 30);
         w.Do("tap Theme_start.setbtn");
         w.Do("tap Setting.GiftCode");
@@ -158,13 +151,13 @@ public class CloudSaveTests
         finally { Environment.SetEnvironmentVariable("GAME_NETWORK", null); }
         Assert.Contains("NetworkDisconnect(Clone)/content: Store is Unavailable. Please Try Again!", screen);
         Assert.Equal(30, w.Int("Totalcoin"));
-        Assert.Empty(Unexpected(w));
+        Assert.Empty(w.Errors);
     }
 
     [Fact]
     public void PauseSchedulesTheConfiguredRemindersInTheLanguage()
     {
-        Server.Stopped();
+        TestServer.Stopped();
         string data;
         using (var first = Device("language", 1))
             data = first.DataPath;
@@ -172,12 +165,12 @@ public class CloudSaveTests
         w.Boot();
         var scheduled = (List<(TimeSpan Delay, string Title, string Message)>)w.Get("Assets.SimpleAndroidNotifications.NotificationManager", "Scheduled");
         int guannum = (int)w.Get("ShareClass", "Guannum");
-        w.Call("UnityEngine.PlayerPrefs", "SetInt", "Germanfinishnum", guannum - 4);
+        w.Set("Germanfinishnum", guannum - 4);
         w.Call("UnityEngine.Engine", "ApplicationPause", true);
         Assert.Empty(scheduled);
 
-        w.Call("UnityEngine.PlayerPrefs", "SetInt", "Germanfinishnum", 3);
-        w.Call("UnityEngine.PlayerPrefs", "SetString", "giftday", DateTime.Now.ToShortDateString());
+        w.Set("Germanfinishnum", 3);
+        w.Set("giftday", DateTime.Now.ToShortDateString());
         w.Call("UnityEngine.Engine", "ApplicationPause", true);
         // Back in the game (off Android) they stay scheduled; the next pause replaces them.
         w.Call("UnityEngine.Engine", "ApplicationPause", false);

@@ -6,11 +6,6 @@ using Xunit;
 
 public class DailyTests
 {
-    static void Set(World w, string key, object value)
-    {
-        w.Call("UnityEngine.PlayerPrefs", value is int ? "SetInt" : "SetString", key, value);
-    }
-
     static string Day(int days)
     {
         return DateTime.Now.AddDays(days).ToShortDateString();
@@ -26,8 +21,8 @@ public class DailyTests
             first.Do("tap giftPanl.ThemeGiftBtn");
             first.Do("wait 3");
             // Past the second launch's offer (LevelSpecial opens when this count reaches 1).
-            Set(first, "appOpen5_1", 5);
-            for (int i = 0; i < prefs.Length; i += 2) Set(first, (string)prefs[i], prefs[i + 1]);
+            first.Set("appOpen5_1", 5);
+            for (int i = 0; i < prefs.Length; i += 2) first.Set((string)prefs[i], prefs[i + 1]);
             data = first.DataPath;
         }
         var w = new World(data);
@@ -77,12 +72,12 @@ public class DailyTests
     [Fact]
     public void CalendarShowsPastTodayFutureAndStarsAndPagesMonths()
     {
-        Server.Stopped();
+        TestServer.Stopped();
         using var w = new World();
         w.Boot();
         DateTime now = DateTime.Now, before = now.AddMonths(-1), after = now.AddMonths(1);
-        Set(w, $"dailysave{before.Year}_{before.Month}", "3:2");
-        Set(w, $"dailysave{now.Year}_{now.Month}", now.Day + ":3");
+        w.Set($"dailysave{before.Year}_{before.Month}", "3:2");
+        w.Set($"dailysave{now.Year}_{now.Month}", now.Day + ":3");
         w.Do("tap Theme_start.dailyCanvasTest");
         dynamic kal = Live(w, "CalendarPanl").Single();
         // Past, today and future days get the panel's colours 0, 1 and 2; here red 0, 1 and 2.
@@ -131,7 +126,7 @@ public class DailyTests
     [Fact]
     public void DailyPuzzlesPayTheirStarsAndTheLastReturnsToStart()
     {
-        Server.Stopped();
+        TestServer.Stopped();
         using var w = new World();
         w.Boot();
         w.Do("tap Theme_start.dailyCanvasTest");
@@ -166,7 +161,7 @@ public class DailyTests
     [Fact]
     public void ANewDayMovesToTheNextDailyPuzzleOnlyWhenYesterdaysWasStarted()
     {
-        Server.Stopped();
+        TestServer.Stopped();
         DateTime y = DateTime.Now.AddDays(-1);
         using World w = Relaunch("finishnum", 40, "dailydate", Day(-1), "Englishdailylevel", 5, "dailydatelevel", 2,
             "EnglishDailyFinishw", "TIME;,,0000,", "EnglishBonusW", "MET", "dailyhint", 3, $"dailysave{y.Year}_{y.Month}", y.Day + ":2");
@@ -185,11 +180,11 @@ public class DailyTests
         Assert.Equal("AMRW", string.Concat(Live(w, "Kthemes").Select(k => (string)k.tvalue).OrderBy(c => c)));
 
         // A day that was never started keeps the puzzle and the hint count.
-        Set(w, "dailydate", Day(-1));
+        w.Set("dailydate", Day(-1));
         w.Call("UnityEngine.PlayerPrefs", "DeleteKey", "dailydatelevel");
         w.Call("UnityEngine.PlayerPrefs", "DeleteKey", "EnglishDailyFinishw");
         w.Call("UnityEngine.PlayerPrefs", "DeleteKey", $"dailysave{y.Year}_{y.Month}");
-        Set(w, "dailyhint", 3);
+        w.Set("dailyhint", 3);
         w.Type("ShareClass").GetField("isDayGame").SetValue(null, false);
         Enter(w, "Start2");
         Assert.Equal(6, w.Int("Englishdailylevel"));
@@ -201,7 +196,7 @@ public class DailyTests
     [Fact]
     public void DailyBoxOpensOnceADayPaysItsSpinThenTheOfferFollows()
     {
-        Server.Stopped();
+        TestServer.Stopped();
         using World w = Relaunch("date", Day(-2), "finishnum", 4);
         Assert.Contains("popups: SlotDay", w.Do("show"));
         Assert.Equal(Day(0), w.Str("date"));
@@ -228,7 +223,7 @@ public class DailyTests
     [Fact]
     public void GiftPaysOncePerPeriodAndRollsItsDateOn()
     {
-        Server.Stopped();
+        TestServer.Stopped();
         using var w = new World();
         Assert.Contains("popups: giftPanl", w.Boot());
         w.Do("tap giftPanl.ThemeGiftBtn");
@@ -239,7 +234,7 @@ public class DailyTests
         Assert.DoesNotContain("giftPanl", Enter(w, "Start2"));
 
         // The next gift is due: 200 coins, even when closed without a tap.
-        Set(w, "giftday", Day(0));
+        w.Set("giftday", Day(0));
         Assert.Contains("popups: giftPanl", Enter(w, "Start2"));
         w.Do("back");
         w.Do("wait 1");
@@ -253,16 +248,16 @@ public class DailyTests
     [Fact]
     public void LuckyWheelOpensFromTheResultSpinsForCoinsAndAVideoGrantsASpin()
     {
-        Server.Stopped();
+        TestServer.Stopped();
         Environment.SetEnvironmentVariable("GAME_PLATFORM", "Android");
         try
         {
             using var w = new World();
             w.Boot();
             w.Do("tap giftPanl.ThemeGiftBtn");
-            Set(w, "huaciyd", 1);
-            Set(w, "questyd4_9", 1);
-            Set(w, "Totalcoin", 150);
+            w.Set("huaciyd", 1);
+            w.Set("questyd4_9", 1);
+            w.Set("Totalcoin", 150);
             w.Do("tap Theme_start.play");
             w.Do("wait 2");
             w.Do("swipe AT");
@@ -289,7 +284,7 @@ public class DailyTests
             Assert.Contains("popups: theme_finishpanl\n", w.Do("show"));
 
             // Too few coins for a spin: the shop opens instead.
-            Set(w, "Totalcoin", 99);
+            w.Set("Totalcoin", 99);
             w.Do("tap finishparent.luckopen");
             w.Do("tap choujiang.spin");
             Assert.Contains("popups: theme_finishpanl, choujiang, shangcParent", w.Do("show"));

@@ -3,8 +3,8 @@
 using System;
 using System.Collections;
 using System.Linq;
-using System.Reflection;
 using Xunit;
+using static World;
 
 public class HintTests
 {
@@ -12,64 +12,36 @@ public class HintTests
     // says otherwise), makes `level` (0-based) the saved and furthest level and opens it.
     static World Open(int level, params (string key, object value)[] prefs)
     {
-        Server.Stopped();
+        TestServer.Stopped();
         var w = new World();
         w.Boot();
-        foreach (string guide in new[] { "huaciyd", "hintyd", "mulhintLV" }) Set(w, guide, 1);
-        Set(w, "buykeyyd4_6", -1);
-        Set(w, "Totalcoin", 1000);
+        foreach (string guide in new[] { "huaciyd", "hintyd", "mulhintLV" }) w.Set(guide, 1);
+        w.Set("buykeyyd4_6", -1);
+        w.Set("Totalcoin", 1000);
         foreach (var p in prefs)
         {
             if (p.value == null) w.Call("UnityEngine.PlayerPrefs", "DeleteKey", p.key);
-            else Set(w, p.key, p.value);
+            else w.Set(p.key, p.value);
         }
-        Set(w, "nowL", level);
-        Set(w, "finishnum", level);
+        w.Set("nowL", level);
+        w.Set("finishnum", level);
         w.Do("tap Theme_start.play");
         w.Do("wait 1");
         return w;
     }
 
-    static void Set(World w, string key, object value)
-    {
-        w.Call("UnityEngine.PlayerPrefs", value is int ? "SetInt" : "SetString", key, value);
-    }
+    static object Tile(World w, int n, int i) { return ((Array)((Array)Member(w.Game, "Wordv")).GetValue(n)).GetValue(i); }
 
-    static object M(object o, string name)
-    {
-        for (Type t = o.GetType(); t != null; t = t.BaseType)
-        {
-            const BindingFlags f = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-            FieldInfo fi = t.GetField(name, f);
-            if (fi != null) return fi.GetValue(o);
-            PropertyInfo p = t.GetProperty(name, f);
-            if (p != null) return p.GetValue(o);
-        }
-        throw new ArgumentException(name);
-    }
-
-    static object Game(World w) { return w.Get("GameScene", "single"); }
-
-    static object Tile(World w, int n, int i) { return ((Array)((Array)M(Game(w), "Wordv")).GetValue(n)).GetValue(i); }
-
-    // Tile states of word n: 0 hidden, 1 shown by a hint, 2 found, 3 found and landing.
-    static int[] Tiles(World w, int n)
-    {
-        return ((Array)((Array)M(Game(w), "Wordv")).GetValue(n)).Cast<object>().Select(v => (int)M(v, "Vtype")).ToArray();
-    }
-
-    static object[] Keys(World w) { return ((IList)M(Game(w), "getkeylist")).Cast<object>().ToArray(); }
-
-    static string Events(World w) { return string.Join("\n", ((IEnumerable)w.Get("GameAnalyticsSDK.GameAnalytics", "Events")).Cast<object>()); }
+    static object[] Keys(World w) { return ((IList)Member(w.Game, "getkeylist")).Cast<object>().ToArray(); }
 
     static object Popup(World w) { return w.Get("tanchuang", "nowPopup"); }
 
-    static string Text(object o, string field) { return (string)M(M(o, field), "text"); }
+    static string Text(object o, string field) { return (string)Member(Member(o, field), "text"); }
 
     // A tap on a tile (Unity's pointer click), as on a found or hidden word.
     static void Click(World w, object tile)
     {
-        w.Call("UnityEngine.Engine", "Send", M(tile, "gameObject"), "OnPointerClick");
+        w.Call("UnityEngine.Engine", "Send", Member(tile, "gameObject"), "OnPointerClick");
         w.Do("wait 1");
     }
 
@@ -79,14 +51,14 @@ public class HintTests
         using var w = Open(10); // EAT, TEA, TAKE
         w.Do("tap Mulhint.hintbtn");
         Assert.Equal(900, w.Int("Totalcoin"));
-        Assert.Equal(new[] { 1, 0, 0 }, Tiles(w, 0));
+        Assert.Equal(new[] { 1, 0, 0 }, w.Tiles(0));
         Assert.Equal(";E00,000,0000,", w.Str("FinishWord"));
-        Assert.Contains("HINT-USE:EN:11", Events(w));
+        Assert.Contains("HINT-USE:EN:11", w.Events);
         // The word's last hidden letter finds the word.
         w.Do("tap Mulhint.hintbtn");
         w.Do("tap Mulhint.hintbtn");
         Assert.Equal(700, w.Int("Totalcoin"));
-        Assert.Equal(new[] { 2, 2, 2 }, Tiles(w, 0));
+        Assert.Equal(new[] { 2, 2, 2 }, w.Tiles(0));
         Assert.Equal("EAT;,000,0000,", w.Str("FinishWord"));
         Assert.Equal(3, w.Int("hintusertotal4_4"));
         Assert.Empty(w.Errors);
@@ -104,7 +76,7 @@ public class HintTests
             w.Do("tap Mulhint.mulhintbtn");
             Assert.Equal("shangcParent", Popup(w).GetType().Name);
             Assert.Equal(99, w.Int("Totalcoin"));
-            Assert.All(Enumerable.Range(0, 3), n => Assert.DoesNotContain(1, Tiles(w, n)));
+            Assert.All(Enumerable.Range(0, 3), n => Assert.DoesNotContain(1, w.Tiles(n)));
             Assert.Empty(w.Errors);
         }
         // The first hint guide (level 21) and the first letter-hint guide (level 31) give theirs free.
@@ -115,7 +87,7 @@ public class HintTests
             Assert.Null(Popup(w));
             Assert.Equal(1, w.Int("hintyd"));
             Assert.Equal(1000, w.Int("Totalcoin"));
-            Assert.Equal(new[] { 1, 0, 0 }, Tiles(w, 0));
+            Assert.Equal(new[] { 1, 0, 0 }, w.Tiles(0));
             Assert.Empty(w.Errors);
         }
         using (var w = Open(30, ("mulhintLV", null))) // NOW, OWN, DOWN
@@ -128,17 +100,17 @@ public class HintTests
             Assert.Empty(w.Errors);
         }
         // The hint discount of the day (type 1: half price) while lucktime counts down.
-        Server.Stopped();
+        TestServer.Stopped();
         using (var w = new World())
         {
             w.Boot();
-            object strategies = M(M(w.Get("NewCelue", "single"), "config"), "Strategies");
+            object strategies = Member(Member(w.Get("NewCelue", "single"), "config"), "Strategies");
             strategies.GetType().GetField("Test_India_HintDiscount_V4_6").SetValue(strategies, int.Parse(DateTime.Now.ToString("yyyyMMdd")));
-            foreach (string guide in new[] { "huaciyd", "hintyd" }) Set(w, guide, 1);
-            Set(w, "discounttype4_6", 1);
-            Set(w, "Totalcoin", 1000);
-            Set(w, "nowL", 10);
-            Set(w, "finishnum", 10);
+            foreach (string guide in new[] { "huaciyd", "hintyd" }) w.Set(guide, 1);
+            w.Set("discounttype4_6", 1);
+            w.Set("Totalcoin", 1000);
+            w.Set("nowL", 10);
+            w.Set("finishnum", 10);
             w.Do("tap Theme_start.play");
             w.Do("wait 1");
             Assert.Equal("Discount", Popup(w).GetType().Name);
@@ -156,7 +128,7 @@ public class HintTests
         using var w = Open(10);
         object shake = ((IEnumerable)w.Call("UnityEngine.Engine", "Components", w.Call("UnityEngine.GameObject", "Find", "hintshake")))
             .Cast<object>().First(c => c.GetType().Name == "theme_hintshake");
-        Func<float> alpha = () => (float)M(M(M(shake, "yim"), "color"), "a");
+        Func<float> alpha = () => (float)Member(Member(Member(shake, "yim"), "color"), "a");
         Func<float> idle = () => (float)w.Get("HintshakeP", "idle");
         w.Do("wait 10");
         Assert.True(idle() >= 10);
@@ -179,13 +151,13 @@ public class HintTests
         Assert.Contains("mulhintTran/Text: 150", w.Do("show"));
         w.Do("tap Mulhint.mulhintbtn");
         Assert.Equal(850, w.Int("Totalcoin"));
-        Assert.Equal(new[] { 0, 1, 0 }, Tiles(w, 0));
-        Assert.Equal(new[] { 0, 1, 0 }, Tiles(w, 1));
-        Assert.Equal(new[] { 0, 1, 0, 0 }, Tiles(w, 2));
+        Assert.Equal(new[] { 0, 1, 0 }, w.Tiles(0));
+        Assert.Equal(new[] { 0, 1, 0 }, w.Tiles(1));
+        Assert.Equal(new[] { 0, 1, 0, 0 }, w.Tiles(2));
         // One letter hint per level: the button goes.
         Assert.Equal(31, w.Int("mulhintLV"));
         Assert.DoesNotContain("mulhintTran", w.Do("show"));
-        Assert.Contains("LetterHints_Purchase:4Letter", Events(w));
+        Assert.Contains("LetterHints_Purchase:4Letter", w.Events);
         Assert.Empty(w.Errors);
     }
 
@@ -206,13 +178,13 @@ public class HintTests
         w.Do("tap gameCtroP.buykeybtn");
         Assert.Equal(900, w.Int("Totalcoin"));
         Assert.Equal(20, w.Int("buykeynumlevel4_6"));
-        Assert.Equal("E6 E6 F3 L2", string.Join(" ", Keys(w).Select(k => (string)M(k, "tvalue") + M(k, "NuminG")).OrderBy(s => s)));
+        Assert.Equal("E6 E6 F3 L2", string.Join(" ", Keys(w).Select(k => (string)Member(k, "tvalue") + Member(k, "NuminG")).OrderBy(s => s)));
         Assert.Contains("NumInGameT: 3", w.Do("show"));
         w.Do("swipe FEEL");
         w.Do("swipe FLEE");
-        object l = Keys(w).First(k => (string)M(k, "tvalue") == "L");
-        Assert.Equal(0, (int)M(l, "NuminG"));
-        w.Call("UnityEngine.Engine", "Send", M(l, "gameObject"), "OnMouseDown");
+        object l = Keys(w).First(k => (string)Member(k, "tvalue") == "L");
+        Assert.Equal(0, (int)Member(l, "NuminG"));
+        w.Call("UnityEngine.Engine", "Send", Member(l, "gameObject"), "OnMouseDown");
         Assert.Empty((IList)w.Get("KeyParent", "keys"));
         Assert.Empty(w.Errors);
     }
@@ -221,8 +193,8 @@ public class HintTests
     public void ShuffleMovesTheKeysToOtherPlacesOnTheCircle()
     {
         using var w = Open(13);
-        Func<string[]> places = () => Keys(w).Select(k => M(M(k, "Rect"), "anchoredPosition"))
-            .Select(p => Math.Round((float)M(p, "x")) + 0 + "," + (Math.Round((float)M(p, "y")) + 0)).ToArray();
+        Func<string[]> places = () => Keys(w).Select(k => Member(Member(k, "Rect"), "anchoredPosition"))
+            .Select(p => Math.Round((float)Member(p, "x")) + 0 + "," + (Math.Round((float)Member(p, "y")) + 0)).ToArray();
         string[] before = places(), after = before;
         for (int i = 0; i < 4 && after.SequenceEqual(before); i++)
         {
@@ -248,7 +220,7 @@ public class HintTests
         Assert.Contains("title: Level 162", w.Do("show"));
         Assert.Equal(161, w.Int("nowL"));
         Assert.Equal(161, w.Int("finishnum"));
-        Assert.Contains("SkipLevel:161", Events(w));
+        Assert.Contains("SkipLevel:161", w.Events);
         Assert.Empty(w.Errors);
     }
 
@@ -262,7 +234,7 @@ public class HintTests
         w.Do("tap Mulhint.hintbtn");
         Assert.Equal(0, w.Int("frogtotal"));
         w.Do("tap Mulhint.hintbtn");
-        Assert.Equal(new[] { 1, 1, 0 }, Tiles(w, 1));
+        Assert.Equal(new[] { 1, 1, 0 }, w.Tiles(1));
         Assert.Equal(1000 - 200 + 10, w.Int("Totalcoin"));
         Assert.Equal(1, w.Int("frogtotal"));
         Assert.Empty(w.Errors);
@@ -281,7 +253,7 @@ public class HintTests
         w.Do("tap DictionaryBuy.buy");
         Assert.Equal(950, w.Int("Totalcoin"));
         Assert.Equal("take in solid food", Text(panel, "meanText"));
-        Assert.Contains("Meanings:Know_Purchase", Events(w));
+        Assert.Contains("Meanings:Know_Purchase", w.Events);
         w.Do("back");
         // A word not found yet hides its letters; the video gives its definition free.
         Click(w, Tile(w, 2, 0));
@@ -293,9 +265,7 @@ public class HintTests
         Assert.Equal("DictionaryBuy", panel.GetType().Name);
         Assert.Equal("carry out", Text(panel, "meanText"));
         Assert.Equal(950, w.Int("Totalcoin"));
-        // The video popups close the popup layer and open the next popup in the same frame; the
-        // closed one is enabled again before its destruction, so the popup-name stack runs short.
-        Assert.All(w.Errors, e => Assert.Contains("tanchuang.set_tcName", e));
+        Assert.Empty(w.Errors);
     }
 
     [Fact]
@@ -305,7 +275,7 @@ public class HintTests
         bool weekend = DateTime.Now.DayOfWeek == DayOfWeek.Saturday || DateTime.Now.DayOfWeek == DayOfWeek.Sunday;
         using (var w = Open(20))
         {
-            Assert.Equal(weekend, (bool)M(w.Get("taskInformation", "instance"), "weekflag"));
+            Assert.Equal(weekend, (bool)Member(w.Get("taskInformation", "instance"), "weekflag"));
             Assert.Equal(weekend, w.Call("UnityEngine.GameObject", "Find", "Theme_weekGame(Clone)") != null);
             Assert.Equal(weekend, w.Has("questyd4_9"));
             Assert.Equal(weekend ? "QuestYd" : null, Popup(w)?.GetType().Name);
@@ -326,7 +296,7 @@ public class HintTests
             object tree = Popup(w);
             Assert.Equal("newTree", tree.GetType().Name);
             w.Do("tap newTree.Collect");
-            Assert.Equal(M(M(tree, "targetPos"), "position"), M(M(tree, "yezi"), "position"));
+            Assert.Equal(Member(Member(tree, "targetPos"), "position"), Member(Member(tree, "yezi"), "position"));
             w.Do("wait 1");
             Assert.Null(Popup(w));
             Assert.Empty(w.Errors);

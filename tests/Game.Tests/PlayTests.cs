@@ -1,23 +1,23 @@
 // Issue: play a level: swipe words, fill the grid, finish, next level.
 using System;
 using System.Linq;
-using System.Reflection;
 using Xunit;
+using static World;
 
 public class PlayTests
 {
     // Boots, makes `level` (0-based) the saved and furthest level, then Play opens it in Game2.
     static World Open(int level, string data = null)
     {
-        Server.Stopped();
+        TestServer.Stopped();
         var w = new World(data);
         w.Boot();
         // The guides of the first levels were seen.
-        foreach (string guide in new[] { "huaciyd", "hintyd", "mulhintLV" }) Set(w, guide, 1);
-        Set(w, "buykeyyd4_6", -1);
+        foreach (string guide in new[] { "huaciyd", "hintyd", "mulhintLV" }) w.Set(guide, 1);
+        w.Set("buykeyyd4_6", -1);
         string lang = w.Int("language") == 1 ? "German" : "";
-        Set(w, lang == "" ? "nowL" : "GermanNowL", level);
-        Set(w, lang + "finishnum", level);
+        w.Set(lang == "" ? "nowL" : "GermanNowL", level);
+        w.Set(lang + "finishnum", level);
         w.Do("tap Theme_start.play");
         w.Do("wait 1");
         // The player closes the guide or offer that the level start may bring.
@@ -30,34 +30,7 @@ public class PlayTests
         if (w.Errors.Length > 0) Assert.Fail(string.Join("\n", w.Errors));
     }
 
-    static void Set(World w, string key, object value)
-    {
-        w.Call("UnityEngine.PlayerPrefs", value is int ? "SetInt" : "SetString", key, value);
-    }
-
-    // A field or property of a game object, public or not, declared on its type or a base type.
-    static object M(object o, string name)
-    {
-        for (Type t = o.GetType(); t != null; t = t.BaseType)
-        {
-            const BindingFlags f = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-            FieldInfo fi = t.GetField(name, f);
-            if (fi != null) return fi.GetValue(o);
-            PropertyInfo p = t.GetProperty(name, f);
-            if (p != null) return p.GetValue(o);
-        }
-        throw new ArgumentException(name);
-    }
-
-    static object Game(World w) { return w.Get("GameScene", "single"); }
-
-    static string[] Words(World w) { return (string[])M(Game(w), "LevelWord"); }
-
-    // The tile states of word n: 0 hidden, 1 shown by a hint, 2 found.
-    static int[] Tiles(World w, int n)
-    {
-        return ((Array)((Array)M(Game(w), "Wordv")).GetValue(n)).Cast<object>().Select(v => (int)M(v, "Vtype")).ToArray();
-    }
+    static string[] Words(World w) { return (string[])Member(w.Game, "LevelWord"); }
 
     [Fact]
     public void PlayOpensTheSavedLevelWithItsGridAndKeys()
@@ -67,17 +40,17 @@ public class PlayTests
         Assert.Contains("scene: Game2", screen);
         Assert.Contains("title: Level 14", screen);
         Assert.Equal(new[] { "SIR", "RISE", "SIRE" }, Words(w));
-        var keys = ((System.Collections.IList)M(Game(w), "getkeylist")).Cast<object>().ToList();
-        Assert.Equal("EIRS", string.Concat(keys.Select(k => (string)M(k, "tvalue")).OrderBy(c => c)));
+        var keys = ((System.Collections.IList)Member(w.Game, "getkeylist")).Cast<object>().ToList();
+        Assert.Equal("EIRS", string.Concat(keys.Select(k => (string)Member(k, "tvalue")).OrderBy(c => c)));
         // Tiles are hidden, each in its own place inside the grid panel; keys sit on the circle (R 260).
-        var tiles = ((Array)M(Game(w), "Wordv")).Cast<Array>().SelectMany(a => a.Cast<object>()).ToList();
-        Assert.All(tiles, v => Assert.Equal(0, (int)M(v, "Vtype")));
-        Assert.Equal(11, tiles.Select(v => (M(v, "PosX"), M(v, "PosY"))).Distinct().Count());
-        Assert.All(tiles, v => Assert.InRange((float)M(v, "PosX"), 0f, 1000f));
+        var tiles = ((Array)Member(w.Game, "Wordv")).Cast<Array>().SelectMany(a => a.Cast<object>()).ToList();
+        Assert.All(tiles, v => Assert.Equal(0, (int)Member(v, "Vtype")));
+        Assert.Equal(11, tiles.Select(v => (Member(v, "PosX"), Member(v, "PosY"))).Distinct().Count());
+        Assert.All(tiles, v => Assert.InRange((float)Member(v, "PosX"), 0f, 1000f));
         Assert.All(keys, k =>
         {
-            object p = M(M(k, "Rect"), "anchoredPosition");
-            Assert.Equal(260.0, Math.Sqrt(Math.Pow((float)M(p, "x"), 2) + Math.Pow((float)M(p, "y"), 2)), 1);
+            object p = Member(Member(k, "Rect"), "anchoredPosition");
+            Assert.Equal(260.0, Math.Sqrt(Math.Pow((float)Member(p, "x"), 2) + Math.Pow((float)Member(p, "y"), 2)), 1);
         });
         Assert.Equal(13, w.Int("nowL"));
         NoErrors(w);
@@ -99,8 +72,8 @@ public class PlayTests
     {
         using var w = Open(13);
         w.Do("swipe SIR");
-        Assert.Equal(new[] { 2, 2, 2 }, Tiles(w, 0));
-        Assert.Equal(new[] { 0, 0, 0, 0 }, Tiles(w, 1));
+        Assert.Equal(new[] { 2, 2, 2 }, w.Tiles(0));
+        Assert.Equal(new[] { 0, 0, 0, 0 }, w.Tiles(1));
         Assert.Equal("SIR;,0000,0000,", w.Str("FinishWord"));
         NoErrors(w);
     }
@@ -134,7 +107,7 @@ public class PlayTests
         w.Do("swipe RIS");
         Assert.DoesNotContain("tishi/Text", w.Do("show"));
         Assert.Equal(2, w.Int("skiplevelnum4_4"));
-        Assert.Equal(new[] { 0, 0, 0, 0 }, Tiles(w, 1));
+        Assert.Equal(new[] { 0, 0, 0, 0 }, w.Tiles(1));
         NoErrors(w);
     }
 
@@ -162,7 +135,7 @@ public class PlayTests
         // The next level opens in place, with the offer its start chain brings.
         Assert.Contains("popups: RemoveAds", screen);
         Assert.Contains("title: Level 15", screen);
-        Assert.Equal(new[] { 0, 0, 0 }, Tiles(w, 0));
+        Assert.Equal(new[] { 0, 0, 0 }, w.Tiles(0));
         Assert.Equal(14, w.Int("nowL"));
         NoErrors(w);
     }
@@ -199,12 +172,12 @@ public class PlayTests
         using (var w = new World(data))
         {
             w.Boot();
-            Set(w, "FinishWord", "PAY;,Y00,");
+            w.Set("FinishWord", "PAY;,Y00,");
             w.Do("tap Theme_start.play");
             w.Do("wait 1");
             Assert.Contains("title: Level 2", w.Do("show"));
-            Assert.Equal(new[] { 2, 2, 2 }, Tiles(w, 0));
-            Assert.Equal(new[] { 1, 0, 0 }, Tiles(w, 1));
+            Assert.Equal(new[] { 2, 2, 2 }, w.Tiles(0));
+            Assert.Equal(new[] { 1, 0, 0 }, w.Tiles(1));
             w.Do("swipe YAP");
             w.Do("wait 3");
             Assert.Contains("popups: theme_finishpanl", w.Do("show"));
@@ -217,7 +190,7 @@ public class PlayTests
     {
         using var w = Open(9);
         int n = Array.IndexOf(Words(w), "APT");
-        var stars = ((Array)((Array)M(Game(w), "Wordv")).GetValue(n)).Cast<object>().Select(v => (bool)M(M(v, "xingpanl"), "activeSelf")).ToList();
+        var stars = ((Array)((Array)Member(w.Game, "Wordv")).GetValue(n)).Cast<object>().Select(v => (bool)Member(Member(v, "xingpanl"), "activeSelf")).ToList();
         Assert.Equal(new[] { true, true, false }, stars);
         int coins = w.Int("Totalcoin");
         w.Do("swipe APT");
@@ -229,7 +202,7 @@ public class PlayTests
     [Fact]
     public void TheFirstLevelOpensTheSwipeTutorial()
     {
-        Server.Stopped();
+        TestServer.Stopped();
         using var w = new World();
         w.Boot();
         w.Do("tap Theme_start.play");
@@ -242,20 +215,20 @@ public class PlayTests
         // Swiping its two keys makes the word and closes the tutorial.
         w.Do("swipe AT");
         Assert.Contains("popups: none", w.Do("show"));
-        Assert.Equal(new[] { 2, 2 }, Tiles(w, 0));
+        Assert.Equal(new[] { 2, 2 }, w.Tiles(0));
         NoErrors(w);
     }
 
     [Fact]
     public void OutsideEnglishBonusWordsFillTheStageRewardCollectedFromThePanel()
     {
-        Server.Stopped();
+        TestServer.Stopped();
         string data;
         using (var first = new World())
         {
             first.Boot();
-            Set(first, "language", 1);
-            Set(first, "GermanBounsCollectedNum", 4);
+            first.Set("language", 1);
+            first.Set("GermanBounsCollectedNum", 4);
             data = first.DataPath;
         }
         using var w = Open(13, data);
@@ -263,7 +236,7 @@ public class PlayTests
         Assert.Equal(5, w.Int("GermanBounsCollectedNum"));
         int coins = w.Int("Totalcoin");
         // The bonus button opens the panel, which offers the stage reward.
-        M(Game(w), "ep").GetType().GetMethod("dianji").Invoke(M(Game(w), "ep"), new object[] { true });
+        Member(w.Game, "ep").GetType().GetMethod("dianji").Invoke(Member(w.Game, "ep"), new object[] { true });
         w.Do("wait 1");
         Assert.Contains("collectBounsBtn/cointextButton: 10", w.Do("show"));
         w.Do("tap Epanl.CollectBounsReward");

@@ -3,31 +3,18 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using Xunit;
+using static World;
 
 public class SettingsTests
 {
-    // A popup that opens the next one from its close callback re-enables the closing one, which
-    // Unity destroys at the end of the frame: tanchuang.OnDisable then pops a name too many.
-    static string[] Unexpected(World w) { return w.Errors.Where(e => !e.Contains("tanchuang.set_tcName")).ToArray(); }
-
-    static object M(object o, string name)
-    {
-        const BindingFlags f = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-        FieldInfo fi = o.GetType().GetField(name, f);
-        return fi != null ? fi.GetValue(o) : o.GetType().GetProperty(name, f).GetValue(o);
-    }
-
     static object Comp(World w, string path, string type)
     {
         object go = w.Call("UnityEngine.GameObject", "Find", path);
         return go.GetType().GetMethod("GetComponent", new[] { typeof(Type) }).Invoke(go, new object[] { w.Type(type) });
     }
 
-    static bool MusicPlays(World w) { return (bool)M(M(Comp(w, "Canvas/BgmController", "BgmController"), "AS"), "playing"); }
-
-    static string Popups(World w) { return w.Do("show").Split('\n')[1]; }
+    static bool MusicPlays(World w) { return (bool)Member(Member(Comp(w, "Canvas/BgmController", "BgmController"), "AS"), "playing"); }
 
     static string Text(World w, string key)
     {
@@ -54,12 +41,12 @@ public class SettingsTests
     [Fact]
     public void SettingsToggleSoundAndMusicAndOpenRatePrivacyAndMail() => With("GAME_PLATFORM", "Android", () =>
     {
-        Server.Stopped();
+        TestServer.Stopped();
         using var w = new World();
         w.Boot();
         Assert.True(MusicPlays(w));
         w.Do("tap Theme_start.setbtn");
-        Assert.Contains("Setting", Popups(w));
+        Assert.Contains("Setting", w.Popups());
         w.Do("tap Setting.sound");
         w.Do("tap Setting.music");
         Assert.Equal(0, w.Int("Sound"));
@@ -81,26 +68,26 @@ public class SettingsTests
         Assert.Contains("Please describe your problem above this line.", mail.Item3);
         Assert.Contains("Level Language:", mail.Item3);
         Assert.Contains("Level:1", mail.Item3);
-        Assert.Empty(Unexpected(w));
+        Assert.Empty(w.Errors);
     });
 
     [Fact]
     public void ChangeLanguageConfirmedLoadsItAndDiscardedKeepsIt()
     {
-        Server.Stopped();
+        TestServer.Stopped();
         using var w = new World();
         w.Boot();
         w.Do("tap Theme_start.setbtn");
         w.Do("tap Setting.languebtn");
-        Assert.Contains("Changelange", Popups(w));
+        Assert.Contains("Changelange", w.Popups());
         w.Do("tap Changelange.slect 2");
         w.Do("tap Changelange.guan");
         Assert.Equal(2, w.Int("language"));
         Assert.Equal(2, w.Get("ShareClass", "languageNow"));
         Assert.Equal("JOUER", Text(w, "PLAY"));
-        Assert.Equal("zhutiqiehuan-1-2", M(w.Call("MySprite", "GetLanguesprite", "zhutiqiehuan-1-2"), "name"));
+        Assert.Equal("zhutiqiehuan-1-2", Member(w.Call("MySprite", "GetLanguesprite", "zhutiqiehuan-1-2"), "name"));
         Assert.Throws<System.Collections.Generic.KeyNotFoundException>(() => w.Call("MySprite", "GetLanguesprite", "zhutiqiehuan-1-0"));
-        Assert.Equal("shouye-huabu-2", M(M(M(Comp(w, "Canvas/StartControl", "Theme_start"), "treeimg"), "sprite"), "name"));
+        Assert.Equal("shouye-huabu-2", Member(Member(Member(Comp(w, "Canvas/StartControl", "Theme_start"), "treeimg"), "sprite"), "name"));
 
         // Closing the picker (its close button or back) without confirming keeps French.
         w.Do("tap Theme_start.setbtn");
@@ -122,28 +109,28 @@ public class SettingsTests
         Assert.Contains("title: Niveau 1", level);
         Assert.Contains("Glissez de", level);
         Assert.Equal("Chapitre 1", ((IList)w.Get("ReadChapter", "pagename"))[0]);
-        Assert.Empty(Unexpected(w));
+        Assert.Empty(w.Errors);
     }
 
-    static string ThemeSprite(World w) { return (string)M(M(((Array)M(w.Get("Theme_change", "single"), "ims")).GetValue(0), "sprite"), "name"); }
+    static string ThemeSprite(World w) { return (string)Member(Member(((Array)Member(w.Get("Theme_change", "single"), "ims")).GetValue(0), "sprite"), "name"); }
 
     [Fact]
     public void SwitchThemeInPlaceThenToTheOldSceneAndBack()
     {
-        Server.Stopped();
+        TestServer.Stopped();
         using var w = new World();
         w.Boot();
         Assert.Equal("sprs[1]", ThemeSprite(w));
         w.Do("tap Theme_start.setbtn");
         w.Do("tap Setting.Themebtn");
-        Assert.Contains("ThemesQiehuan", Popups(w));
+        Assert.Contains("ThemesQiehuan", w.Popups());
         object picker = Comp(w, "Canvas/zhepanl/Theme_ThemeQiehuanBetween2(Clone)", "ThemesQiehuan");
-        Assert.Equal("zhutiqiehuan-2-0", M(M(((Array)M(picker, "zhti")).GetValue(2), "sprite"), "name"));
+        Assert.Equal("zhutiqiehuan-2-0", Member(Member(((Array)Member(picker, "zhti")).GetValue(2), "sprite"), "name"));
         w.Do("tap ThemesQiehuan.slect 2");
         w.Do("tap ThemesQiehuan.Theme_guan");
         Assert.Equal(2, w.Int("Themetype"));
         Assert.Equal(2, w.Get("ShareClass", "Theme"));
-        Assert.Equal("popups: none", Popups(w));
+        Assert.Equal("popups: none", w.Popups());
         Assert.Contains("scene: Start2", w.Do("show"));
         Assert.Equal("sprs[2]", ThemeSprite(w));
 
@@ -164,21 +151,21 @@ public class SettingsTests
         Assert.Contains("scene: Game2", w.Do("show"));
         Assert.Equal(1, w.Int("Themetype"));
         Assert.Equal("sprs[1]", ThemeSprite(w));
-        Assert.Empty(Unexpected(w));
+        Assert.Empty(w.Errors);
     }
 
     [Fact]
     public void PauseInALevelTogglesSoundSharesTheBoardAndLeaves() => With("GAME_PLATFORM", "Android", () =>
     {
-        Server.Stopped();
+        TestServer.Stopped();
         using var w = new World();
         w.Boot();
         w.Do("tap Theme_start.play");
         w.Do("wait 2");
         w.Do("back");
-        Assert.Equal("popups: none", Popups(w));
+        Assert.Equal("popups: none", w.Popups());
         w.Do("back");
-        Assert.Equal("popups: Pause", Popups(w));
+        Assert.Equal("popups: Pause", w.Popups());
         Assert.True(MusicPlays(w));
         w.Do("tap Pause.sound");
         w.Do("tap Pause.music");
@@ -187,7 +174,7 @@ public class SettingsTests
         Assert.False(MusicPlays(w));
 
         w.Do("tap Pause.Share");
-        Assert.Equal("popups: none", Popups(w));
+        Assert.Equal("popups: none", w.Popups());
         Assert.Equal(1, w.Int("askyd4_0"));
         Assert.Equal(1, w.Int("askfrendstimes4_6"));
         Assert.True(File.Exists(Path.Combine(w.DataPath, "askfrends.png")));
@@ -202,13 +189,13 @@ public class SettingsTests
         w.Do("back");
         w.Do("tap Pause.quit");
         Assert.Contains("scene: Guan\n", w.Do("show"));
-        Assert.Empty(Unexpected(w));
+        Assert.Empty(w.Errors);
     });
 
     [Fact]
     public void TheDailyPuzzlePausesWithItsOwnMenu()
     {
-        Server.Stopped();
+        TestServer.Stopped();
         using var w = new World();
         w.Boot();
         w.Do("tap Theme_start.dailyCanvasTest");
@@ -216,12 +203,12 @@ public class SettingsTests
         w.Do("wait 2");
         w.Do("back");
         w.Do("back");
-        Assert.Equal("popups: PauseAnds", Popups(w));
+        Assert.Equal("popups: PauseAnds", w.Popups());
         w.Do("tap PauseAnds.sound");
         Assert.Equal(0, w.Int("Sound"));
         w.Do("tap PauseAnds.guan");
-        Assert.Equal("popups: none", Popups(w));
-        Assert.Empty(Unexpected(w));
+        Assert.Equal("popups: none", w.Popups());
+        Assert.Empty(w.Errors);
     }
 
     // A new game whose cached config asks version 5.9 to update, times 100 meaning forced.
@@ -237,7 +224,7 @@ public class SettingsTests
     [Fact]
     public void HelpPagesUpdateNoticesAndTheNoNetworkNotice() => With("GAME_PLATFORM", "Android", () =>
     {
-        Server.Stopped();
+        TestServer.Stopped();
         var w = Remind(1);
         string screen = w.Boot();
         Assert.Contains("popups: gengxpanl", screen);
@@ -246,7 +233,7 @@ public class SettingsTests
         w.Do("tap gengxpanl.getorUpdate");
         Assert.Equal("http://play.google.com/store/apps/details?id=com.crossword.bible.cookies.find.english",
             ((System.Collections.Generic.List<string>)w.Get("UnityEngine.Application", "OpenedURLs")).Single());
-        Assert.Equal("popups: giftPanl", Popups(w));
+        Assert.Equal("popups: giftPanl", w.Popups());
 
         w.Do("tap Theme_start.setbtn");
         w.Do("tap Setting.Help");
@@ -255,22 +242,22 @@ public class SettingsTests
         Assert.Contains("wordT1[3]: D", screen);
         w.Do("tap GHelp.Buttonadd 1");
         object help = Comp(w, "Canvas/zhepanl/Theme_Help(Clone)", "GHelp");
-        Assert.Equal(-800f, (float)M(M(M(help, "rect"), "localPosition"), "x"));
-        Assert.Equal("im[1]", M(M(((Array)M(help, "dian")).GetValue(1), "sprite"), "name"));
+        Assert.Equal(-800f, (float)Member(Member(Member(help, "rect"), "localPosition"), "x"));
+        Assert.Equal("im[1]", Member(Member(((Array)Member(help, "dian")).GetValue(1), "sprite"), "name"));
         w.Do("tap GHelp.skip");
-        Assert.DoesNotContain("GHelp", Popups(w));
-        Assert.Empty(Unexpected(w));
+        Assert.DoesNotContain("GHelp", w.Popups());
+        Assert.Empty(w.Errors);
 
         // An old save with ask-friends on is shown what is new (on a launch without the second-open offer).
         using var old = Relaunch(w, x =>
         {
             x.Call("UnityEngine.PlayerPrefs", "SetFloat", "banben", 3.0f);
-            x.Call("UnityEngine.PlayerPrefs", "SetInt", "appOpen5_1", 1);
+            x.Set("appOpen5_1", 1);
         });
         Assert.Contains("title: What's NEW", old.Do("show"));
         Assert.Contains("content: New levels and fixes.", old.Do("show"));
         old.Do("tap gengxpanl.getorUpdate");
-        Assert.DoesNotContain("gengxpanl", Popups(old));
+        Assert.DoesNotContain("gengxpanl", old.Popups());
         Assert.Empty((IList)old.Get("UnityEngine.Application", "OpenedURLs"));
         Assert.Equal(5.9f, (float)old.Call("UnityEngine.PlayerPrefs", "GetFloat", "banben"));
 
@@ -284,24 +271,24 @@ public class SettingsTests
             Assert.Contains("NetworkDisconnect", screen.Split('\n')[1]);
             Assert.Contains("content: Store is Unavailable. Please Try Again!", screen);
             old.Do("tap NetworkDisconnect.guan");
-            Assert.DoesNotContain("NetworkDisconnect", Popups(old));
+            Assert.DoesNotContain("NetworkDisconnect", old.Popups());
         });
-        Assert.Empty(Unexpected(old));
+        Assert.Empty(old.Errors);
     });
 
     [Fact]
     public void AForcedUpdateCannotBeClosedAndComesBackEachLaunch() => With("GAME_PLATFORM", "Android", () =>
     {
-        Server.Stopped();
+        TestServer.Stopped();
         var w = Remind(100);
         Assert.Contains("popups: gengxpanl", w.Boot());
         w.Do("back");
         w.Do("tap gengxpanl.guan");
         w.Do("tap gengxpanl.getorUpdate");
-        Assert.Equal("popups: gengxpanl", Popups(w));
+        Assert.Equal("popups: gengxpanl", w.Popups());
         Assert.Single((IList)w.Get("UnityEngine.Application", "OpenedURLs"));
-        using var again = Relaunch(w, x => x.Call("UnityEngine.PlayerPrefs", "SetInt", "appOpen5_1", 1));
+        using var again = Relaunch(w, x => x.Set("appOpen5_1", 1));
         Assert.Contains("title: NEW VERSION", again.Do("show"));
-        Assert.Empty(Unexpected(again));
+        Assert.Empty(again.Errors);
     });
 }

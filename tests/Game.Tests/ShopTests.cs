@@ -9,11 +9,6 @@ public class ShopTests
 
     static List<string> Attempts(World w) { return (List<string>)w.Get("UnityEngine.Purchasing.TestStore", "Attempts"); }
 
-    static void Set(World w, string key, object value)
-    {
-        w.Call("UnityEngine.PlayerPrefs", value is int ? "SetInt" : "SetString", key, value);
-    }
-
     // Boots once (the first launch), lets the test set prefs, then launches again on the same data.
     static World Relaunch(Action<World> prefs)
     {
@@ -43,7 +38,7 @@ public class ShopTests
     [Fact]
     public void CoinBarOpensTheShopWithPacksAndTodaysSpecialAndItsButtonsBuy()
     {
-        using var server = new Server();
+        using var server = new TestServer();
         using var w = Fresh();
         w.Do("tap scjinbi.scbtn");
         string shop = w.Do("show");
@@ -68,7 +63,7 @@ public class ShopTests
     [Fact]
     public void UnpaidPurchaseGivesNothingAndAStoreNotInitialisedSaysSo()
     {
-        using var server = new Server();
+        using var server = new TestServer();
         using (var w = Fresh())
         {
             w.Do("tap scjinbi.scbtn");
@@ -105,7 +100,7 @@ public class ShopTests
     [Fact]
     public void ApprovedPurchaseCreditsThePackAndTheServerRefusesTheCheck()
     {
-        using var server = new Server();
+        using var server = new TestServer();
         using var w = Fresh();
         w.Call("UnityEngine.Purchasing.TestStore", "ApproveNext", Pack + "5");
         w.Do("tap scjinbi.scbtn");
@@ -129,7 +124,7 @@ public class ShopTests
     [Fact]
     public void WithoutTheServerTheCheckMarksNothingAndTheCoinsStay()
     {
-        Server.Stopped();
+        TestServer.Stopped();
         using var w = Fresh();
         w.Call("UnityEngine.Purchasing.TestStore", "ApproveNext", Pack + "1sale");
         w.Do("tap scjinbi.scbtn");
@@ -144,9 +139,9 @@ public class ShopTests
     [Fact]
     public void SpecialOfferOpensByBuyidAndClosesWithTheCountdown()
     {
-        using var server = new Server();
+        using var server = new TestServer();
         // 20 seconds of the hour-long offer left; appOpen5_1 past 1 keeps LevelSpecial shut.
-        using (var w = Relaunch(f => { Set(f, "sctime", DateTime.Now.AddSeconds(-3580).ToString("yyyy-MM-dd HH:mm:ss")); Set(f, "appOpen5_1", 5); }))
+        using (var w = Relaunch(f => { f.Set("sctime", DateTime.Now.AddSeconds(-3580).ToString("yyyy-MM-dd HH:mm:ss")); f.Set("appOpen5_1", 5); }))
         {
             Assert.Matches("Special/timeText: 00:[01][0-9]", w.Do("show"));
             w.Do("tap Special.btn");
@@ -169,7 +164,7 @@ public class ShopTests
             Assert.Empty(w.Errors);
         }
         // Installed 25 days ago: today's special is buyid 19, its own popup buying index 18.
-        using (var w = Relaunch(f => Set(f, "anzhuandate", DateTime.Now.AddDays(-25).ToShortDateString())))
+        using (var w = Relaunch(f => f.Set("anzhuandate", DateTime.Now.AddDays(-25).ToShortDateString())))
         {
             Assert.Equal(19, w.Get("chelue", "buyid"));
             // Back in the app with no offer period saved: a new full hour starts, shown as 60:00.
@@ -188,7 +183,7 @@ public class ShopTests
     [Fact]
     public void LevelSpecialOpensOnTheSecondLaunchAndOnItsCountButNeverForABuyer()
     {
-        using var server = new Server();
+        using var server = new TestServer();
         using (var w = Relaunch(f => { }))
         {
             string screen = w.Do("show");
@@ -198,12 +193,12 @@ public class ShopTests
             Assert.Equal(new[] { Pack + "2s" }, Attempts(w));
             Assert.Contains("popups: none", w.Do("show"));
         }
-        using (var w = Relaunch(f => { Set(f, "appOpen5_1", 5); Set(f, "specoallevel5_1", 9); }))
+        using (var w = Relaunch(f => { f.Set("appOpen5_1", 5); f.Set("specoallevel5_1", 9); }))
         {
             Assert.Contains("popups: LevelSpecial", w.Do("show"));
             Assert.Equal(10, w.Int("specoallevel5_1"));
         }
-        using (var w = Relaunch(f => { Set(f, "hsales", 1); Set(f, "specoallevel5_1", 9); }))
+        using (var w = Relaunch(f => { f.Set("hsales", 1); f.Set("specoallevel5_1", 9); }))
         {
             Assert.Contains("popups: none", w.Do("show"));
             Assert.Equal(9, w.Int("specoallevel5_1"));
@@ -214,8 +209,8 @@ public class ShopTests
     [Fact]
     public void ClosingTheShopOffersRatingAfter75LevelsThenTheVideo()
     {
-        using var server = new Server();
-        using var w = Relaunch(f => Set(f, "finishnum", 80));
+        using var server = new TestServer();
+        using var w = Relaunch(f => f.Set("finishnum", 80));
         w.Do("tap DailyOpen.guan");
         w.Do("tap scjinbi.scbtn");
         w.Do("tap shangcParent.back");
@@ -237,10 +232,10 @@ public class ShopTests
     // Plays level `level` (0-based) from the start screen, with the first levels' guides seen.
     static void Play(World w, int level)
     {
-        foreach (string guide in new[] { "huaciyd", "hintyd", "mulhintLV" }) Set(w, guide, 1);
-        Set(w, "buykeyyd4_6", -1);
-        Set(w, "nowL", level);
-        Set(w, "finishnum", level);
+        foreach (string guide in new[] { "huaciyd", "hintyd", "mulhintLV" }) w.Set(guide, 1);
+        w.Set("buykeyyd4_6", -1);
+        w.Set("nowL", level);
+        w.Set("finishnum", level);
         w.Do("tap Theme_start.play");
         w.Do("wait 1");
     }
@@ -248,9 +243,9 @@ public class ShopTests
     [Fact]
     public void LevelStartOffersTheDollar199PackAndRemoveAdsOnTheirLevels()
     {
-        using var server = new Server();
+        using var server = new TestServer();
         // Installed 15 days ago, the level counter at 2 when the level starts: the $1.99 offer.
-        using (var w = Relaunch(f => { Set(f, "anzhuandate", DateTime.Now.AddDays(-15).ToShortDateString()); Set(f, "specoallevel5_1", 1); }))
+        using (var w = Relaunch(f => { f.Set("anzhuandate", DateTime.Now.AddDays(-15).ToShortDateString()); f.Set("specoallevel5_1", 1); }))
         {
             Play(w, 13);
             string screen = w.Do("show");
@@ -281,7 +276,7 @@ public class ShopTests
         using (var w = new World())
         {
             w.Boot();
-            Set(w, "hsales", 1);
+            w.Set("hsales", 1);
             Play(w, 14);
             Assert.Contains("popups: none", w.Do("show"));
             Assert.Equal(0, w.Int("adsL"));

@@ -2,34 +2,22 @@
 using System;
 using System.Collections;
 using System.Linq;
-using System.Reflection;
 using Xunit;
+using static World;
 
 public class StartScreenTests
 {
     // A second launch with these prefs (key, value pairs) saved by the first.
     static World Boot(params object[] prefs)
     {
-        Server.Stopped();
+        TestServer.Stopped();
         var first = new World();
         first.Boot();
-        for (int i = 0; i < prefs.Length; i += 2) Set(first, (string)prefs[i], prefs[i + 1]);
+        for (int i = 0; i < prefs.Length; i += 2) first.Set((string)prefs[i], prefs[i + 1]);
         first.Dispose();
         var w = new World(first.DataPath);
         w.Boot();
         return w;
-    }
-
-    static void Set(World w, string key, object value)
-    {
-        w.Call("UnityEngine.PlayerPrefs", value is int ? "SetInt" : "SetString", key, value);
-    }
-
-    static object M(object o, string name)
-    {
-        const BindingFlags f = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-        FieldInfo fi = o.GetType().GetField(name, f);
-        return fi != null ? fi.GetValue(o) : o.GetType().GetProperty(name, f).GetValue(o);
     }
 
     static void SetM(object o, string name, object value) { o.GetType().GetField(name).SetValue(o, value); }
@@ -40,9 +28,7 @@ public class StartScreenTests
         w.Do("wait 1");
     }
 
-    static string Popups(World w) { return w.Do("show").Split('\n')[1]; }
-
-    static bool Active(object component) { return (bool)M(M(component, "gameObject"), "activeSelf"); }
+    static bool Active(object component) { return (bool)Member(Member(component, "gameObject"), "activeSelf"); }
 
     // The components of that type on screen, in screen order.
     static object[] OnScreen(World w, string type)
@@ -52,20 +38,20 @@ public class StartScreenTests
         var found = new System.Collections.Generic.List<object>();
         void Walk(object tr)
         {
-            object go = M(tr, "gameObject");
-            if (!(bool)M(go, "activeSelf")) return;
+            object go = Member(tr, "gameObject");
+            if (!(bool)Member(go, "activeSelf")) return;
             foreach (object c in (IEnumerable)w.Call("UnityEngine.Engine", "Components", go))
                 if (t.IsInstanceOfType(c)) found.Add(c);
             foreach (object child in (IEnumerable)w.Call("UnityEngine.Engine", "Children", tr)) Walk(child);
         }
-        foreach (object root in roots.Cast<object>().ToList()) Walk(M(root, "transform"));
+        foreach (object root in roots.Cast<object>().ToList()) Walk(Member(root, "transform"));
         return found.ToArray();
     }
 
     [Fact]
     public void StartPopupsChainInOrderOnAFirstLaunchAndALaterDay()
     {
-        Server.Stopped();
+        TestServer.Stopped();
         using var w = new World();
         // First launch: no discount, no update notice: the chain ends at the first gift.
         string screen = w.Boot();
@@ -79,18 +65,18 @@ public class StartScreenTests
         Assert.Equal(DateTime.Now.AddDays(7).ToShortDateString(), w.Str("giftday"));
 
         // A later day: the gift is due, the hint discount runs, an update is to be reminded.
-        Set(w, "giftday", DateTime.Now.ToShortDateString());
-        Set(w, "discounttype4_6", 1);
-        object config = M(w.Get("NewCelue", "single"), "config");
-        SetM(M(config, "Strategies"), "Test_India_HintDiscount_V4_6", 20991231);
-        object remind = ((IList)M(M(config, "Update"), "Type"))[0];
+        w.Set("giftday", DateTime.Now.ToShortDateString());
+        w.Set("discounttype4_6", 1);
+        object config = Member(w.Get("NewCelue", "single"), "config");
+        SetM(Member(config, "Strategies"), "Test_India_HintDiscount_V4_6", 20991231);
+        object remind = ((IList)Member(Member(config, "Update"), "Type"))[0];
         SetM(remind, "RemindVersion", "59");
         SetM(remind, "RemindTimes", 1);
         Load(w, "Start2");
-        Assert.Equal("popups: Discount", Popups(w));
+        Assert.Equal("popups: Discount", w.Popups());
         Assert.Equal(DateTime.Now.ToShortDateString(), w.Str("discounthinttime4_4"));
         w.Do("tap Discount.guan");
-        Assert.Equal("popups: gengxpanl", Popups(w));
+        Assert.Equal("popups: gengxpanl", w.Popups());
         w.Do("tap gengxpanl.guan");
         screen = w.Do("show");
         Assert.Contains("popups: giftPanl", screen);
@@ -104,11 +90,11 @@ public class StartScreenTests
         // Next visit: discount shown today, nothing else due, the weekend quest runs: its guide.
         SetM(w.Get("taskInformation", "instance"), "weekflag", true);
         Load(w, "Start2");
-        Assert.Equal("popups: WeekendYd", Popups(w));
+        Assert.Equal("popups: WeekendYd", w.Popups());
         Assert.Equal(1, w.Int("weekquestyd4_9"));
         w.Do("back");
         Load(w, "Start2");
-        Assert.Equal("popups: none", Popups(w));
+        Assert.Equal("popups: none", w.Popups());
         Assert.True(w.Errors.Length == 0, string.Join("\n", w.Errors));
     }
 
@@ -118,7 +104,7 @@ public class StartScreenTests
         using (var w = Boot("finishnum", 6, "nowL", 6))
         {
             // The second start of the day opens the special offer first.
-            Assert.Equal("popups: LevelSpecial", Popups(w));
+            Assert.Equal("popups: LevelSpecial", w.Popups());
             w.Do("back");
             w.Do("tap Theme_start.play");
             w.Do("wait 1");
@@ -128,7 +114,7 @@ public class StartScreenTests
         using (var w = Boot("finishnum", 2915, "nowL", 2915, "maxtreeyd", 1, "country5_2vs4_3ga", 52))
         {
             // Past level 32 the daily challenge opens (A/B group 5.2): its intro comes first.
-            Assert.Equal("popups: DailyOpen", Popups(w));
+            Assert.Equal("popups: DailyOpen", w.Popups());
             w.Do("back");
             w.Do("tap Theme_start.play");
             Assert.Contains("scene: Page2", w.Do("show"));
@@ -144,7 +130,7 @@ public class StartScreenTests
             w.Do("back");
             Assert.Contains("scene: Start2", w.Do("show"));
             // Back on the start screen, the notice that every level is done (once per run).
-            Assert.Equal("popups: finishtishi", Popups(w));
+            Assert.Equal("popups: finishtishi", w.Popups());
             w.Do("back");
             // Pack -> level -> Game2 on that level.
             w.Do("tap Theme_start.play");
@@ -167,24 +153,24 @@ public class StartScreenTests
         w.Do("back"); // the second start's special offer
         w.Do("tap Theme_start.play");
         w.Do("wait 1");
-        Assert.Equal("popups: none", Popups(w));
+        Assert.Equal("popups: none", w.Popups());
         w.Do("back");
         w.Do("tap Pause.quit");
         Assert.Contains("scene: Guan", w.Do("show"));
         w.Do("tap theme_Guan.back");
         object[] packs = OnScreen(w, "theme_pL");
         Assert.Equal((int)w.Get("ShareClass", "Packnum"), packs.Length);
-        Assert.True(Active(M(packs[1], "finishim")));
-        Assert.False(Active(M(packs[2], "finishim")));
-        Assert.Equal("2/10", M(M(packs[2], "Tf"), "text"));
-        Assert.False(Active(M(packs[3], "Tf")));
+        Assert.True(Active(Member(packs[1], "finishim")));
+        Assert.False(Active(Member(packs[2], "finishim")));
+        Assert.Equal("2/10", Member(Member(packs[2], "Tf"), "text"));
+        Assert.False(Active(Member(packs[3], "Tf")));
         Assert.Equal("theme_pL#4 is not interactable\n", w.Do("tap theme_pL#4.selectPage"));
         w.Do("tap theme_pL#3.selectPage");
         object[] levels = OnScreen(w, "theme_gL");
         Assert.Equal(10, levels.Length);
-        Assert.True(Active(M(levels[1], "PassedIm")));
-        Assert.False(Active(M(levels[2], "PassedIm")));
-        object tr = M(levels[2], "transform");
+        Assert.True(Active(Member(levels[1], "PassedIm")));
+        Assert.False(Active(Member(levels[2], "PassedIm")));
+        object tr = Member(levels[2], "transform");
         Assert.NotNull(tr.GetType().GetMethod("Find").Invoke(tr, new object[] { "saoguang" }));
         Assert.Equal("theme_gL#4 is not interactable\n", w.Do("tap theme_gL#4.ToGame"));
         w.Do("tap theme_gL#2.ToGame");
@@ -197,17 +183,17 @@ public class StartScreenTests
     public void EscapeClosesTheTopPopupElseAsksToQuit()
     {
         using var w = Boot();
-        Assert.Equal("popups: LevelSpecial", Popups(w));
+        Assert.Equal("popups: LevelSpecial", w.Popups());
         w.Do("back");
-        Assert.Equal("popups: none", Popups(w));
+        Assert.Equal("popups: none", w.Popups());
         w.Do("tap Theme_start.setbtn");
-        Assert.Equal("popups: Setting", Popups(w));
+        Assert.Equal("popups: Setting", w.Popups());
         w.Do("back");
-        Assert.Equal("popups: none", Popups(w));
+        Assert.Equal("popups: none", w.Popups());
         w.Do("back");
-        Assert.Equal("popups: quitPanl", Popups(w));
+        Assert.Equal("popups: quitPanl", w.Popups());
         w.Do("back");
-        Assert.Equal("popups: none", Popups(w));
+        Assert.Equal("popups: none", w.Popups());
         Assert.False((bool)w.Get("UnityEngine.Application", "QuitRequested"));
         w.Do("back");
         w.Do("tap quitPanl.quit");
@@ -253,12 +239,12 @@ public class StartScreenTests
         Assert.Contains("tree/sujdText: MAX", screen);
         Assert.Contains("newTreePanel/newsujdText: ", screen);
         object start = OnScreen(w, "Theme_start")[0];
-        float X() => (float)M(M(M(start, "TreesRect"), "anchoredPosition"), "x");
-        bool Arrows(bool left, bool right) => Active(M(start, "leftArrow")) == left && Active(M(start, "rightArrow")) == right;
+        float X() => (float)Member(Member(Member(start, "TreesRect"), "anchoredPosition"), "x");
+        bool Arrows(bool left, bool right) => Active(Member(start, "leftArrow")) == left && Active(Member(start, "rightArrow")) == right;
         Assert.True((bool)w.Get("HuaKuangYd", "isOpening"));
         // Escape waits while the swipe guide is up; its swipe pages to the new tree.
         w.Do("back");
-        Assert.Equal("popups: none", Popups(w));
+        Assert.Equal("popups: none", w.Popups());
         w.Do("tap HuaKuangYd.EndYd");
         w.Do("wait 1");
         Assert.Equal(1, w.Int("maxtreeyd"));

@@ -7,7 +7,7 @@ public class StartTests
     [Fact]
     public void FirstLaunchReachesStart2WithTheServedConfig()
     {
-        using var server = new Server();
+        using var server = new TestServer();
         using var world = new World();
         string screen = world.Boot();
         Assert.Contains("scene: Start2", screen);
@@ -24,7 +24,7 @@ public class StartTests
     [Fact]
     public void WithoutTheServerTheCachedOrLocalConfigIsUsed()
     {
-        Server.Stopped();
+        TestServer.Stopped();
         using (var first = new World())
         {
             Assert.Contains("scene: Start2", first.Boot());
@@ -32,13 +32,13 @@ public class StartTests
             Assert.False(File.Exists(Path.Combine(first.DataPath, "space_config")));
         }
         string data;
-        using (var server = new Server())
+        using (var server = new TestServer())
         using (var served = new World())
         {
             served.Boot();
             data = served.DataPath;
         }
-        Server.Stopped();
+        TestServer.Stopped();
         using var offline = new World(data);
         Assert.Contains("scene: Start2", offline.Boot());
         Assert.Equal(25, offline.Get("chelue", "freecoin"));
@@ -47,12 +47,12 @@ public class StartTests
     [Fact]
     public void ASecondLaunchKeepsTheSavedPrefs()
     {
-        Server.Stopped();
+        TestServer.Stopped();
         string data;
         using (var first = new World())
         {
             first.Boot();
-            first.Call("UnityEngine.PlayerPrefs", "SetInt", "Totalcoin", 777);
+            first.Set("Totalcoin", 777);
             data = first.DataPath;
         }
         using var second = new World(data);

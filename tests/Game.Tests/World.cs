@@ -1,6 +1,7 @@
 // A fresh game for each test: the stand-in engine, the game and the player loaded into their own
 // load context (their statics are the game's world), started on a temporary data folder.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -34,6 +35,38 @@ public sealed class World : IDisposable
 
     public bool Has(string key) { return (bool)Call("UnityEngine.PlayerPrefs", "HasKey", key); }
 
+    // An int pref with SetInt, any other value with SetString.
+    public void Set(string key, object value) { Call("UnityEngine.PlayerPrefs", value is int ? "SetInt" : "SetString", key, value); }
+
+    // The names of the open popups (the second line of "show").
+    public string Popups() { return Do("show").Split('\n')[1]; }
+
+    // The design events sent to GameAnalytics, in order.
+    public List<string> Events { get { return (List<string>)Get("GameAnalyticsSDK.GameAnalytics", "Events"); } }
+
+    // The level being played (GameScene.single).
+    public object Game { get { return Get("GameScene", "single"); } }
+
+    // Tile states of word n: 0 hidden, 1 shown by a hint, 2 found, 3 found and landing.
+    public int[] Tiles(int n)
+    {
+        return ((Array)((Array)Member(Game, "Wordv")).GetValue(n)).Cast<object>().Select(v => (int)Member(v, "Vtype")).ToArray();
+    }
+
+    // A field or property of a game object, public or not, declared on its type or a base type.
+    public static object Member(object o, string name)
+    {
+        for (Type t = o.GetType(); t != null; t = t.BaseType)
+        {
+            const BindingFlags f = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+            FieldInfo fi = t.GetField(name, f);
+            if (fi != null) return fi.GetValue(o);
+            PropertyInfo p = t.GetProperty(name, f);
+            if (p != null) return p.GetValue(o);
+        }
+        throw new ArgumentException(name);
+    }
+
     // A static method of the game or the stand-ins (for test hooks and computed values).
     public object Call(string typeName, string method, params object[] args)
     {
@@ -51,7 +84,7 @@ public sealed class World : IDisposable
         return f != null ? f.GetValue(null) : t.GetProperty(member, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
     }
 
-    public string[] Errors { get { return ((System.Collections.Generic.List<string>)Get("UnityEngine.Engine", "Errors")).ToArray(); } }
+    public string[] Errors { get { return ((List<string>)Get("UnityEngine.Engine", "Errors")).ToArray(); } }
 
     public Type Type(string name)
     {

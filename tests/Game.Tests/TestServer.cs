@@ -3,11 +3,11 @@ using System;
 using System.Net;
 using System.Net.Sockets;
 
-public sealed class Server : IDisposable
+public sealed class TestServer : IDisposable
 {
     readonly IDisposable running;
 
-    public Server()
+    public TestServer()
     {
         var probe = new TcpListener(IPAddress.Loopback, 0);
         probe.Start();
