@@ -1,8 +1,8 @@
 // The level scenes: "Game2" (themes 1+) and "Game" (theme 0). Both hold the level controllers
 // (gameCtroP, and DailyGame for a daily puzzle opened from Start2), the board (vkarry: tiles in
 // valuePanl, keys on keyPanl with the swipe line), the typed word (xText), the bonus-word panel (ep),
-// the hint bar and the coin bar. Key, tile, letter and frog templates sit under the inactive
-// "templates" holder.
+// the hint bar (its letter-hint button off until a normal level shows it) and the coin bar. Key,
+// tile, letter and frog templates sit under the inactive "templates" holder.
 using UnityEngine;
 
 public static partial class Scenes
@@ -24,7 +24,7 @@ public static partial class Scenes
             'dailyIm':{'c':['Image'],'off':true},
             'vkarry':{'c':['valueKeyarry'],'kids':{'valuePanl':{},'keyPanl':{'kids':{" + line + @"}}}},
             'buykeyobj':{'c':['Button','Image'],'kids':{'zheimobj':{'c':['Image']},'lfprice':{'kids':{'LetterFrequencyCoinText':{'c':['Text']}}}}},
-            'Mulhint':{'c':['Mulhint'],'kids':{'hintTran':" + hintButton + ",'mulhintTran':" + hintButton + @",'hintpg':{'c':['Image','" + (themed ? "themeHint" : "hintScal") + @"'],'off':true}}},
+            'Mulhint':{'c':['Mulhint'],'kids':{'hintTran':" + hintButton + ",'mulhintTran':" + hintButton.Insert(1, "'off':true,") + @",'hintpg':{'c':['Image','" + (themed ? "themeHint" : "hintScal") + @"'],'off':true}}},
             'hintshake':{'c':['theme_hintshake'],'kids':{'yim':{'c':['Image']},'hinttext':{'c':['Text']},'deng':{}}},
             'ebtn':{'kids':{'dijbtn':{'c':['Button','Image'],'kids':{'Ewordnum':{'c':['Text']}}}}},
             'ep':{'c':['Epanl'],'off':true,'kids':{'title':{},'title1':{},'rect':{},'valuePanl':{'kids':{'Gridtran':{'c':['GridLayoutGroup']}}},

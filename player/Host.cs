@@ -71,6 +71,9 @@ public class Host
         if (pick.Length > 1 && !int.TryParse(pick[1], out n)) throw new HostException("tap takes Type#N.method");
         var all = Active().Where(c => IsA(c.GetType(), pick[0])).ToList();
         Component target = pick.Length > 1 ? all.ElementAtOrDefault(n - 1) : all.LastOrDefault();
+        if (target == null && OffPanelButtons.TryGetValue(pick[0] + "." + method, out string opener)
+            && Active().Any(c => c is Button && c.name == opener))
+            target = Active(true).FirstOrDefault(c => IsA(c.GetType(), pick[0]));
         if (target == null) throw new HostException("no active " + typeName + " on screen");
         if (target.GetComponent<Button>() is Button b && !b.interactable) throw new HostException(typeName + " is not interactable");
         var handlers = target.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
@@ -150,21 +153,24 @@ public class Host
         return t.parent == null ? t.name : Path(t.parent) + "/" + t.name;
     }
 
-    // Every enabled component on an active object, in hierarchy order.
-    static IEnumerable<Component> Active()
+    // Handlers of a switched-off panel and the button on screen wired to them (Unity's OnClick reaches it).
+    static readonly Dictionary<string, string> OffPanelButtons = new Dictionary<string, string> { ["Epanl.dianji"] = "dijbtn" };
+
+    // Every enabled component on an active object (with all: every component), in hierarchy order.
+    static IEnumerable<Component> Active(bool all = false)
     {
         foreach (GameObject root in Engine.Roots.ToList())
-            foreach (Component c in Walk(root.transform))
+            foreach (Component c in Walk(root.transform, all))
                 yield return c;
     }
 
-    static IEnumerable<Component> Walk(Transform t)
+    static IEnumerable<Component> Walk(Transform t, bool all)
     {
-        if (t == null || !t.gameObject.activeSelf) yield break;
+        if (t == null || !all && !t.gameObject.activeSelf) yield break;
         foreach (Component c in Engine.Components(t.gameObject))
-            if (!(c is Behaviour b) || b.enabled) yield return c;
+            if (all || !(c is Behaviour b) || b.enabled) yield return c;
         foreach (Transform child in Engine.Children(t))
-            foreach (Component c in Walk(child))
+            foreach (Component c in Walk(child, all))
                 yield return c;
     }
 

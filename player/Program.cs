@@ -9,7 +9,8 @@ public static class Program
         var host = new Host(Environment.GetEnvironmentVariable("GAME_DATA"));
         Console.Write(host.Boot());
         string line;
-        while ((line = Console.ReadLine()) != null)
+        // Until the input ends or the game quits (Application.Quit).
+        while (!UnityEngine.Application.QuitRequested && (line = Console.ReadLine()) != null)
         {
             Console.Write(host.Do(line));
         }

@@ -79,6 +79,14 @@ public class CloudSaveTests
         Assert.Equal(0, e.Int("hsales"));
     }
 
+    // The start screen's Facebook button, which AfterFBLogBottom hides while logged in.
+    static bool FbButtonShown(World w)
+    {
+        object bottom = w.Call("UnityEngine.GameObject", "Find", "Canvas/fbbottom");
+        dynamic moved = ((IEnumerable<object>)w.Call("UnityEngine.Engine", "Components", bottom)).First(c => c.GetType().Name == "AfterFBLogBottom");
+        return (bool)moved.fbbtn.activeSelf;
+    }
+
     [Fact]
     public void AFinishedLevelSendsTheProgressAndLogOutHidesTheSave()
     {
@@ -98,6 +106,7 @@ public class CloudSaveTests
         Login(b);
         Assert.Equal(14, b.Int("finishnum"));
         b.Do("tap FbSavepanl.guan");
+        Assert.False(FbButtonShown(b));
         b.Do("tap Theme_start.setbtn");
         Assert.Contains("Setting(Clone)/fbtext: Log Out", b.Do("show"));
         b.Do("tap Setting.FBbtn");
@@ -105,6 +114,7 @@ public class CloudSaveTests
         b.Do("tap FbSavepanl.logout");
         Assert.False(b.Has("facebook_id"));
         Assert.False((bool)b.Get("Facebook.Unity.FB", "IsLoggedIn"));
+        Assert.True(FbButtonShown(b));
         b.Do("tap Theme_start.setbtn");
         Assert.Contains("Setting(Clone)/fbtext: Data Save", b.Do("show"));
         Assert.Empty(b.Errors);

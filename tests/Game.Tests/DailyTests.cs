@@ -137,6 +137,8 @@ public class DailyTests
         Assert.Contains("title: Daily 1/3", screen);
         Assert.Contains("popups: dailyHp", screen);
         Assert.Equal(1, w.Int("dailyhelp4_7"));
+        // The letter hint belongs to normal levels: its button stays off.
+        Assert.Null(w.Call("UnityEngine.GameObject", "Find", "Canvas/Mulhint/mulhintTran"));
         w.Do("tap dailyHp.guanbi");
 
         // Puzzles 0, 100 and 200 of test_levels (the daily level is 0 on a new install).
@@ -150,6 +152,7 @@ public class DailyTests
             Assert.Equal(k + 1, w.Int("dailydatelevel"));
             Assert.Equal(k + 1, ((dynamic)w.Call("DailySave", "GetDayNow")).xing);
             Assert.Equal(k + 1, w.Get("DailyControl", "getxingnum"));
+            Assert.Equal(k + 1, ((IEnumerable<dynamic>)Live(w, "dailyfinish").Single().xing).Count(x => x.activeSelf));
             w.Do("tap dailyfinish.next");
             w.Do("wait 2");
         }

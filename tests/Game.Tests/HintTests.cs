@@ -290,6 +290,14 @@ public class HintTests
             w.Do("tap rate.guanbi");
             Assert.False((bool)w.Get("rate", "willrate"));
         }
+        // An update from before 4.8 (no saved version) shows the moved buttons' guide once.
+        using (var w = Open(40, ("lbanben", null)))
+        {
+            Assert.Equal("btnchangeYd", Popup(w).GetType().Name);
+            w.Do("tap btnchangeYd.guanbi");
+            Assert.Null(Popup(w));
+            Assert.Equal(1, w.Int("gamebtnchangein4_8"));
+        }
         // The last tree: its leaf flies (ArcMove) to the target.
         using (var w = Open(2500))
         {

@@ -236,8 +236,7 @@ public class PlayTests
         Assert.Equal(5, w.Int("GermanBounsCollectedNum"));
         int coins = w.Int("Totalcoin");
         // The bonus button opens the panel, which offers the stage reward.
-        Member(w.Game, "ep").GetType().GetMethod("dianji").Invoke(Member(w.Game, "ep"), new object[] { true });
-        w.Do("wait 1");
+        w.Do("tap Epanl.dianji true");
         Assert.Contains("collectBounsBtn/cointextButton: 10", w.Do("show"));
         w.Do("tap Epanl.CollectBounsReward");
         Assert.Equal(coins + 10, w.Int("Totalcoin"));

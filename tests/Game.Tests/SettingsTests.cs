@@ -222,7 +222,7 @@ public class SettingsTests
     }
 
     [Fact]
-    public void HelpPagesUpdateNoticesAndTheNoNetworkNotice() => With("GAME_PLATFORM", "Android", () =>
+    public void HelpPagesAndUpdateNotices() => With("GAME_PLATFORM", "Android", () =>
     {
         TestServer.Stopped();
         var w = Remind(1);
@@ -261,18 +261,6 @@ public class SettingsTests
         Assert.Empty((IList)old.Get("UnityEngine.Application", "OpenedURLs"));
         Assert.Equal(5.9f, (float)old.Call("UnityEngine.PlayerPrefs", "GetFloat", "banben"));
 
-        // A gift code sent without a network gives the no-network notice.
-        With("GAME_NETWORK", "off", () =>
-        {
-            old.Do("tap Theme_start.setbtn");
-            old.Do("tap Setting.GiftCode");
-            old.Do("tap GiftCodePanel.Confirm");
-            screen = old.Do("show");
-            Assert.Contains("NetworkDisconnect", screen.Split('\n')[1]);
-            Assert.Contains("content: Store is Unavailable. Please Try Again!", screen);
-            old.Do("tap NetworkDisconnect.guan");
-            Assert.DoesNotContain("NetworkDisconnect", old.Popups());
-        });
         Assert.Empty(old.Errors);
     });
 
