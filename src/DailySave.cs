@@ -70,9 +70,7 @@ public static class DailySave
         DayBean d = find(m, GetNowDay);
         if (d == null)
         {
-            d = new DayBean();
-            d.Day = GetNowDay;
-            m.Days.Add(d);
+            d = addToday(m);
             save(Getnow, m);
         }
         return d;
@@ -84,13 +82,7 @@ public static class DailySave
     public static void SetDayNow(int xing)
     {
         MonthBean m = load(Getnow);
-        DayBean d = find(m, GetNowDay);
-        if (d == null)
-        {
-            d = new DayBean();
-            d.Day = GetNowDay;
-            m.Days.Add(d);
-        }
+        DayBean d = find(m, GetNowDay) ?? addToday(m);
         d.xing = xing;
         save(Getnow, m);
     }
@@ -150,5 +142,13 @@ public static class DailySave
     static DayBean find(MonthBean m, int day)
     {
         return m.Days.Find(d => d.Day == day);
+    }
+
+    static DayBean addToday(MonthBean m)
+    {
+        DayBean d = new DayBean();
+        d.Day = GetNowDay;
+        m.Days.Add(d);
+        return d;
     }
 }
