@@ -82,7 +82,11 @@ public static class DailySave
     public static void SetDayNow(int xing)
     {
         MonthBean m = load(Getnow);
-        DayBean d = find(m, GetNowDay) ?? addToday(m);
+        DayBean d = find(m, GetNowDay);
+        if (d == null)
+        {
+            d = addToday(m);
+        }
         d.xing = xing;
         save(Getnow, m);
     }

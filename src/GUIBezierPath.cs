@@ -25,10 +25,6 @@ public class GUIBezierPath : MonoBehaviour
     // Drops the newest anchor.
     public void removeAnchorPoint()
     {
-        if (anchors.Count == 0)
-        {
-            return;
-        }
         anchors.RemoveAt(anchors.Count - 1);
         build();
     }

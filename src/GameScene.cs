@@ -319,8 +319,8 @@ public abstract class GameScene : MonoBehaviour
 
     /// <summary>
     /// Restores a save of jiluJINdu: "found1,found2;" then one entry per word, each followed by
-    /// ','; a found word is empty, others show hidden letters as '0'. Saves older than 5.3 hold
-    /// the found words only.
+    /// ','; a found word is empty (its tiles, no longer hidden, do not read it), others show
+    /// hidden letters as '0'. Saves older than 5.3 hold the found words only.
     /// </summary>
     protected void finishw(string saved)
     {
@@ -330,7 +330,7 @@ public abstract class GameScene : MonoBehaviour
             foreach (string w in part[0].Split(','))
             {
                 int n = Array.IndexOf(vstr, w);
-                if (n < 0 || vstrF.Contains(w))
+                if (vstrF.Contains(w))
                 {
                     continue;
                 }
@@ -347,15 +347,11 @@ public abstract class GameScene : MonoBehaviour
             return;
         }
         string[] words = part[1].Split(',');
-        for (int i = 0; i < vstr.Length && i < words.Length; i++)
+        for (int i = 0; i < vstr.Length; i++)
         {
-            if (words[i].Length != valuearr[i].Length)
-            {
-                continue;
-            }
             for (int j = 0; j < valuearr[i].Length; j++)
             {
-                if (words[i][j] != '0' && valuearr[i][j].Vtype == ValueParent.type.table)
+                if (valuearr[i][j].Vtype == ValueParent.type.table && words[i][j] != '0')
                 {
                     valuearr[i][j].setValue(words[i][j].ToString(), 1);
                 }

@@ -36,7 +36,6 @@ public abstract class HintshakeP : MonoBehaviour
             idle += Time.deltaTime;
             if (idle >= IdleTime)
             {
-                idle = 0;
                 if (ying != null)
                 {
                     ying.Pause();

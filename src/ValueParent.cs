@@ -13,7 +13,11 @@ public class ValueParent :buttonevent
     public GameObject xingpanl;
     public Image xingying;
     public int Vtype;
-    public static class type { public const int table = 0; } // Vtype of a hidden cell
+    // Vtype of a hidden cell.
+    public static class type
+    {
+        public const int table = 0;
+    }
 
     public ParticleSystem liziobj;
 	protected float vsize;

@@ -191,10 +191,19 @@ public class gameCtroP : GameScene
         keyReady(ShareClass.Theme == ThemeType.normal ? 280 : 260);
         GameReady();
         initkeySyNum();
-        if (ShareClass.Theme == ThemeType.normal) Mulhint.single.hintpg.GetComponent<hintScal>().size = Vsize;
-        else themeHint.size = Vsize;
+        if (ShareClass.Theme == ThemeType.normal)
+        {
+            Mulhint.single.hintpg.GetComponent<hintScal>().size = Vsize;
+        }
+        else
+        {
+            themeHint.size = Vsize;
+        }
         // The swipe tutorial of the first level.
-        if (ShareClass.guan == 0 && !PlayerPrefs.HasKey("huaciyd")) huaciYd.Open();
+        if (ShareClass.guan == 0 && !PlayerPrefs.HasKey("huaciyd"))
+        {
+            huaciYd.Open();
+        }
     }
 
     protected void GameReady()

@@ -43,8 +43,18 @@ public class shangcParent : tanchuang
     private int backtype = 0;//0 默认 1rate
     public bool hasSettimeend;
 
-    void OnEnable() { nowPopup = this; }
-    void Start() { init(); ADisActive(); time = timeSecond(); StartCoroutine(timerun()); }
+    void OnEnable()
+    {
+        nowPopup = this;
+    }
+
+    void Start()
+    {
+        init();
+        ADisActive();
+        time = timeSecond();
+        StartCoroutine(timerun());
+    }
 
     //初始化数据
     protected void init()

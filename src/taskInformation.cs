@@ -47,7 +47,7 @@ public class taskInformation
 
     /// <summary>
     /// The count a quest is reported with: the week, the levels finished, the frogs caught. The game
-    /// keeps no count for the other quests.
+    /// keeps no count for the other quests: 0.
     /// </summary>
     public int GetTaskNum(Quest q)
     {
@@ -60,6 +60,6 @@ public class taskInformation
             case Quest.CatchFrog:
                 return FrogTotal;
         }
-        throw new ArgumentOutOfRangeException("q", q, "no record is kept for this quest");
+        return 0;
     }
 }

@@ -56,7 +56,7 @@ namespace Language
             {
                 return text;
             }
-            return defaultValue ?? key;
+            return defaultValue == null ? key : defaultValue;
         }
     }
 }

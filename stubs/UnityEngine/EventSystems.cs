@@ -1,5 +1,4 @@
-// Stand-in for Unity's EventSystem (UnityEngine.EventSystems): raycast hits come from the host.
-using System;
+// Stand-in for Unity's EventSystem (UnityEngine.EventSystems): nothing is drawn, so a raycast hits nothing.
 using System.Collections.Generic;
 
 namespace UnityEngine.EventSystems
@@ -7,16 +6,12 @@ namespace UnityEngine.EventSystems
     public class EventSystem : MonoBehaviour
     {
         static readonly EventSystem instance = new EventSystem();
-        // Host: the objects under a screen position, topmost first.
-        public static Func<Vector2, List<GameObject>> HostRaycast;
 
         public static EventSystem current { get { return instance; } }
 
         public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults)
         {
             raycastResults.Clear();
-            if (HostRaycast == null) return;
-            foreach (var go in HostRaycast(eventData.position)) raycastResults.Add(new RaycastResult { gameObject = go });
         }
     }
 

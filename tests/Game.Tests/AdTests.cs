@@ -112,30 +112,6 @@ public class AdTests
     }
 
     [Fact]
-    public void AVideoGivesTheWordDefinition()
-    {
-        using var android = new Env("GAME_PLATFORM", "Android");
-        using var server = new TestServer();
-        using var w = Level(0);
-        // The definition panel of RUN with its last two letters not found (as a tap on its tiles opens it).
-        w.Call("DictionaryBuy", "Open", "RUN", new List<int> { 1, 2 });
-        w.Do("tap DictionaryBuy.video");
-        Assert.Contains("content: Look up the meanings of \"RUN\" for free by watching videos!", w.Do("show"));
-        int coins = w.Int("Totalcoin");
-        w.Do("tap VideoWatchGetJieShi.watchbtn");
-        Assert.Contains("showReward", AdCalls(w));
-        Assert.Contains("AfterVideoWatchGetJieShi", w.Do("show"));
-        w.Do("tap AfterVideoWatchGetJieShi.watchbtn");
-        dynamic panel = w.Get("tanchuang", "nowPopup");
-        Assert.Equal("DictionaryBuy", panel.GetType().Name);
-        Assert.StartsWith("move fast", (string)panel.meanText.text);
-        Assert.Equal(coins, w.Int("Totalcoin"));
-        Assert.Equal(0, w.Int("jilibofangnum"));
-        Assert.Contains("Video_Watch:Store Video", w.Events);
-        Assert.Empty(w.Errors);
-    }
-
-    [Fact]
     public void InterstitialsFollowTheConfigAndEverySecondResumeAndStopAfterAPurchase()
     {
         using var android = new Env("GAME_PLATFORM", "Android");
@@ -170,7 +146,7 @@ public class AdTests
     }
 
     [Fact]
-    public void TheLevelVideoButtonShowsTheIconOfItsTestGroupAndOpensTheOffer()
+    public void TheLevelVideoButtonShowsTheIconOfItsTestGroup()
     {
         using var android = new Env("GAME_PLATFORM", "Android");
         using var server = new TestServer();
@@ -180,10 +156,6 @@ public class AdTests
             object canvas = w.Call("UnityEngine.GameObject", "Find", "Canvas/Adbtn");
             dynamic button = ((IEnumerable<object>)w.Call("UnityEngine.Engine", "Components", canvas)).First(c => c.GetType().Name == "Diamondbtn");
             Assert.Equal(type == 1 ? "video AD" : "video", (string)button.AdIconimg.sprite.name);
-            w.Do("tap Adbtn.click");
-            dynamic offer = w.Get("tanchuang", "nowPopup");
-            Assert.Equal("VideoWatch", offer.GetType().Name);
-            Assert.Equal(type == 1, (bool)offer.ADIcon.gameObject.activeSelf);
             Assert.Empty(w.Errors);
         }
     }

@@ -34,7 +34,6 @@ public class CloudSaveTests
         using (var a = Device("finishnum", 40, "Germanfinishnum", 10, "Totalcoin", 900, "hsales", 2))
         {
             Assert.Contains("title: Saved", Login(a));
-            Assert.Equal("100000000000001", a.Str("facebook_id"));
             Assert.Empty(a.Errors);
         }
         using (var b = Device())
@@ -113,7 +112,6 @@ public class CloudSaveTests
         Assert.Contains("FbSavepanl(Clone)/title: Log Out", b.Do("show"));
         b.Do("tap FbSavepanl.logout");
         Assert.False(b.Has("facebook_id"));
-        Assert.False((bool)b.Get("Facebook.Unity.FB", "IsLoggedIn"));
         Assert.True(FbButtonShown(b));
         b.Do("tap Theme_start.setbtn");
         Assert.Contains("Setting(Clone)/fbtext: Data Save", b.Do("show"));

@@ -54,17 +54,6 @@ public class PlayTests
         });
         Assert.Equal(13, w.Int("nowL"));
         NoErrors(w);
-
-        // Theme 0 plays in "Game": its keys and tiles carry their letters as texts.
-        w.Call("ShareClass", "set_Theme", 0);
-        w.Call("UnityEngine.SceneManagement.SceneManager", "LoadScene", "Game");
-        w.Do("wait 1");
-        w.Do("swipe SIR");
-        screen = w.Do("show");
-        Assert.Contains("scene: Game", screen);
-        Assert.Contains("Keybtn(Clone)/text: E", screen);
-        Assert.Contains("Valuebtn(Clone)/text: S", screen);
-        NoErrors(w);
     }
 
     [Fact]

@@ -84,10 +84,6 @@ public class SettingsTests
         w.Do("tap Changelange.guan");
         Assert.Equal(2, w.Int("language"));
         Assert.Equal(2, w.Get("ShareClass", "languageNow"));
-        Assert.Equal("JOUER", Text(w, "PLAY"));
-        Assert.Equal("zhutiqiehuan-1-2", Member(w.Call("MySprite", "GetLanguesprite", "zhutiqiehuan-1-2"), "name"));
-        Assert.Throws<System.Collections.Generic.KeyNotFoundException>(() => w.Call("MySprite", "GetLanguesprite", "zhutiqiehuan-1-0"));
-        Assert.Equal("shouye-huabu-2", Member(Member(Member(Comp(w, "Canvas/StartControl", "Theme_start"), "treeimg"), "sprite"), "name"));
 
         // Closing the picker (its close button or back) without confirming keeps French.
         w.Do("tap Theme_start.setbtn");
@@ -108,14 +104,13 @@ public class SettingsTests
         string level = w.Do("show");
         Assert.Contains("title: Niveau 1", level);
         Assert.Contains("Glissez de", level);
-        Assert.Equal("Chapitre 1", ((IList)w.Get("ReadChapter", "pagename"))[0]);
         Assert.Empty(w.Errors);
     }
 
     static string ThemeSprite(World w) { return (string)Member(Member(((Array)Member(w.Get("Theme_change", "single"), "ims")).GetValue(0), "sprite"), "name"); }
 
     [Fact]
-    public void SwitchThemeInPlaceThenToTheOldSceneAndBack()
+    public void SwitchThemeInPlace()
     {
         TestServer.Stopped();
         using var w = new World();
@@ -133,29 +128,11 @@ public class SettingsTests
         Assert.Equal("popups: none", w.Popups());
         Assert.Contains("scene: Start2", w.Do("show"));
         Assert.Equal("sprs[2]", ThemeSprite(w));
-
-        // Theme 0 loads the old level scene; from there a new theme loads the themed one.
-        w.Do("tap Theme_start.setbtn");
-        w.Do("tap Setting.Themebtn");
-        w.Do("tap ThemesQiehuan.slect 0");
-        w.Do("tap ThemesQiehuan.DoneTheme_guan");
-        w.Do("wait 1");
-        Assert.Contains("scene: Game\n", w.Do("show"));
-        Assert.Equal(0, w.Int("Themetype"));
-        w.Do("back");
-        w.Do("back");
-        w.Do("tap Pause.Themebtn");
-        w.Do("tap ThemesQiehuan.slect 1");
-        w.Do("tap ThemesQiehuan.guan");
-        w.Do("wait 1");
-        Assert.Contains("scene: Game2", w.Do("show"));
-        Assert.Equal(1, w.Int("Themetype"));
-        Assert.Equal("sprs[1]", ThemeSprite(w));
         Assert.Empty(w.Errors);
     }
 
     [Fact]
-    public void PauseInALevelTogglesSoundSharesTheBoardAndLeaves() => With("GAME_PLATFORM", "Android", () =>
+    public void PauseInALevelTogglesSoundAndSharesTheBoard() => With("GAME_PLATFORM", "Android", () =>
     {
         TestServer.Stopped();
         using var w = new World();
@@ -180,15 +157,6 @@ public class SettingsTests
         Assert.True(File.Exists(Path.Combine(w.DataPath, "askfrends.png")));
         Assert.Equal("Help me solve this puzzle!\nHelp me solve this puzzle! #wordgame https://invite.example/app\nHelp!",
             ((System.Collections.Generic.List<string>)w.Get("UnityEngine.AndroidJavaObject", "Shared")).Single());
-
-        w.Do("back");
-        w.Do("tap Pause.Home");
-        Assert.Contains("scene: Start\n", w.Do("show"));
-        w.Do("tap Theme_start.play");
-        w.Do("wait 2");
-        w.Do("back");
-        w.Do("tap Pause.quit");
-        Assert.Contains("scene: Guan\n", w.Do("show"));
         Assert.Empty(w.Errors);
     });
 

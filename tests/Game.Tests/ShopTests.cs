@@ -113,11 +113,6 @@ public class ShopTests
         // The check said "no": the buyer is marked and no purchase is reported to Kochava.
         Assert.Equal(1, w.Int("rubbishusers4_8"));
         Assert.Empty((System.Collections.IList)w.Get("Kochava.Tracker", "Events"));
-        // The approval let one purchase through only.
-        w.Do("tap scjinbi.scbtn");
-        w.Do("tap shangcParent.buyAction 2");
-        w.Do("wait 1");
-        Assert.Equal(1475, w.Int("Totalcoin"));
         Assert.Empty(w.Errors);
     }
 

@@ -148,15 +148,12 @@ public class StartScreenTests
     [Fact]
     public void PacksAndLevelsShowFinishedCurrentAndLocked()
     {
-        // Mid-game the way to the pack page is the pause menu's quit (to the map) and back.
+        // Mid-game the way to the pack page is the map (the pause menu's quit loads it) and back.
         using var w = Boot("finishnum", 12, "nowL", 12);
         w.Do("back"); // the second start's special offer
         w.Do("tap Theme_start.play");
         w.Do("wait 1");
-        Assert.Equal("popups: none", w.Popups());
-        w.Do("back");
-        w.Do("tap Pause.quit");
-        Assert.Contains("scene: Guan", w.Do("show"));
+        Load(w, "Guan");
         w.Do("tap theme_Guan.back");
         object[] packs = OnScreen(w, "theme_pL");
         Assert.Equal((int)w.Get("ShareClass", "Packnum"), packs.Length);
@@ -215,21 +212,32 @@ public class StartScreenTests
         w.Do("tap ThemesQiehuan.Theme_guan");
         w.Do("wait 1");
         Assert.Contains("scene: Game\n", w.Do("show"));
+        // There the keys and tiles carry their letters as texts.
+        w.Do("swipe ONE");
+        string game = w.Do("show");
+        Assert.Contains("Keybtn(Clone)/text: P", game);
+        Assert.Contains("Valuebtn(Clone)/text: O", game);
+        // Its pause menu's theme switch goes back to the themed level scene.
+        w.Do("back");
+        w.Do("tap Pause.Themebtn");
+        w.Do("tap ThemesQiehuan.slect 1");
+        w.Do("tap ThemesQiehuan.guan");
+        w.Do("wait 1");
+        Assert.Contains("scene: Game2", w.Do("show"));
+        Assert.Equal(1, w.Int("Themetype"));
         w.Do("back");
         w.Do("tap Pause.Home");
         string start = w.Do("show");
         Assert.Contains("scene: Start\n", start);
         Assert.Contains("tree/sujdText:", start);
         // Back to "Game" through the theme switch of the settings, then Quit.
-        foreach (int theme in new[] { 1, 0 })
-        {
-            w.Do("tap Theme_start.setbtn");
-            w.Do("tap Setting.Themebtn");
-            w.Do("tap ThemesQiehuan.slect " + theme);
-            w.Do("tap ThemesQiehuan.Theme_guan");
-        }
+        w.Do("tap Theme_start.setbtn");
+        w.Do("tap Setting.Themebtn");
+        w.Do("tap ThemesQiehuan.slect 0");
+        w.Do("tap ThemesQiehuan.DoneTheme_guan");
         w.Do("wait 1");
         Assert.Contains("scene: Game\n", w.Do("show"));
+        Assert.Equal(0, w.Int("Themetype"));
         w.Do("back");
         w.Do("tap Pause.quit");
         string map = w.Do("show");

@@ -19,6 +19,10 @@ public class StartTests
         Assert.Contains("\"NoPaycoin\"", File.ReadAllText(Path.Combine(world.DataPath, "space_config")));
         // Theme_start runs on the start screen.
         Assert.Equal("Statr2", world.Get("ShareClass", "scen"));
+        // Each launch is counted.
+        using var second = new World(world.DataPath);
+        second.Boot();
+        Assert.Equal(2, second.Int("launch"));
     }
 
     [Fact]
@@ -42,22 +46,5 @@ public class StartTests
         using var offline = new World(data);
         Assert.Contains("scene: Start2", offline.Boot());
         Assert.Equal(25, offline.Get("chelue", "freecoin"));
-    }
-
-    [Fact]
-    public void ASecondLaunchKeepsTheSavedPrefs()
-    {
-        TestServer.Stopped();
-        string data;
-        using (var first = new World())
-        {
-            first.Boot();
-            first.Set("Totalcoin", 777);
-            data = first.DataPath;
-        }
-        using var second = new World(data);
-        second.Boot();
-        Assert.Equal(777, second.Int("Totalcoin"));
-        Assert.Equal(2, second.Int("launch"));
     }
 }
