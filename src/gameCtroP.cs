@@ -31,6 +31,8 @@ public class gameCtroP : GameScene
 		}
 
         single = this;
+        // The chapter names the map shows, also for a level reached without Play.
+        ReadChapter.read();
         if (ShareClass.guan == -1)
         {
             ShareClass.guan = PlayerPrefs.GetInt(ShareClass.NOWL);

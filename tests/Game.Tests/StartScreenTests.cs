@@ -204,38 +204,59 @@ public class StartScreenTests
     [Fact]
     public void ThemeZeroHomeAndQuitFromThePauseMenuLandOnWorkingScreens()
     {
-        using var w = Boot("finishnum", 12, "nowL", 12);
-        w.Do("back"); // the second start's special offer
-        w.Do("tap Theme_start.play");
-        w.Do("wait 1");
-        // From the level's pause menu to theme 0, which opens its own level scene "Game".
-        w.Do("back");
-        w.Do("tap Pause.Themebtn");
-        w.Do("tap ThemesQiehuan.slect 0");
-        w.Do("tap ThemesQiehuan.Theme_guan");
-        w.Do("wait 1");
-        Assert.Contains("scene: Game\n", w.Do("show"));
-        w.Do("back");
-        w.Do("tap Pause.Home");
-        string start = w.Do("show");
-        Assert.Contains("scene: Start\n", start);
-        Assert.Contains("tree/sujdText:", start);
-        // Back to "Game" through the theme switch of the settings, then Quit.
-        foreach (int theme in new[] { 1, 0 })
+        string data;
+        using (var w = Boot("finishnum", 12, "nowL", 12))
         {
-            w.Do("tap Theme_start.setbtn");
-            w.Do("tap Setting.Themebtn");
-            w.Do("tap ThemesQiehuan.slect " + theme);
+            w.Do("back"); // the second start's special offer
+            w.Do("tap Theme_start.play");
+            w.Do("wait 1");
+            // From the level's pause menu to theme 0, which opens its own level scene "Game".
+            w.Do("back");
+            w.Do("tap Pause.Themebtn");
+            w.Do("tap ThemesQiehuan.slect 0");
             w.Do("tap ThemesQiehuan.Theme_guan");
+            w.Do("wait 1");
+            Assert.Contains("scene: Game\n", w.Do("show"));
+            w.Do("back");
+            w.Do("tap Pause.Home");
+            string start = w.Do("show");
+            Assert.Contains("scene: Start\n", start);
+            Assert.Contains("tree/sujdText:", start);
+            // Its Play opens "Game" too.
+            w.Do("wait 1");
+            w.Do("tap Theme_start.play");
+            w.Do("wait 2");
+            Assert.Contains("scene: Game\n", w.Do("show"));
+            Assert.Empty(w.Errors);
+            data = w.DataPath;
         }
-        w.Do("wait 1");
-        Assert.Contains("scene: Game\n", w.Do("show"));
-        w.Do("back");
-        w.Do("tap Pause.quit");
-        string map = w.Do("show");
-        Assert.Contains("scene: Guan\n", map);
-        Assert.Contains("levelT: LEVEL 13", map);
-        Assert.Empty(w.Errors);
+        // A restart in theme 0: "Game" through the theme switch of the settings, then Quit, with
+        // no Play before the map in this launch.
+        using (var w = new World(data))
+        {
+            w.Boot();
+            foreach (int theme in new[] { 1, 0 })
+            {
+                w.Do("tap Theme_start.setbtn");
+                w.Do("tap Setting.Themebtn");
+                w.Do("tap ThemesQiehuan.slect " + theme);
+                w.Do("tap ThemesQiehuan.Theme_guan");
+            }
+            w.Do("wait 1");
+            Assert.Contains("scene: Game\n", w.Do("show"));
+            w.Do("back");
+            w.Do("tap Pause.quit");
+            string map = w.Do("show");
+            Assert.Contains("scene: Guan\n", map);
+            Assert.Contains("GuanControl/title: Root", map);
+            Assert.Contains("levelT: LEVEL 13", map);
+            w.Do("tap theme_gL#3.ToGame");
+            w.Do("wait 1");
+            string game = w.Do("show");
+            Assert.Contains("scene: Game\n", game);
+            Assert.Contains("title: Level 13", game);
+            Assert.Empty(w.Errors);
+        }
     }
 
     [Fact]
