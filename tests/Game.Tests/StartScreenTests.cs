@@ -201,49 +201,71 @@ public class StartScreenTests
     [Fact]
     public void ThemeZeroHomeAndQuitFromThePauseMenuLandOnWorkingScreens()
     {
-        using var w = Boot("finishnum", 12, "nowL", 12);
-        w.Do("back"); // the second start's special offer
-        w.Do("tap Theme_start.play");
-        w.Do("wait 1");
-        // From the level's pause menu to theme 0, which opens its own level scene "Game".
-        w.Do("back");
-        w.Do("tap Pause.Themebtn");
-        w.Do("tap ThemesQiehuan.slect 0");
-        w.Do("tap ThemesQiehuan.Theme_guan");
-        w.Do("wait 1");
-        Assert.Contains("scene: Game\n", w.Do("show"));
-        // There the keys and tiles carry their letters as texts.
-        w.Do("swipe ONE");
-        string game = w.Do("show");
-        Assert.Contains("Keybtn(Clone)/text: P", game);
-        Assert.Contains("Valuebtn(Clone)/text: O", game);
-        // Its pause menu's theme switch goes back to the themed level scene.
-        w.Do("back");
-        w.Do("tap Pause.Themebtn");
-        w.Do("tap ThemesQiehuan.slect 1");
-        w.Do("tap ThemesQiehuan.guan");
-        w.Do("wait 1");
-        Assert.Contains("scene: Game2", w.Do("show"));
-        Assert.Equal(1, w.Int("Themetype"));
-        w.Do("back");
-        w.Do("tap Pause.Home");
-        string start = w.Do("show");
-        Assert.Contains("scene: Start\n", start);
-        Assert.Contains("tree/sujdText:", start);
-        // Back to "Game" through the theme switch of the settings, then Quit.
-        w.Do("tap Theme_start.setbtn");
-        w.Do("tap Setting.Themebtn");
-        w.Do("tap ThemesQiehuan.slect 0");
-        w.Do("tap ThemesQiehuan.DoneTheme_guan");
-        w.Do("wait 1");
-        Assert.Contains("scene: Game\n", w.Do("show"));
-        Assert.Equal(0, w.Int("Themetype"));
-        w.Do("back");
-        w.Do("tap Pause.quit");
-        string map = w.Do("show");
-        Assert.Contains("scene: Guan\n", map);
-        Assert.Contains("levelT: LEVEL 13", map);
-        Assert.Empty(w.Errors);
+        string data;
+        using (var w = Boot("finishnum", 12, "nowL", 12))
+        {
+            w.Do("back"); // the second start's special offer
+            // From the settings to theme 0, which opens its own level scene "Game", with no Play
+            // in this launch.
+            w.Do("tap Theme_start.setbtn");
+            w.Do("tap Setting.Themebtn");
+            w.Do("tap ThemesQiehuan.slect 0");
+            w.Do("tap ThemesQiehuan.DoneTheme_guan");
+            w.Do("wait 1");
+            Assert.Contains("scene: Game\n", w.Do("show"));
+            Assert.Equal(0, w.Int("Themetype"));
+            // There the keys and tiles carry their letters as texts.
+            w.Do("swipe ONE");
+            string game = w.Do("show");
+            Assert.Contains("Keybtn(Clone)/text: P", game);
+            Assert.Contains("Valuebtn(Clone)/text: O", game);
+            // Quit shows the map with its chapter's title; its levels open "Game".
+            w.Do("back");
+            w.Do("tap Pause.quit");
+            string map = w.Do("show");
+            Assert.Contains("scene: Guan\n", map);
+            Assert.Contains("GuanControl/title: Root", map);
+            Assert.Contains("levelT: LEVEL 13", map);
+            w.Do("tap theme_gL#3.ToGame");
+            w.Do("wait 1");
+            game = w.Do("show");
+            Assert.Contains("scene: Game\n", game);
+            Assert.Contains("title: Level 13", game);
+            // The pause menu's theme switch goes to the themed level scene and back.
+            w.Do("back");
+            w.Do("tap Pause.Themebtn");
+            w.Do("tap ThemesQiehuan.slect 1");
+            w.Do("tap ThemesQiehuan.guan");
+            w.Do("wait 1");
+            Assert.Contains("scene: Game2", w.Do("show"));
+            Assert.Equal(1, w.Int("Themetype"));
+            w.Do("back");
+            w.Do("tap Pause.Themebtn");
+            w.Do("tap ThemesQiehuan.slect 0");
+            w.Do("tap ThemesQiehuan.Theme_guan");
+            w.Do("wait 1");
+            Assert.Contains("scene: Game\n", w.Do("show"));
+            w.Do("back");
+            w.Do("tap Pause.Home");
+            string start = w.Do("show");
+            Assert.Contains("scene: Start\n", start);
+            Assert.Contains("tree/sujdText:", start);
+            Assert.Empty(w.Errors);
+            data = w.DataPath;
+        }
+        // After a restart in theme 0, Play opens "Game" and the level plays to its result.
+        using (var w = new World(data))
+        {
+            w.Boot();
+            w.Do("tap Theme_start.play");
+            w.Do("wait 2");
+            Assert.Contains("scene: Game\n", w.Do("show"));
+            w.Do("swipe PEN");
+            w.Do("swipe OPEN");
+            w.Do("wait 4");
+            Assert.Contains("finishpanl", w.Popups());
+            Assert.Empty(w.Errors);
+        }
     }
 
     [Fact]
