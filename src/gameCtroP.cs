@@ -193,8 +193,11 @@ public class gameCtroP : GameScene
         initkeySyNum();
         if (ShareClass.Theme == ThemeType.normal) Mulhint.single.hintpg.GetComponent<hintScal>().size = Vsize;
         else themeHint.size = Vsize;
-        // The swipe tutorial of the first level.
-        if (ShareClass.guan == 0 && !PlayerPrefs.HasKey("huaciyd")) huaciYd.Open();
+        // The swipe tutorial of the first level, unless a guide or offer of the start chain is open.
+        if (ShareClass.guan == 0 && !PlayerPrefs.HasKey("huaciyd") && !tanchuang.ishaveNowPopup())
+        {
+            huaciYd.Open();
+        }
     }
 
     protected void GameReady()

@@ -205,11 +205,12 @@ public class PlayTests
         TestServer.Stopped();
         using var w = new World();
         w.Boot();
+        // The weekend quest guide was seen, so the day the test runs changes nothing.
+        w.Set("questyd4_9", 1);
         w.Do("tap Theme_start.play");
         w.Do("wait 1");
         string screen = w.Do("show");
-        // On top of any guide the level start brought (the quest guide on a weekend).
-        Assert.Equal("huaciYd", w.Get("tanchuang", "nowPopup").GetType().Name);
+        Assert.Equal("popups: huaciYd", w.Popups());
         Assert.Contains("Theme_huaciYd(Clone)/t: Swipe from A to T to make AT.", screen);
         Assert.Equal(1, w.Int("huaciyd"));
         // Swiping its two keys makes the word and closes the tutorial.
@@ -217,6 +218,21 @@ public class PlayTests
         Assert.Contains("popups: none", w.Do("show"));
         Assert.Equal(new[] { 2, 2 }, w.Tiles(0));
         NoErrors(w);
+
+        // An offer of the level's start (the hint discount) comes alone, and closing it leaves the keys.
+        using var d = new World();
+        d.Boot();
+        object strategies = Member(Member(d.Get("NewCelue", "single"), "config"), "Strategies");
+        strategies.GetType().GetField("Test_India_HintDiscount_V4_6").SetValue(strategies, int.Parse(DateTime.Now.ToString("yyyyMMdd")));
+        d.Set("discounttype4_6", 1);
+        d.Set("questyd4_9", 1);
+        d.Do("tap Theme_start.play");
+        d.Do("wait 1");
+        Assert.Equal("popups: Discount", d.Popups());
+        d.Do("tap Discount.guan");
+        d.Do("swipe AT");
+        Assert.Equal(new[] { 2, 2 }, d.Tiles(0));
+        NoErrors(d);
     }
 
     [Fact]
