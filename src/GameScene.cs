@@ -391,8 +391,8 @@ public abstract class GameScene : MonoBehaviour
     }
 
     /// <summary>
-    /// Each key's count: the hidden cells that still need its letter (a cell shared by two words
-    /// counts once). Keys of the same letter show the same count.
+    /// Each key's count: the cells of words not yet found that hold its letter, hinted ones
+    /// included (a cell shared by two words counts once). Keys of the same letter show the same count.
     /// </summary>
     void keySyNum()
     {
@@ -403,7 +403,7 @@ public abstract class GameScene : MonoBehaviour
             for (int j = 0; j < valuearr[i].Length; j++)
             {
                 ValueParent v = valuearr[i][j];
-                if (v.Vtype != ValueParent.type.table || seen.Contains(v))
+                if (v.Vtype >= 2 || seen.Contains(v))
                 {
                     continue;
                 }

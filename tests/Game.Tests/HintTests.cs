@@ -174,6 +174,16 @@ public class HintTests
             Assert.Equal(-1, g.Int("buykeyyd4_6"));
             Assert.Equal(20, g.Int("buykeynumlevel4_6"));
         }
+        // A cell shown by a hint still counts until its word is found.
+        using (var h = Open(31, ("letterfrequency5_2", 100))) // FIT, LIT, LIFT
+        {
+            h.Do("tap Mulhint.mulhintbtn");
+            h.Do("tap gameCtroP.buykeybtn");
+            Assert.Equal(3, (int)Member(Keys(h).First(k => (string)Member(k, "tvalue") == "I"), "NuminG"));
+            h.Do("swipe FIT");
+            Assert.Equal(new[] { 2, 2, 2 }, h.Tiles(0));
+            Assert.Empty(h.Errors);
+        }
         using var w = Open(20, ("letterfrequency5_2", 100)); // FEE, FEEL, FLEE
         w.Do("tap gameCtroP.buykeybtn");
         Assert.Equal(900, w.Int("Totalcoin"));
