@@ -80,6 +80,9 @@ public class DailyTests
         w.Set($"dailysave{now.Year}_{now.Month}", now.Day + ":3");
         w.Do("tap Theme_start.dailyCanvasTest");
         dynamic kal = Live(w, "CalendarPanl").Single();
+        // On the first opening only today's record shows stars.
+        List<(int colour, int stars)> cells = Cells(w, kal);
+        Assert.Equal(3, cells.Sum(c => c.stars));
         // Past, today and future days get the panel's colours 0, 1 and 2; here red 0, 1 and 2.
         Type colour = w.Type("UnityEngine.Color");
         Array colours = Array.CreateInstance(colour, 3);
@@ -87,7 +90,7 @@ public class DailyTests
         kal.textC = (dynamic)colours;
 
         w.Do("tap DailyControl.page -1");
-        List<(int colour, int stars)> cells = Cells(w, kal);
+        cells = Cells(w, kal);
         Assert.Equal(DateTime.DaysInMonth(before.Year, before.Month), cells.Count);
         Assert.All(cells, c => Assert.Equal(0, c.colour));
         Assert.Equal(2, cells[2].stars);

@@ -138,6 +138,15 @@ public class PlayTests
         Assert.Equal(new[] { 0, 0, 0 }, w.Tiles(0));
         Assert.Equal(14, w.Int("nowL"));
         NoErrors(w);
+
+        // At the tree's end (level 2500) the leaf and bonus counters give way and the result stays.
+        using var end = Open(2499);
+        foreach (string word in Words(end)) end.Do("swipe " + word);
+        end.Do("wait 8");
+        Assert.Contains("popups: theme_finishpanl", end.Do("show"));
+        end.Do("tap finishparent.next");
+        Assert.Contains("title: Level 2501", end.Do("show"));
+        NoErrors(end);
     }
 
     [Fact]
