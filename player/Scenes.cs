@@ -23,13 +23,11 @@ public static partial class Scenes
         Engine.RegisterScene("Page2", PageScene);
         Engine.RegisterScene("Guan2", () => GuanScene());
         Engine.RegisterScene("Guan", () => GuanScene());
-        Engine.RegisterScene("DailySence", () => DailyScene(true));
-        Engine.RegisterScene("OldDailySence", () => DailyScene(false));
     }
 
     // The start screen: Theme_start on "StartControl", the popup cover "Canvas/zhepanl", the leaf
     // counter, the two trees with their arrows, the daily canvas (hidden), the coin bar, the
-    // special offer, the daily button and the buttons the Facebook login moves.
+    // special offer and the buttons the Facebook login moves.
     static void StartScene(string controller)
     {
         GameObject canvas = Engine.Build("Canvas", @"{'kids':{
@@ -50,7 +48,6 @@ public static partial class Scenes
             'scjinbi':{'c':['scjinbi']},
             'Special':{'c':['Special']},
             'Theme_change':{'c':['Theme_change'],'len':{'ims':1,'sprs':3}},
-            'Dailybtn':{'c':['Dailybtn']},
             'BgmController':{'c':['BgmController']}}}");
         // The tree pager works on the controller's trees, scroll content and arrows.
         Theme_start start = canvas.transform.Find("StartControl").GetComponent<Theme_start>();

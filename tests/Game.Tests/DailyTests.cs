@@ -117,12 +117,6 @@ public class DailyTests
         Assert.Contains("scene: Start2", w.Do("show"));
         Assert.False((bool)w.Get("ShareClass", "isDayGame"));
         Assert.Empty(Live(w, "CalendarPanl"));
-
-        // The daily button's own scene holds the calendar.
-        w.Do("tap Dailybtn.GotoDailyScen");
-        string screen = w.Do("show");
-        Assert.Contains("scene: DailySence", screen);
-        Assert.Contains("dayItem(Clone)/daytext: " + now.Day, screen);
         Assert.Empty(w.Errors);
     }
 
