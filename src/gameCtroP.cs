@@ -201,8 +201,8 @@ public class gameCtroP : GameScene
         {
             themeHint.size = Vsize;
         }
-        // The swipe tutorial of the first level.
-        if (ShareClass.guan == 0 && !PlayerPrefs.HasKey("huaciyd"))
+        // The swipe tutorial of the first level, unless a guide or offer of the start chain is open.
+        if (ShareClass.guan == 0 && !PlayerPrefs.HasKey("huaciyd") && !tanchuang.ishaveNowPopup())
         {
             huaciYd.Open();
         }
