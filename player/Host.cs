@@ -76,7 +76,7 @@ public class Host
             target = Active(true).FirstOrDefault(c => IsA(c.GetType(), pick[0]));
         if (target == null) throw new HostException("no active " + typeName + " on screen");
         if (target.GetComponent<Button>() is Button b && !b.interactable) throw new HostException(typeName + " is not interactable");
-        var handlers = target.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
+        var handlers = target.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
             .Where(x => x.Name == method).ToList();
         MethodInfo m = handlers.FirstOrDefault(x => x.GetParameters().Length == (words.Length > 1 ? 1 : 0));
         object[] args = words.Length > 1 && m != null
@@ -91,7 +91,7 @@ public class Host
         if (m == null) throw new HostException(typeName + " has no handler " + method);
         try
         {
-            m.Invoke(m.IsStatic ? null : target, args);
+            m.Invoke(target, args);
         }
         catch (TargetInvocationException e)
         {

@@ -43,9 +43,10 @@ namespace DG.Tweening
         void RenderLoop(int k, float t) { Render(loopType == LoopType.Yoyo && k % 2 == 1 ? Duration - t : t); }
 
         // Moves to position p, firing OnStart (first time), OnUpdate, and OnComplete when the end is reached.
+        // A callback that throws stops it there, and the caller kills the tween, as DOTween does.
         internal void Goto(float p)
         {
-            if (!started) { started = true; Startup(); DOTween.Fire(onStart); }
+            if (!started) { started = true; Startup(); onStart?.Invoke(); }
             if (p > Total - Eps) p = Total;
             int to = LoopOf(p);
             if (p >= pos)
@@ -56,8 +57,8 @@ namespace DG.Tweening
                 }
             RenderLoop(to, p - to * Duration);
             pos = p;
-            DOTween.Fire(onUpdate);
-            if (p >= Total && !done) { done = true; DOTween.Fire(onComplete); }
+            onUpdate?.Invoke();
+            if (p >= Total && !done) { done = true; onComplete?.Invoke(); }
         }
 
         internal void Rewind()
@@ -87,7 +88,7 @@ namespace DG.Tweening
         {
             if (killed || loops < 0 || parent != null) return false;
             delayDone = delay;
-            Goto(Total);
+            try { Goto(Total); } catch (Exception e) { World.LogException(e); }
             killed = true;
             return true;
         }

@@ -22,7 +22,12 @@ namespace UnityEngine
         public WWW(string url)
         {
             this.url = url;
-            try { request = client.GetAsync(MapUrl(url)); }
+            try
+            {
+                // GAME_NETWORK=off: the device has no network, so the request fails as it would there.
+                if (Application.internetReachability == NetworkReachability.NotReachable) throw new HttpRequestException("Cannot resolve destination host");
+                request = client.GetAsync(MapUrl(url));
+            }
             catch (Exception e) { request = Task.FromException<HttpResponseMessage>(e); }
             pending.Add(this);
         }

@@ -87,7 +87,7 @@ public class AdTests
     }
 
     [Fact]
-    public void TheChapterVideoDoublesTheChapterCoinsAndAnEarlyCloseGivesTheVideoReward()
+    public void TheChapterVideoDoublesTheChapterCoinsAndAnEarlyClosePaysNothing()
     {
         using var android = new Env("GAME_PLATFORM", "Android");
         using var server = new TestServer();
@@ -103,10 +103,10 @@ public class AdTests
             int before = Coins(result);
             w.Do("tap finishparent.watchDoubleBonusVideo");
             string after = w.Do("show");
-            Assert.Equal(before + (early ? 25 : chapter), Coins(after));
-            Assert.Equal(early ? 1 : 0, w.Int("jilibofangnum"));
-            Assert.Equal(early, after.Contains("jilijiangli"));
-            Assert.Contains("Video_Watch:Chapter Video", w.Events);
+            Assert.Equal(before + (early ? 0 : chapter), Coins(after));
+            Assert.Equal(0, w.Int("jilibofangnum"));
+            Assert.DoesNotContain("jilijiangli", after);
+            Assert.Equal(!early, w.Events.Contains("Video_Watch:Chapter Video"));
             Assert.Empty(w.Errors);
         }
     }

@@ -154,8 +154,10 @@ public class PlayTests
         Assert.True(w.Int("Totalcoin") > coins);
         Assert.Equal(pack + 1, (int)w.Get("ShareClass", "Pack"));
         w.Do("tap finishparent.next");
+        w.Do("wait 3");
         Assert.Contains("scene: Start2", w.Do("show"));
-        NoErrors(w);
+        // The coin's rise outlives the popup that Next closed: its update fails once and the tween is killed.
+        Assert.Contains("finishparent", Assert.Single(w.Errors));
     }
 
     [Fact]

@@ -69,6 +69,8 @@ public class ShopTests
             w.Do("tap scjinbi.scbtn");
             w.Do("tap shangcParent.buyAction 0");
             w.Do("wait 1");
+            // The coin bar's static credit is no button's handler: a tap on it credits nothing.
+            w.Do("tap scjinbi.bucAddcoin 1375");
             // The store answers failed; the code only logs it.
             Assert.Equal(new[] { Pack + "1" }, Attempts(w));
             Assert.Contains("popups: none", w.Do("show"));

@@ -1,4 +1,5 @@
 // Issue: the game boots from Splash to the start screen.
+using System;
 using System.IO;
 using Xunit;
 
@@ -22,19 +23,22 @@ public class StartTests
     }
 
     [Fact]
-    public void WithoutTheServerTheCachedOrLocalConfigIsUsed()
+    public void WithoutTheServerOrNetworkTheCachedOrLocalConfigIsUsed()
     {
-        TestServer.Stopped();
-        using (var first = new World())
-        {
-            Assert.Contains("scene: Start2", first.Boot());
-            Assert.Equal(20, first.Get("chelue", "freecoin"));
-            Assert.False(File.Exists(Path.Combine(first.DataPath, "space_config")));
-        }
         string data;
         using (var server = new TestServer())
-        using (var served = new World())
         {
+            // A device without network does not reach the server that is up.
+            Environment.SetEnvironmentVariable("GAME_NETWORK", "off");
+            try
+            {
+                using var first = new World();
+                Assert.Contains("scene: Start2", first.Boot());
+                Assert.Equal(20, first.Get("chelue", "freecoin"));
+                Assert.False(File.Exists(Path.Combine(first.DataPath, "space_config")));
+            }
+            finally { Environment.SetEnvironmentVariable("GAME_NETWORK", null); }
+            using var served = new World();
             served.Boot();
             data = served.DataPath;
         }
