@@ -198,6 +198,17 @@ public class StartScreenTests
         Assert.Empty(w.Errors);
     }
 
+    // Opens the theme picker through these taps, picks the theme, closes with that handler.
+    static string SwitchTheme(World w, string open, string then, int theme, string done)
+    {
+        w.Do("tap " + open);
+        if (then != null) w.Do("tap " + then);
+        w.Do("tap ThemesQiehuan.slect " + theme);
+        w.Do("tap ThemesQiehuan." + done);
+        w.Do("wait 1");
+        return w.Do("show");
+    }
+
     [Fact]
     public void ThemeZeroHomeAndQuitFromThePauseMenuLandOnWorkingScreens()
     {
@@ -207,12 +218,7 @@ public class StartScreenTests
             w.Do("back"); // the second start's special offer
             // From the settings to theme 0, which opens its own level scene "Game", with no Play
             // in this launch.
-            w.Do("tap Theme_start.setbtn");
-            w.Do("tap Setting.Themebtn");
-            w.Do("tap ThemesQiehuan.slect 0");
-            w.Do("tap ThemesQiehuan.DoneTheme_guan");
-            w.Do("wait 1");
-            Assert.Contains("scene: Game\n", w.Do("show"));
+            Assert.Contains("scene: Game\n", SwitchTheme(w, "Theme_start.setbtn", "Setting.Themebtn", 0, "DoneTheme_guan"));
             Assert.Equal(0, w.Int("Themetype"));
             // There the keys and tiles carry their letters as texts.
             w.Do("swipe ONE");
@@ -233,18 +239,10 @@ public class StartScreenTests
             Assert.Contains("title: Level 13", game);
             // The pause menu's theme switch goes to the themed level scene and back.
             w.Do("back");
-            w.Do("tap Pause.Themebtn");
-            w.Do("tap ThemesQiehuan.slect 1");
-            w.Do("tap ThemesQiehuan.guan");
-            w.Do("wait 1");
-            Assert.Contains("scene: Game2", w.Do("show"));
+            Assert.Contains("scene: Game2", SwitchTheme(w, "Pause.Themebtn", null, 1, "guan"));
             Assert.Equal(1, w.Int("Themetype"));
             w.Do("back");
-            w.Do("tap Pause.Themebtn");
-            w.Do("tap ThemesQiehuan.slect 0");
-            w.Do("tap ThemesQiehuan.Theme_guan");
-            w.Do("wait 1");
-            Assert.Contains("scene: Game\n", w.Do("show"));
+            Assert.Contains("scene: Game\n", SwitchTheme(w, "Pause.Themebtn", null, 0, "Theme_guan"));
             w.Do("back");
             w.Do("tap Pause.Home");
             string start = w.Do("show");
