@@ -8,14 +8,6 @@ using Xunit;
 
 public class AdTests
 {
-    // Sets an environment setting for one test and restores it.
-    sealed class Env : IDisposable
-    {
-        readonly string name, old;
-        public Env(string name, string value) { this.name = name; old = Environment.GetEnvironmentVariable(name); Environment.SetEnvironmentVariable(name, value); }
-        public void Dispose() { Environment.SetEnvironmentVariable(name, old); }
-    }
-
     static List<string> AdCalls(World w) { return (List<string>)w.Get("UnityEngine.AndroidJavaObject", "AdCalls"); }
 
     static int Coins(string screen) { return int.Parse(Regex.Match(screen, @"coins: (\d+)").Groups[1].Value); }

@@ -154,9 +154,10 @@ public class CloudSaveTests
         string screen = Redeem(w, "GIFT500");
         Assert.Contains("popups: GiftCodePanel", screen);
         Assert.DoesNotContain("codeWordText", screen);
-        Environment.SetEnvironmentVariable("GAME_NETWORK", "off");
-        try { screen = Redeem(w, "GIFT500"); }
-        finally { Environment.SetEnvironmentVariable("GAME_NETWORK", null); }
+        using (new Env("GAME_NETWORK", "off"))
+        {
+            screen = Redeem(w, "GIFT500");
+        }
         Assert.Contains("NetworkDisconnect(Clone)/content: Store is Unavailable. Please Try Again!", screen);
         Assert.Equal(30, w.Int("Totalcoin"));
         Assert.Empty(w.Errors);
@@ -166,11 +167,7 @@ public class CloudSaveTests
     public void PauseSchedulesTheConfiguredRemindersInTheLanguage()
     {
         TestServer.Stopped();
-        string data;
-        using (var first = Device("language", 1))
-            data = first.DataPath;
-        using var w = new World(data);
-        w.Boot();
+        using var w = Device("language", 1).Relaunch();
         var scheduled = (List<(TimeSpan Delay, string Title, string Message)>)w.Get("Assets.SimpleAndroidNotifications.NotificationManager", "Scheduled");
         int guannum = (int)w.Get("ShareClass", "Guannum");
         w.Set("Germanfinishnum", guannum - 4);

@@ -14,20 +14,14 @@ public class DailyTests
     // A first launch with the gift taken, then a new launch on the same data with these prefs.
     static World Relaunch(params object[] prefs)
     {
-        string data;
-        using (var first = new World())
-        {
-            first.Boot();
-            first.Do("tap giftPanl.ThemeGiftBtn");
-            first.Do("wait 3");
-            // Past the second launch's offer (LevelSpecial opens when this count reaches 1).
-            first.Set("appOpen5_1", 5);
-            for (int i = 0; i < prefs.Length; i += 2) first.Set((string)prefs[i], prefs[i + 1]);
-            data = first.DataPath;
-        }
-        var w = new World(data);
-        w.Boot();
-        return w;
+        var first = new World();
+        first.Boot();
+        first.Do("tap giftPanl.ThemeGiftBtn");
+        first.Do("wait 3");
+        // Past the second launch's offer (LevelSpecial opens when this count reaches 1).
+        first.Set("appOpen5_1", 5);
+        for (int i = 0; i < prefs.Length; i += 2) first.Set((string)prefs[i], prefs[i + 1]);
+        return first.Relaunch();
     }
 
     static string Enter(World w, string scene)
@@ -249,52 +243,45 @@ public class DailyTests
     public void LuckyWheelOpensFromTheResultSpinsForCoinsAndAVideoGrantsASpin()
     {
         TestServer.Stopped();
-        Environment.SetEnvironmentVariable("GAME_PLATFORM", "Android");
-        try
-        {
-            using var w = new World();
-            w.Boot();
-            w.Do("tap giftPanl.ThemeGiftBtn");
-            w.Set("huaciyd", 1);
-            w.Set("questyd4_9", 1);
-            w.Set("Totalcoin", 150);
-            w.Do("tap Theme_start.play");
-            w.Do("wait 2");
-            w.Do("swipe AT");
-            w.Do("swipe HAT");
-            w.Do("wait 8");
-            w.Do("tap finishparent.luckopen");
-            Assert.Contains("popups: theme_finishpanl, choujiang", w.Do("show"));
-            Assert.Contains("costText: 100", w.Do("show"));
+        using var android = new Env("GAME_PLATFORM", "Android");
+        using var w = new World();
+        w.Boot();
+        w.Do("tap giftPanl.ThemeGiftBtn");
+        w.Set("huaciyd", 1);
+        w.Set("questyd4_9", 1);
+        w.Set("Totalcoin", 150);
+        w.Do("tap Theme_start.play");
+        w.Do("wait 2");
+        w.Do("swipe AT");
+        w.Do("swipe HAT");
+        w.Do("wait 8");
+        w.Do("tap finishparent.luckopen");
+        Assert.Contains("popups: theme_finishpanl, choujiang", w.Do("show"));
+        Assert.Contains("costText: 100", w.Do("show"));
 
-            // A spin costs 100 coins and pays the prize the strategy picks (10 to 100 here).
-            w.Do("tap choujiang.spin");
-            int prize = int.Parse(Line(w.Do("show"), "coinText: +"));
-            Assert.InRange(prize, 10, 99);
-            Assert.Equal(50 + prize, w.Int("Totalcoin"));
-            Assert.Equal(1, w.Int("luckywheeltotal"));
-            w.Do("wait 3");
+        // A spin costs 100 coins and pays the prize the strategy picks (10 to 100 here).
+        w.Do("tap choujiang.spin");
+        int prize = int.Parse(Line(w.Do("show"), "coinText: +"));
+        Assert.InRange(prize, 10, 99);
+        Assert.Equal(50 + prize, w.Int("Totalcoin"));
+        Assert.Equal(1, w.Int("luckywheeltotal"));
+        w.Do("wait 3");
 
-            // A watched video spins for free; the wheel closes once it stops, the result stays.
-            w.Do("tap choujiang.video");
-            int second = int.Parse(Line(w.Do("show"), "coinText: +"));
-            Assert.Equal(50 + prize + second, w.Int("Totalcoin"));
-            Assert.Equal(2, w.Int("luckywheeltotal"));
-            w.Do("wait 3");
-            Assert.Contains("popups: theme_finishpanl\n", w.Do("show"));
+        // A watched video spins for free; the wheel closes once it stops, the result stays.
+        w.Do("tap choujiang.video");
+        int second = int.Parse(Line(w.Do("show"), "coinText: +"));
+        Assert.Equal(50 + prize + second, w.Int("Totalcoin"));
+        Assert.Equal(2, w.Int("luckywheeltotal"));
+        w.Do("wait 3");
+        Assert.Contains("popups: theme_finishpanl\n", w.Do("show"));
 
-            // Too few coins for a spin: the shop opens instead.
-            w.Set("Totalcoin", 99);
-            w.Do("tap finishparent.luckopen");
-            w.Do("tap choujiang.spin");
-            Assert.Contains("popups: theme_finishpanl, choujiang, shangcParent", w.Do("show"));
-            Assert.Equal(99, w.Int("Totalcoin"));
-            Assert.Equal(2, w.Int("luckywheeltotal"));
-            Assert.Empty(w.Errors);
-        }
-        finally
-        {
-            Environment.SetEnvironmentVariable("GAME_PLATFORM", null);
-        }
+        // Too few coins for a spin: the shop opens instead.
+        w.Set("Totalcoin", 99);
+        w.Do("tap finishparent.luckopen");
+        w.Do("tap choujiang.spin");
+        Assert.Contains("popups: theme_finishpanl, choujiang, shangcParent", w.Do("show"));
+        Assert.Equal(99, w.Int("Totalcoin"));
+        Assert.Equal(2, w.Int("luckywheeltotal"));
+        Assert.Empty(w.Errors);
     }
 }

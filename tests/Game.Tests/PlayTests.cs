@@ -161,17 +161,12 @@ public class PlayTests
     [Fact]
     public void AHalfDoneLevelComesBackAsItWasLeft()
     {
-        string data;
-        using (var first = Open(1))
-        {
-            first.Do("swipe PAY");
-            Assert.Equal("PAY;,000,", first.Str("FinishWord"));
-            data = first.DataPath;
-        }
+        var first = Open(1);
+        first.Do("swipe PAY");
+        Assert.Equal("PAY;,000,", first.Str("FinishWord"));
         // Relaunched, with the Y of YAP shown by a hint meanwhile.
-        using (var w = new World(data))
+        using (var w = first.Relaunch())
         {
-            w.Boot();
             w.Set("FinishWord", "PAY;,Y00,");
             w.Do("tap Theme_start.play");
             w.Do("wait 1");

@@ -22,25 +22,10 @@ public class SettingsTests
         return (string)service.GetType().GetMethod("GetStringByKey").Invoke(service, new object[] { key, null });
     }
 
-    static void With(string name, string value, Action act)
-    {
-        Environment.SetEnvironmentVariable(name, value);
-        try { act(); } finally { Environment.SetEnvironmentVariable(name, null); }
-    }
-
-    static World Relaunch(World first, Action<World> prefs)
-    {
-        prefs(first);
-        string data = first.DataPath;
-        first.Dispose();
-        var w = new World(data);
-        w.Boot();
-        return w;
-    }
-
     [Fact]
-    public void SettingsToggleSoundAndMusicAndOpenRatePrivacyAndMail() => With("GAME_PLATFORM", "Android", () =>
+    public void SettingsToggleSoundAndMusicAndOpenRatePrivacyAndMail()
     {
+        using var android = new Env("GAME_PLATFORM", "Android");
         TestServer.Stopped();
         using var w = new World();
         w.Boot();
@@ -69,7 +54,7 @@ public class SettingsTests
         Assert.Contains("Level Language:", mail.Item3);
         Assert.Contains("Level:1", mail.Item3);
         Assert.Empty(w.Errors);
-    });
+    }
 
     [Fact]
     public void ChangeLanguageConfirmedLoadsItAndDiscardedKeepsIt()
@@ -132,8 +117,9 @@ public class SettingsTests
     }
 
     [Fact]
-    public void PauseInALevelTogglesSoundAndSharesTheBoard() => With("GAME_PLATFORM", "Android", () =>
+    public void PauseInALevelTogglesSoundAndSharesTheBoard()
     {
+        using var android = new Env("GAME_PLATFORM", "Android");
         TestServer.Stopped();
         using var w = new World();
         w.Boot();
@@ -158,7 +144,7 @@ public class SettingsTests
         Assert.Equal("Help me solve this puzzle!\nHelp me solve this puzzle! #wordgame https://invite.example/app\nHelp!",
             ((System.Collections.Generic.List<string>)w.Get("UnityEngine.AndroidJavaObject", "Shared")).Single());
         Assert.Empty(w.Errors);
-    });
+    }
 
     [Fact]
     public void TheDailyPuzzlePausesWithItsOwnMenu()
@@ -190,8 +176,9 @@ public class SettingsTests
     }
 
     [Fact]
-    public void HelpPagesAndUpdateNotices() => With("GAME_PLATFORM", "Android", () =>
+    public void HelpPagesAndUpdateNotices()
     {
+        using var android = new Env("GAME_PLATFORM", "Android");
         TestServer.Stopped();
         var w = Remind(1);
         string screen = w.Boot();
@@ -217,11 +204,9 @@ public class SettingsTests
         Assert.Empty(w.Errors);
 
         // An old save with ask-friends on is shown what is new (on a launch without the second-open offer).
-        using var old = Relaunch(w, x =>
-        {
-            x.Call("UnityEngine.PlayerPrefs", "SetFloat", "banben", 3.0f);
-            x.Set("appOpen5_1", 1);
-        });
+        w.Call("UnityEngine.PlayerPrefs", "SetFloat", "banben", 3.0f);
+        w.Set("appOpen5_1", 1);
+        using var old = w.Relaunch();
         Assert.Contains("title: What's NEW", old.Do("show"));
         Assert.Contains("content: New levels and fixes.", old.Do("show"));
         old.Do("tap gengxpanl.getorUpdate");
@@ -230,11 +215,12 @@ public class SettingsTests
         Assert.Equal(5.9f, (float)old.Call("UnityEngine.PlayerPrefs", "GetFloat", "banben"));
 
         Assert.Empty(old.Errors);
-    });
+    }
 
     [Fact]
-    public void AForcedUpdateCannotBeClosedAndComesBackEachLaunch() => With("GAME_PLATFORM", "Android", () =>
+    public void AForcedUpdateCannotBeClosedAndComesBackEachLaunch()
     {
+        using var android = new Env("GAME_PLATFORM", "Android");
         TestServer.Stopped();
         var w = Remind(100);
         Assert.Contains("popups: gengxpanl", w.Boot());
@@ -243,8 +229,9 @@ public class SettingsTests
         w.Do("tap gengxpanl.getorUpdate");
         Assert.Equal("popups: gengxpanl", w.Popups());
         Assert.Single((IList)w.Get("UnityEngine.Application", "OpenedURLs"));
-        using var again = Relaunch(w, x => x.Set("appOpen5_1", 1));
+        w.Set("appOpen5_1", 1);
+        using var again = w.Relaunch();
         Assert.Contains("title: NEW VERSION", again.Do("show"));
         Assert.Empty(again.Errors);
-    });
+    }
 }

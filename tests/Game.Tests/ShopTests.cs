@@ -12,16 +12,10 @@ public class ShopTests
     // Boots once (the first launch), lets the test set prefs, then launches again on the same data.
     static World Relaunch(Action<World> prefs)
     {
-        string data;
-        using (var first = new World())
-        {
-            first.Boot();
-            prefs(first);
-            data = first.DataPath;
-        }
-        var w = new World(data);
-        w.Boot();
-        return w;
+        var first = new World();
+        first.Boot();
+        prefs(first);
+        return first.Relaunch();
     }
 
     // A first launch with the welcome gift taken, so the start screen shows no popup.
@@ -80,8 +74,7 @@ public class ShopTests
             Assert.False(w.Has("rubbishusers4_8"));
             Assert.Empty(w.Errors);
         }
-        Environment.SetEnvironmentVariable("GAME_STORE", "unavailable");
-        try
+        using (new Env("GAME_STORE", "unavailable"))
         {
             using var w = Fresh();
             w.Do("tap scjinbi.scbtn");
@@ -96,7 +89,6 @@ public class ShopTests
             Assert.Equal(0, w.Int("hsales"));
             Assert.Empty(w.Errors);
         }
-        finally { Environment.SetEnvironmentVariable("GAME_STORE", null); }
     }
 
     [Fact]

@@ -14,10 +14,7 @@ public class StartScreenTests
         var first = new World();
         first.Boot();
         for (int i = 0; i < prefs.Length; i += 2) first.Set((string)prefs[i], prefs[i + 1]);
-        first.Dispose();
-        var w = new World(first.DataPath);
-        w.Boot();
-        return w;
+        return first.Relaunch();
     }
 
     static void SetM(object o, string name, object value) { o.GetType().GetField(name).SetValue(o, value); }
@@ -212,7 +209,7 @@ public class StartScreenTests
     [Fact]
     public void ThemeZeroHomeAndQuitFromThePauseMenuLandOnWorkingScreens()
     {
-        string data;
+        World next;
         using (var w = Boot("finishnum", 12, "nowL", 12))
         {
             w.Do("back"); // the second start's special offer
@@ -249,12 +246,11 @@ public class StartScreenTests
             Assert.Contains("scene: Start\n", start);
             Assert.Contains("tree/sujdText:", start);
             Assert.Empty(w.Errors);
-            data = w.DataPath;
+            next = w.Relaunch();
         }
         // After a restart in theme 0, Play opens "Game" and the level plays to its result.
-        using (var w = new World(data))
+        using (var w = next)
         {
-            w.Boot();
             w.Do("tap Theme_start.play");
             w.Do("wait 2");
             Assert.Contains("scene: Game\n", w.Do("show"));

@@ -21,8 +21,7 @@ public class StartTests
         // Theme_start runs on the start screen.
         Assert.Equal("Statr2", world.Get("ShareClass", "scen"));
         // Each launch is counted.
-        using var second = new World(world.DataPath);
-        second.Boot();
+        using var second = world.Relaunch();
         Assert.Equal(2, second.Int("launch"));
     }
 
@@ -33,15 +32,13 @@ public class StartTests
         using (var server = new TestServer())
         {
             // A device without network does not reach the server that is up.
-            Environment.SetEnvironmentVariable("GAME_NETWORK", "off");
-            try
+            using (new Env("GAME_NETWORK", "off"))
             {
                 using var first = new World();
                 Assert.Contains("scene: Start2", first.Boot());
                 Assert.Equal(20, first.Get("chelue", "freecoin"));
                 Assert.False(File.Exists(Path.Combine(first.DataPath, "space_config")));
             }
-            finally { Environment.SetEnvironmentVariable("GAME_NETWORK", null); }
             using var served = new World();
             served.Boot();
             data = served.DataPath;

@@ -10,6 +10,14 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
+// Sets an environment setting (GAME_PLATFORM, GAME_NETWORK, ...) for one test and restores it.
+public sealed class Env : IDisposable
+{
+    readonly string name, old;
+    public Env(string name, string value) { this.name = name; old = Environment.GetEnvironmentVariable(name); Environment.SetEnvironmentVariable(name, value); }
+    public void Dispose() { Environment.SetEnvironmentVariable(name, old); }
+}
+
 public sealed class World : IDisposable
 {
     static readonly string[] Isolated = { "Stubs", "Game", "Player" };
@@ -25,6 +33,15 @@ public sealed class World : IDisposable
     }
 
     public string Boot() { return (string)host.GetType().GetMethod("Boot").Invoke(host, null); }
+
+    // The next launch on this device: this one ends, and a new one boots on the same data.
+    public World Relaunch()
+    {
+        Dispose();
+        var next = new World(DataPath);
+        next.Boot();
+        return next;
+    }
 
     // One of the player's input lines: tap, swipe, wait, show.
     public string Do(string line) { return (string)host.GetType().GetMethod("Do").Invoke(host, new object[] { line }); }
