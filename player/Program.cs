@@ -14,6 +14,7 @@ public static class Program
         {
             Console.Write(host.Do(line));
         }
+        UnityEngine.Engine.ApplicationQuit();
         return 0;
     }
 }

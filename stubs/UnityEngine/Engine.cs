@@ -43,6 +43,13 @@ namespace UnityEngine
                 if (mb.isOn) Messages.Call(mb, "OnApplicationPause", paused);
         }
 
+        // OnApplicationQuit to every enabled script, as Unity sends it before the app quits.
+        public static void ApplicationQuit()
+        {
+            foreach (var mb in World.behaviours.ToArray())
+                if (mb.isOn) Messages.Call(mb, "OnApplicationQuit");
+        }
+
         public static void RunFrame() { World.RunFrame(); }
 
         public static void Run(float seconds)
@@ -290,6 +297,8 @@ namespace UnityEngine
             {
                 string name = pendingScene;
                 pendingScene = null;
+                // Loads held by allowSceneActivation = false belonged to the scene being left.
+                asyncLoads.RemoveAll(l => !l.Value.allowSceneActivation);
                 LoadSceneNow(name);
                 return;
             }

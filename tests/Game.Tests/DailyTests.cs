@@ -111,6 +111,10 @@ public class DailyTests
         Assert.Contains("scene: Start2", w.Do("show"));
         Assert.False((bool)w.Get("ShareClass", "isDayGame"));
         Assert.Empty(Live(w, "CalendarPanl"));
+        // The reloaded start screen's Play opens the level.
+        w.Do("tap Theme_start.play");
+        w.Do("wait 3");
+        Assert.Contains("scene: Game2", w.Do("show"));
         Assert.Empty(w.Errors);
     }
 
