@@ -37,17 +37,15 @@ namespace UnityEngine
         }
 
         // OnApplicationPause(paused) to every enabled script, as when the app goes to the background and back.
-        public static void ApplicationPause(bool paused)
-        {
-            foreach (var mb in World.behaviours.ToArray())
-                if (mb.isOn) Messages.Call(mb, "OnApplicationPause", paused);
-        }
+        public static void ApplicationPause(bool paused) { SendAll("OnApplicationPause", paused); }
 
         // OnApplicationQuit to every enabled script, as Unity sends it before the app quits.
-        public static void ApplicationQuit()
+        public static void ApplicationQuit() { SendAll("OnApplicationQuit"); }
+
+        static void SendAll(string message, params object[] args)
         {
             foreach (var mb in World.behaviours.ToArray())
-                if (mb.isOn) Messages.Call(mb, "OnApplicationQuit");
+                if (mb.isOn) Messages.Call(mb, message, args);
         }
 
         public static void RunFrame() { World.RunFrame(); }
