@@ -47,6 +47,8 @@ public static partial class Scenes
         ((RectTransform)board.valuePanl).sizeDelta = new Vector2(1000, 760);
         board.valuePanl.localPosition = new Vector3(-500, 560, 0);
         board.keyPanl.localPosition = new Vector3(0, -520, 0);
+        // The typed word's box sits between the grid and the keys.
+        canvas.transform.Find("xText/rect").localPosition = new Vector3(0, 20, 0);
         board.Keybtn.GetComponent<KeyParent>().Rect = (RectTransform)board.Keybtn;
         board.Valuebtn.GetComponent<ValueParent>().istheme = themed;
         // The video button's two icons; Diamondbtn shows one by the video-icon test group when enabled.

@@ -345,7 +345,7 @@ public class AD : MonoBehaviour {
 
 	void OnDestroy()
 	{
-		if ( ! Application.isEditor ) 
+		if ( ! ShareClass.IfNotAndroid() ) 
 		{
 			configclient.CleanUp ();
 		}

@@ -26,6 +26,7 @@ public class AfterFBLogBottom : MonoBehaviour
 		// Already logged in at start: the element starts one banner height lower.
 		if (Myfb.single.Fbislogin&& NewCelue.single.fbactive()) {
 			isFBlogin = true;
+			fbbtn.SetActive (false);
 			orOps.y -= higOfBanner;
 		}	
 

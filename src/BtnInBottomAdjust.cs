@@ -7,10 +7,11 @@ public class BtnInBottomAdjust : MonoBehaviour {
 
 	public int type;
 	/// <summary>
-	/// Static and changed in Start, so each instance's type rewrites the value all instances use;
-	/// type 1 adds 80 to whatever value is there.
+	/// The default banner height; each instance works out its own height from it in Start.
 	/// </summary>
 	public static float HeightOfADBanner = 50f;
+
+	float heightOfBanner = HeightOfADBanner;
 
     bool hasAdjust;
 
@@ -26,18 +27,18 @@ public class BtnInBottomAdjust : MonoBehaviour {
         int adjustWidth = (int)(Screen.width / designDpi_View);
         if (adjustWidth > 800)
         {
-			HeightOfADBanner = 90;
+			heightOfBanner = 90;
         }
 		if (type == 1)
 		{
-			HeightOfADBanner += 80;
+			heightOfBanner += 80;
 		}
 		else if (type == 2)
 		{
-			HeightOfADBanner = 60;
+			heightOfBanner = 60;
 		}
 
-		float b = Bpos.anchoredPosition.y - HeightOfADBanner;
+		float b = Bpos.anchoredPosition.y - heightOfBanner;
 		Apos = new Vector2(Bpos.anchoredPosition.x, b);
         
         if (PlayerPrefs.GetInt("hsales") > 0 && !hasAdjust)
@@ -59,7 +60,7 @@ public class BtnInBottomAdjust : MonoBehaviour {
 		// hasAdjust makes sure a button never moves more than once.
 		if (!hasAdjust && PlayerPrefs.GetInt("hsales") > 0)
 		{
-            float b = transform.GetComponent<RectTransform>().anchoredPosition.y - HeightOfADBanner;
+            float b = transform.GetComponent<RectTransform>().anchoredPosition.y - heightOfBanner;
             Vector2 Cpos = new Vector2(transform.GetComponent<RectTransform>().anchoredPosition.x, b);
             transform.GetComponent<RectTransform>().anchoredPosition = Cpos;
             hasAdjust = true;

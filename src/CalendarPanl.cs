@@ -27,8 +27,7 @@ public class CalendarPanl : MonoBehaviour
 
         //第一天在星期几
         int nowday;
-        // The date string is parsed under the current culture.
-        DateTime dateTime = Convert.ToDateTime(p.x + "-" + p.y + "-1");
+        DateTime dateTime = new DateTime(p.x, p.y, 1);
         nowday = (int)dateTime.DayOfWeek;
 
         creat(days, nowday, size);

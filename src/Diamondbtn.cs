@@ -158,6 +158,7 @@ public class Diamondbtn : buttonevent {
     }
     private void OnDestroy()
     {
+        myse.Kill();
         ShareClass.zhepanlEvent -= zhenpset;
     }
 }

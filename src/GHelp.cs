@@ -64,9 +64,9 @@ public class GHelp : helpParent {
 			flag = true;
 			shou.DOLocalMove(new Vector3(0,150),1).OnUpdate(()=>{
 				int x = (int)shou.anchoredPosition.y;
-				// This step never clears flag, so its actions repeat on every frame above y=112.
 				if(x>112){
 					if(flag){
+						flag = false;
 						Hbtn[2].set();
 						Hsx[1].set();
 						hx.setPoint(new Vector2(0,150));

@@ -370,8 +370,7 @@ public class KeyParent : MonoBehaviour {
 
 
 	/// <summary>
-	/// The looping fade is started on the image, so it is killed on the image's transform when
-	/// hidden.
+	/// The looping fade's sequence targets the image's transform, where it is killed when hidden.
 	/// </summary>
 	public void yingactive(bool flag){
 		if (flag) {
@@ -381,7 +380,7 @@ public class KeyParent : MonoBehaviour {
 			seq.Append (yinimage.DOFade (1f, 1f));
 			seq.Append (yinimage.DOFade (0.5f, 1f));
 
-			seq.SetLoops (-1, LoopType.Restart);
+			seq.SetLoops (-1, LoopType.Restart).SetTarget (yinimage.transform);
 		} else {
 			yinimage.gameObject.SetActive (false);
 			yinimage.transform.DOKill (false);

@@ -36,8 +36,8 @@ public class MySprite {//地区的精灵图片用字典的
         SpriteScriptableObject ss = Resources.Load<SpriteScriptableObject> ("Sprite/" + str);
         ss.Init ();
         var d = ss.nameSpriteDir;
-        ss = null;
         Resources.UnloadAsset (ss);
+        ss = null;
         return d;
     }
 }

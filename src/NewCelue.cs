@@ -1000,7 +1000,8 @@ public class NewCelue
             int day = int.Parse(days[l]);
             System.TimeSpan tt = new System.TimeSpan(hour + day * 24, mins, secds);
 
-            tuisong.send(day, sendtype, getNoticeContent(day), tt);
+            string content = getNoticeContent(day);
+            tuisong.send(day, sendtype, content, tt);
         }
     }
     //获取后几天通知内容和日期

@@ -18,14 +18,13 @@ public class Special : MonoBehaviour {
 
     public bool timerunflag = false;
     Vector3 vec = new Vector3(1.05f, 1.05f, 1f);
-    Vector2 vec1 = new Vector3(0.95f, 0.95f, 1f);
+    Vector3 vec1 = new Vector3(0.95f, 0.95f, 1f);
     Sequence sqe;
     public RectTransform BoxRect;
     private void Start () {
         single = this;
         isSpecial ();
         ShareClass.zhepanlEvent += zhenpset;
-        zhenpset (ShareClass.zhepanl.activeSelf);
         Imagetran.localScale = vec1;
         sqe = DOTween.Sequence ();
         // One pulse cycle grows to 1.05 over 0.5s and shrinks back to 0.95 over 0.5s. SetLoops(-1)
@@ -41,6 +40,7 @@ public class Special : MonoBehaviour {
         sqe.OnPause (() => {
             Imagetran.localScale = vec1;
         });
+        zhenpset (ShareClass.zhepanl.activeSelf);
     }
     /// <summary>
     /// Each loop runs ten 1s squash cycles (10s), then a squash (0.35s), a 0.2s jump of 60 units

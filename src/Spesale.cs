@@ -166,7 +166,7 @@ public class Spesale : tanchuang
             else
 
             {
-                timeText.text = string.Format("{0:00}:{1:00}", m, s);
+                timeText.text = string.Format("{0:00}:{1:00}", time / 60, s);
             }
 
             time--;

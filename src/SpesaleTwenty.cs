@@ -96,7 +96,7 @@ public class SpesaleTwenty : tanchuang
             else
 
             {
-                timeText.text = string.Format("{0:00}:{1:00}", m, s);
+                timeText.text = string.Format("{0:00}:{1:00}", time / 60, s);
             }
 
             time--;

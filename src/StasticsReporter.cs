@@ -932,7 +932,7 @@ public class StasticsReporter : Object {
     public static void reportBuytype(int t) {
         string[] arr = { "Popup", "PurchaseSuccess" };
         string[] arro = { "StoreIcon", "RemoveStoreIcon" };
-        string tt = string.Format("PurchaseButton:{0}", _buytype, arr[t]);
+        string tt = string.Format("PurchaseButton:{0}:{1}", _buytype, arr[t]);
         DesignEvent(tt);
     }
 
@@ -1015,7 +1015,7 @@ public class StasticsReporter : Object {
 
     public static void reportDicisUse() {
         int dayanz = chelue.dayanz();
-        if (PlayerPrefs.GetInt("lbanben") < 4.2f)
+        if (PlayerPrefs.GetFloat("lbanben") < 4.2f)
             return;
 
         int sum = PlayerPrefs.GetInt("huacipand4_3");
@@ -1513,7 +1513,7 @@ public class StasticsReporter : Object {
         if (type == 0)
         {
             tt = "Full_Click";
-            string s = string.Format("zTest_V5.2_temPrice_ADS_{0}:{1}:{2}", n, tt, group);
+            string s = string.Format("zTest_V5.2_ItemPrice_ADS_{0}:{1}:{2}", n, tt, group);
             DesignEvent(s);
         }
         else if (type == 1)
@@ -2247,7 +2247,7 @@ public class StasticsReporter : Object {
             #region
             Dictionary<string, string> parameters = new Dictionary<string, string>();
             parameters[group.ToString()] = s;
-            FlurryAnalytics.Instance.LogEventWithParameters(string.Format("zTest_V5.5_Hint_{0}_FullScreenADS ", bnum), parameters);
+            FlurryAnalytics.Instance.LogEventWithParameters(string.Format("zTest_V5.5_Hint_{0}_FullScreenADS", bnum), parameters);
             #endregion
         }
     }
@@ -2491,7 +2491,7 @@ public class StasticsReporter : Object {
 
         Dictionary<string, string> parameters = new Dictionary<string, string>();
         parameters[group.ToString()] = s;
-        FlurryAnalytics.Instance.LogEventWithParameters(string.Format("zTest_V5.5_FAD_{0}_PurchasePrice ", bnum), parameters);
+        FlurryAnalytics.Instance.LogEventWithParameters(string.Format("zTest_V5.5_FAD_{0}_PurchasePrice", bnum), parameters);
         #endregion
 
         string ss = string.Format("zTest_V5.5_FAD_{0}_PurchaseFrequency:{1}:{2}", bnum, group, purchasefrequency);
@@ -2623,7 +2623,7 @@ public class StasticsReporter : Object {
         Dictionary<string, string> parameters = new Dictionary<string, string>();
         // Levels are put into blocks of 500, named by their first and last level. For example,
         // 1234 gives lel 2 and the block "1001_1500".
-        int lel = comleve / 500;
+        int lel = (comleve - 1) / 500;
         int one = 500 * lel + 1;
         int twe = 500 * (lel + 1);
         // The Flurry log and the GameAnalytics mirror use the same block label, so the two sets of

@@ -100,7 +100,7 @@ public class Theme_TreesScrollRectManager : MonoBehaviour, IBeginDragHandler, IE
             Trees[1].localScale = Vector2.one * t11scale;
         }
 
-        if (ShareClass.Theme == 0 || shuiwen != null)
+        if (shuiwen != null)
         {
 
             // Full alpha only when resting on a page edge; 0.2 while between the pages.

@@ -14,7 +14,8 @@ public class Theme_logoAnim : MonoBehaviour {
         SpriteScriptableObject s = Resources.Load<SpriteScriptableObject>("Sprite/logoAnim");
         s.Init();
         logoSpritedir = s.nameSpriteDir;
-        // loImgs is static and is never cleared, so every Awake appends the frames again.
+        // loImgs is static, so it is emptied before this Awake adds the frames.
+        loImgs.Clear();
         foreach(string str in logoSpritedir.Keys)
         {
             loImgs.Add(logoSpritedir[str]);
@@ -38,8 +39,8 @@ public class Theme_logoAnim : MonoBehaviour {
                 saoguang.SetActive(false);
             }
             spr.sprite = loImgs[n++];
-            // The reset happens at Count - 1, so the last frame is never shown.
-            if(n >= loImgs.Count - 1)
+            // The reset happens after the last frame is shown.
+            if(n >= loImgs.Count)
             {
                 n = 0;
                 yield return new WaitForSeconds(2);

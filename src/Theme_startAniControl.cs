@@ -11,7 +11,8 @@ public class Theme_startAniControl : MonoBehaviour {
 	Sequence tween;
 	// Use this for initialization
 	void Start () {
-		tween = DOTween.Sequence();
+		// Held until PlayStartAnimation has filled it.
+		tween = DOTween.Sequence().Pause();
 	}
 	
 	// Update is called once per frame
@@ -33,5 +34,6 @@ public class Theme_startAniControl : MonoBehaviour {
 			tween.Append (t4);
 		}
 		tween.SetDelay (5f);
+		tween.Play ();
     }
 }

@@ -273,7 +273,7 @@ public class finishparent : tanchuang
 				if (num == 21785)
 				{
 
-					Transform suyeMAXtran = Resources.Load<Transform>("Prefabs" + "\\" + "Finishsumax");
+					Transform suyeMAXtran = Resources.Load<Transform>("Prefabs" + "/" + "Finishsumax");
 					Transform max = Instantiate(suyeMAXtran, Treeimage.transform);
 					suyenumText.gameObject.SetActive(false);
 					BonusNumtext.gameObject.SetActive(false);

@@ -93,6 +93,7 @@ public class hintyd : tanchuang
         ValuePanl.SetParent(Vparent);
         Ht.SetActive(true);
         Hint.SetParent(Hparent);
+        if (hZheim != null) hZheim.SetActive(true);
         ShareClass.zhepanlset(false);
         freeobj.SetParent(transform);
     }

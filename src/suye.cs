@@ -17,8 +17,8 @@ public class suye : MonoBehaviour
     {
         get
         {
-            // Stage 29 has no upper threshold, so a fixed span of 3500 is used.
-            if (Grownum == 29) return 3500;
+            // Stages 29 and 30 use a fixed span of 3500; stage 30 has no upper threshold.
+            if (Grownum >= 29) return 3500;
             // From stage 20 on, levelnum is read one slot earlier because stage 20 is skipped (see
             // Grow). Grownum must be at least 1, which Grow ensures.
             if (Grownum >= 20) return levelnum[Grownum - 1] - levelnum[Grownum - 1 - 1];
@@ -45,6 +45,8 @@ public class suye : MonoBehaviour
         get {
             // Returns 0 at the last threshold so the index never goes out of range.
             if(Grownum >= levelnum.Length -1) return 0;
+            // From stage 20 on, levelnum is read one slot earlier, as in lznum.
+            if (Grownum >= 20) return levelnum[Grownum] - levelnum[Grownum - 1];
             return (levelnum[Grownum+1] - levelnum[Grownum]);
         }
     }
@@ -58,8 +60,8 @@ public class suye : MonoBehaviour
             sso = Resources.Load<SpriteScriptableObject>("Sprite/shu");
             sso.Init();
             ssoDic = sso.nameSpriteDir;
-            sso = null;
             Resources.UnloadAsset(sso);
+            sso = null;
         }
         // Grownum 0 means the static state has not been computed yet.
         if (Grownum == 0) Refresh();

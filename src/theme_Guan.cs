@@ -59,7 +59,7 @@ public class theme_Guan : MonoBehaviour {
         // each finished block adding 300.
         float y_half = (now * 150) + 210;
 		if (now < packval [1] && packval[1] != 5) {
-			if (packval [1] < 20) {
+			if (packval [1] < 30) {
 				int padY = packval [1] / 2;
 				if (now > padY) {
 					y_half += 300f;

@@ -25,8 +25,10 @@ public class tishi : MonoBehaviour {
         gameObject.SetActive(true);
         tex.text = LanguageService.Instance.GetStringByKey(str[ type],string.Empty);
         // Shows the hint for 1 s and then fades it over 0.5 s. The alpha is reset after hiding so
-        // the next call starts fully visible.
-        DOTween.To(() => { return Cangroup.alpha; }, x => Cangroup.alpha = x, 0, 0.5f).SetDelay(1f).OnComplete
+        // the next call starts fully visible; a call during an earlier fade ends that fade.
+        Cangroup.DOKill();
+        Cangroup.alpha = 1;
+        DOTween.To(() => { return Cangroup.alpha; }, x => Cangroup.alpha = x, 0, 0.5f).SetTarget(Cangroup).SetDelay(1f).OnComplete
             (() =>
             {
                 gameObject.SetActive(false); 

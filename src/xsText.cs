@@ -6,6 +6,7 @@ public class xsText : xsTextP {
 	public Text text;
 	
 	void Start () {
+		lp = rect.localPosition;
 		trect = text.GetComponent<RectTransform>();
 		}
 

@@ -162,7 +162,7 @@ public class xsTextP : MonoBehaviour {
 		xing.transform.localScale = Vector2.one;
 		xing.color = Color.white;
 		xing.gameObject.SetActive (false);
-		
+		xingby.Add (xing);
 	}
 
 	/// <summary>

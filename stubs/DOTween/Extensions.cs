@@ -12,6 +12,7 @@ namespace DG.Tweening
         public static T OnUpdate<T>(this T t, TweenCallback action) where T : Tween { if (t != null && !t.killed) t.onUpdate = action; return t; }
         public static T OnStart<T>(this T t, TweenCallback action) where T : Tween { if (t != null && !t.killed) t.onStart = action; return t; }
         public static T OnPause<T>(this T t, TweenCallback action) where T : Tween { if (t != null && !t.killed) t.onPause = action; return t; }
+        public static T SetTarget<T>(this T t, object target) where T : Tween { if (t != null && !t.killed) t.target = target; return t; }
         public static T SetEase<T>(this T t, Ease ease) where T : Tweener { if (t != null && !t.killed) t.ease = ease; return t; }
 
         public static T SetLoops<T>(this T t, int loops, LoopType loopType = LoopType.Restart) where T : Tween
@@ -57,6 +58,12 @@ namespace DG.Tweening
             if (t == null || t.killed || t.parent != null || t.paused) return t;
             t.paused = true;
             DOTween.Fire(t.onPause);
+            return t;
+        }
+
+        public static T Play<T>(this T t) where T : Tween
+        {
+            if (t != null && !t.killed && t.parent == null) t.paused = false;
             return t;
         }
 

@@ -1,6 +1,7 @@
 // Issue: daily challenge, daily box, daily gift and the lucky wheel.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Xunit;
 
@@ -72,8 +73,13 @@ public class DailyTests
         DateTime now = DateTime.Now, before = now.AddMonths(-1), after = now.AddMonths(1);
         w.Set($"dailysave{before.Year}_{before.Month}", "3:2");
         w.Set($"dailysave{now.Year}_{now.Month}", now.Day + ":3");
-        w.Do("tap Theme_start.dailyCanvasTest");
+        // A device whose calendar is not the Gregorian one: the month still starts on its weekday.
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("th-TH");
+        try { w.Do("tap Theme_start.dailyCanvasTest"); }
+        finally { CultureInfo.CurrentCulture = culture; }
         dynamic kal = Live(w, "CalendarPanl").Single();
+        Assert.Equal((int)new DateTime(now.Year, now.Month, 1).DayOfWeek * kal.dayItem.sizeDelta.x, ((dynamic)World.Member(kal, "dayarr"))[0].transform.anchoredPosition.x);
         // On the first opening only today's record shows stars.
         List<(int colour, int stars)> cells = Cells(w, kal);
         Assert.Equal(3, cells.Sum(c => c.stars));

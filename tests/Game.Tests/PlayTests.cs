@@ -97,6 +97,11 @@ public class PlayTests
         Assert.DoesNotContain("tishi/Text", w.Do("show"));
         Assert.Equal(2, w.Int("skiplevelnum4_4"));
         Assert.Equal(new[] { 0, 0, 0, 0 }, w.Tiles(1));
+        // The typed letters are laid out on the word's box (the scene puts it at y 20), and the
+        // bonus word's three stars are back in the pool.
+        object xText = Member(w.Game, "xText");
+        Assert.Equal(20f, (float)Member(Member(xText, "lp"), "y"));
+        Assert.Equal(3, ((System.Collections.IList)Member(xText, "xingby")).Count);
         NoErrors(w);
     }
 

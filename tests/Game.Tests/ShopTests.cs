@@ -38,6 +38,7 @@ public class ShopTests
         string shop = w.Do("show");
         Assert.Contains("popups: shangcParent", shop);
         Assert.Equal(1, w.Int("Tosc"));
+        Assert.Contains("PurchaseButton:Other:Popup", w.Events);
         // Today's special on a first day is buyid 10: $1.99 for 1000 coins.
         Assert.Equal(10, w.Get("chelue", "buyid"));
         Assert.Contains("spMoney: $ 1.99", shop);

@@ -20,9 +20,14 @@ public class StartTests
         Assert.Contains("\"NoPaycoin\"", File.ReadAllText(Path.Combine(world.DataPath, "space_config")));
         // Theme_start runs on the start screen.
         Assert.Equal("Statr2", world.Get("ShareClass", "scen"));
-        // Each launch is counted.
+        // Each launch is counted. The first launch of a new day past the third reports, once,
+        // whether word definitions were used.
+        world.Set("anzhuandate", DateTime.Now.AddDays(-5).ToShortDateString());
+        world.Set("drdata", 0);
         using var second = world.Relaunch();
         Assert.Equal(2, second.Int("launch"));
+        Assert.Contains("DefinitionUseOrNot:Not", second.Events);
+        Assert.Equal(200, second.Int("huacipand4_3"));
     }
 
     [Fact]
