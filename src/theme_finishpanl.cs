@@ -23,10 +23,10 @@ public class theme_finishpanl : finishparent
             _zhuanlizi.alpha *= 0.5f;
         }
 
-        bool flag = NewCelue.single.LuckWheelActive();
-        luckyw.SetActive(flag);
+        bool wheelShown = NewCelue.single.LuckWheelActive();
+        luckyw.SetActive(wheelShown);
         // The panel is 170 taller when the lucky wheel is shown.
-        GetComponent<RectTransform>().sizeDelta = new Vector2(980, flag ? 1570 : 1400);
+        GetComponent<RectTransform>().sizeDelta = new Vector2(980, wheelShown ? 1570 : 1400);
     }
 
     public override void Hidezhuan(bool hide, float delaytime = 0, bool isimmediatly = false)
@@ -56,8 +56,8 @@ public class theme_finishpanl : finishparent
     }
     protected override void Pagefinish(float time)
     {
-        string aaa = string.Format("game-pagefinish-{0}", ShareClass.languageNow);
-        zhang.GetComponent<Image>().sprite = MySprite.GetLanguesprite(aaa);
+        string spriteName = string.Format("game-pagefinish-{0}", ShareClass.languageNow);
+        zhang.GetComponent<Image>().sprite = MySprite.GetLanguesprite(spriteName);
         zhang.gameObject.SetActive(true);
         // From makes it shrink from 1.5 to its current scale, starting after the given delay.
         zhang.DOScale(1.5f, 0.4f).From().SetEase(Ease.OutBack).SetDelay(time);
