@@ -26,8 +26,8 @@ public class NormalTwenty : tanchuang
     /// </summary>
     public static bool Open()
     {
-        int key = chelue.dayanz();
-        if (PlayerPrefs.GetInt("hsales") != 0 || key < 11)
+        int installDays = chelue.dayanz();
+        if (PlayerPrefs.GetInt("hsales") != 0 || installDays < 11)
         {
             return false;
         }
