@@ -16,9 +16,9 @@ public class Theme_logoAnim : MonoBehaviour {
         logoSpritedir = s.nameSpriteDir;
         // loImgs is static, so it is emptied before this Awake adds the frames.
         loImgs.Clear();
-        foreach(string str in logoSpritedir.Keys)
+        foreach(string key in logoSpritedir.Keys)
         {
-            loImgs.Add(logoSpritedir[str]);
+            loImgs.Add(logoSpritedir[key]);
         }
     }
     void Start()
