@@ -469,47 +469,47 @@ public class StasticsReporter : Object {
         ReportV55JilijiliADS(type);
         ReportV55FullADSjiliADS(type);
         FlurryJiliAdReport(type);
-        // Each ad outcome has its own running counter. num holds the counter for this call's type,
-        // capped at 100 for reporting only.
-        int num = 0;
+        // Each ad outcome has its own running counter. outcomeCount holds the counter for this call's
+        // type, capped at 100 for reporting only.
+        int outcomeCount = 0;
         if (type == 2) {
-            num = PlayerPrefs.GetInt("videoadsskip5_0");
-            num++;
-            PlayerPrefs.SetInt("videoadsskip5_0", num);
+            outcomeCount = PlayerPrefs.GetInt("videoadsskip5_0");
+            outcomeCount++;
+            PlayerPrefs.SetInt("videoadsskip5_0", outcomeCount);
         }
         else if (type == 1) {
-            num = PlayerPrefs.GetInt("videoadsWATCH5_0");
-            num++;
-            PlayerPrefs.SetInt("videoadsWATCH5_0", num);
+            outcomeCount = PlayerPrefs.GetInt("videoadsWATCH5_0");
+            outcomeCount++;
+            PlayerPrefs.SetInt("videoadsWATCH5_0", outcomeCount);
         } else
         {
-            num = PlayerPrefs.GetInt("videoadsclick5_0");
-            num++;
-            PlayerPrefs.SetInt("videoadsclick5_0", num);
+            outcomeCount = PlayerPrefs.GetInt("videoadsclick5_0");
+            outcomeCount++;
+            PlayerPrefs.SetInt("videoadsclick5_0", outcomeCount);
         }
-        if (num > 100) {
-            num = 100;
+        if (outcomeCount > 100) {
+            outcomeCount = 100;
         }
             
         if (type == 1 && PlayerPrefs.HasKey("hintpircenumber5_0")) {
             int hinpirce = PlayerPrefs.GetInt("hintpirce5_0");
             int bnum = PlayerPrefs.GetInt("hintpircenumber5_0");
-            tt = string.Format("zTest_V5.0_{0}_Hint_Videos:{1}:{2}", bnum, hinpirce, num);
+            tt = string.Format("zTest_V5.0_{0}_Hint_Videos:{1}:{2}", bnum, hinpirce, outcomeCount);
             DesignEvent(tt);
         }
         if ( PlayerPrefs.HasKey("fulladsstarttype5_0") ) {
             int bnum = PlayerPrefs.GetInt("fulladsstarttype5_0");
-            tt = string.Format("zTest_V5.0_FADStartLevel_Videos:{0}:{1}:{2}", Adsstr[bnum], str, num);
+            tt = string.Format("zTest_V5.0_FADStartLevel_Videos:{0}:{1}:{2}", Adsstr[bnum], str, outcomeCount);
             DesignEvent(tt);
         }
 
         if (PlayerPrefs.HasKey("fulladsnumber5_0")) {
             int bnum = PlayerPrefs.GetInt("fulladsnumber5_0");
-            tt = string.Format("zTest_V5.0_FAD_{0}_Videos:{1}:{2}:{3}", bnum / 10, bnum % 10, str, num);
+            tt = string.Format("zTest_V5.0_FAD_{0}_Videos:{1}:{2}:{3}", bnum / 10, bnum % 10, str, outcomeCount);
         }
         if (PlayerPrefs.HasKey("videonumber5_0")) {
             int bnum = PlayerPrefs.GetInt("videonumber5_0");
-            tt = string.Format("zTest_V5.0_Video_{0}_Videos:{1}:{2}:{3}", bnum / 10, bnum % 10, str, num);
+            tt = string.Format("zTest_V5.0_Video_{0}_Videos:{1}:{2}:{3}", bnum / 10, bnum % 10, str, outcomeCount);
             DesignEvent(tt);
             if (type == 1) {
                 // Daily watches only count for players in the video test. ReportVideoDaily sends
@@ -541,19 +541,19 @@ public class StasticsReporter : Object {
         ReportV55FullADSFullScreenADS(0);
         FlurryFullAdReport(0);
         DesignEvent("Full_screen_ADS");
-        int num = PlayerPrefs.GetInt("fullscreenads5_0");
-        num++;
-        PlayerPrefs.SetInt("fullscreenads5_0", num);
+        int fullScreenCount = PlayerPrefs.GetInt("fullscreenads5_0");
+        fullScreenCount++;
+        PlayerPrefs.SetInt("fullscreenads5_0", fullScreenCount);
 
         if (PlayerPrefs.HasKey("hintpircenumber5_0")) {
             int bnum = PlayerPrefs.GetInt("hintpircenumber5_0");
             int hinpirce = PlayerPrefs.GetInt("hintpirce5_0");
-            string tt = string.Format("zTest_V5.0_{0}_Hint_FullScreenADS:{1}:{2}", bnum, hinpirce, num);
+            string tt = string.Format("zTest_V5.0_{0}_Hint_FullScreenADS:{1}:{2}", bnum, hinpirce, fullScreenCount);
             DesignEvent(tt);
         }
         if ( PlayerPrefs.HasKey("fulladsstarttype5_0") ) {
             int bnum = PlayerPrefs.GetInt("fulladsstarttype5_0");
-            string tt = string.Format("zTest_V5.0_FADStartLevel_FullScreenADS:{0}:{1}", Adsstr[bnum], num);
+            string tt = string.Format("zTest_V5.0_FADStartLevel_FullScreenADS:{0}:{1}", Adsstr[bnum], fullScreenCount);
             DesignEvent(tt);
         }
 
@@ -564,7 +564,7 @@ public class StasticsReporter : Object {
 
         if (PlayerPrefs.HasKey("videonumber5_0")) {
             int bnum = PlayerPrefs.GetInt("videonumber5_0");
-            string tt = string.Format("zTest_V5.0_Video_{0}_FullScreenADS:{1}:{2}", bnum / 10, bnum % 10, num);
+            string tt = string.Format("zTest_V5.0_Video_{0}_FullScreenADS:{1}:{2}", bnum / 10, bnum % 10, fullScreenCount);
             DesignEvent(tt);
         }
         if ( PlayerPrefs.HasKey("wordtest5_1") ) {
@@ -642,9 +642,9 @@ public class StasticsReporter : Object {
         DesignEvent(s);
     }
 
-    public static void reportPurchasedorNotForbanben(bool flag, string language) {
+    public static void reportPurchasedorNotForbanben(bool purchased, string language) {
         string f = "Not";
-        if (flag)
+        if (purchased)
         {
             f = "Purchased";
         }
@@ -987,8 +987,8 @@ public class StasticsReporter : Object {
         if (ShareClass.languageNow != 0)
             return;
         if (PlayerPrefs.HasKey("lastbuyleves4_3")) {
-            int num = PlayerPrefs.GetInt("lastbuyleves4_3");
-            int l = ShareClass.guan - num;
+            int lastBuyLevel = PlayerPrefs.GetInt("lastbuyleves4_3");
+            int l = ShareClass.guan - lastBuyLevel;
             if (l >= 0) {
                 // Level gaps are put into buckets: steps of 5 below 200 (137 gives 135), steps of
                 // 50 below 1000 (437 gives 400), and 1000 from there on.
@@ -1149,8 +1149,8 @@ public class StasticsReporter : Object {
     /// <summary>
     /// 每日签到是否有领取奖励比例
     /// </summary>
-    /// <param name="flag"></param>
-    public static void reportDailyBonusSigninVsNot(bool flag) {
+    /// <param name="signedIn"></param>
+    public static void reportDailyBonusSigninVsNot(bool signedIn) {
         if (PlayerPrefs.GetFloat("lbanben") < 4.7f)
             return;
 
@@ -1161,7 +1161,7 @@ public class StasticsReporter : Object {
         }
         // An absent "dailytype4_7" key leaves n at -1. The dailytype lookup, which only has
         // indexes 0 and 1, is then skipped.
-        string j = !flag ? "Not" : "Signin";
+        string j = !signedIn ? "Not" : "Signin";
         string s;
         if (n != -1) {
             string str = dailytype[n];
@@ -1230,9 +1230,9 @@ public class StasticsReporter : Object {
     /// </summary>
     public static void reportDailyContinuousLogin() {
 
-        int num = PlayerPrefs.GetInt("serialday4_7");
-        ++num;
-        PlayerPrefs.SetInt("serialday4_7", num);
+        int loginStreak = PlayerPrefs.GetInt("serialday4_7");
+        ++loginStreak;
+        PlayerPrefs.SetInt("serialday4_7", loginStreak);
         if (PlayerPrefs.GetFloat("lbanben") < 4.7f)
             return;
         int n = -1;
@@ -1242,13 +1242,13 @@ public class StasticsReporter : Object {
         int daynum = chelue.dayanz();
         // Login streaks are sent only within the first 15 days, and only once they pass one day.
         // The stored count rises on every call, whatever the version.
-        if (daynum < 15 && num > 1) {
+        if (daynum < 15 && loginStreak > 1) {
             string s;
             if (n != -1) {
                 string str = dailytype[n];
-                s = string.Format("zTest-V4.7-AU-GB-PH-7daysSignin-ContinousLogin:{0}:{1}days", str, num);
+                s = string.Format("zTest-V4.7-AU-GB-PH-7daysSignin-ContinousLogin:{0}:{1}days", str, loginStreak);
             }
-            s = string.Format("7Days-ActiveDays:{0}days",num);
+            s = string.Format("7Days-ActiveDays:{0}days",loginStreak);
             DesignEvent(s);
         }
     } 
@@ -1809,11 +1809,11 @@ public class StasticsReporter : Object {
         // A missing version key does not block this. Only a stored version below 5.2 does.
         if (PlayerPrefs.HasKey("lbanben") && PlayerPrefs.GetFloat("lbanben") < 5.2f)
             return;
-        int num = type + 1;
+        int musicNumber = type + 1;
         string str = "Off";
         if (musicIsOn)
             str = "On";
-        string gatt = "Music" + num + "_" + str;
+        string gatt = "Music" + musicNumber + "_" + str;
         string tt1 = string.Format("zTest_V5.2_Music_Players:{0}", gatt);
         DesignEvent(tt1);
     }
@@ -1925,11 +1925,11 @@ public class StasticsReporter : Object {
             PlayerPrefs.SetInt("india5_4PurchaseFrequency", 0);
         }
         // The stored purchase count keeps rising; the reported frequency is capped at 15.
-        int num = PlayerPrefs.GetInt("india5_4PurchaseFrequency") +1;
-        PlayerPrefs.SetInt("india5_4PurchaseFrequency", num);
-        if (num > 15)
+        int purchaseCount = PlayerPrefs.GetInt("india5_4PurchaseFrequency") +1;
+        PlayerPrefs.SetInt("india5_4PurchaseFrequency", purchaseCount);
+        if (purchaseCount > 15)
         {
-            num = 15;
+            purchaseCount = 15;
         }
         int[] arr = { 250, 750, 1375, 3000, 6500, 18750, 40000, 75000, 500, 1000, 1500, 2750, 5750, 12500, 35000, 1100, 1250, 750, 10000 };
         string s = price.ToString() + "_" + arr[id].ToString();
@@ -1946,15 +1946,15 @@ public class StasticsReporter : Object {
         testEvent.Gaevent(string.Format("Flurry:zTest-V5.5-Words-Purchase:{0}:{1}", str, s));
         DesignEvent(tt1);
 
-        string tt = string.Format("zTest-V5.5-Words-PurchaseFrequency:{0}:{1}", str, num);
+        string tt = string.Format("zTest-V5.5-Words-PurchaseFrequency:{0}:{1}", str, purchaseCount);
 
         #region V5.5 Flurry
         Dictionary<string, string> parametersfrequency = new Dictionary<string, string>();
-        parametersfrequency[str] = num.ToString();
+        parametersfrequency[str] = purchaseCount.ToString();
         FlurryAnalytics.Instance.LogEventWithParameters("zTest-V5.5-Words-PurchaseFrequency", parametersfrequency);
         #endregion
 
-        testEvent.Gaevent(string.Format("Flurry:zTest-V5.5-Words-PurchaseFrequency:{0}:{1}", str, num));
+        testEvent.Gaevent(string.Format("Flurry:zTest-V5.5-Words-PurchaseFrequency:{0}:{1}", str, purchaseCount));
 
         DesignEvent(tt);
     }
