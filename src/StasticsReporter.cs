@@ -879,17 +879,17 @@ public class StasticsReporter : Object {
         }
     }
 
-    public static void reportHintPerLevel(int num) {
+    public static void reportHintPerLevel(int hintCount) {
         // Levels solved without hints send nothing. Seven or more hints are merged into one
         // "hintAndMore" bucket.
-        if (num ==0 || ShareClass.languageNow!=0)
+        if (hintCount ==0 || ShareClass.languageNow!=0)
             return;
         string hintstr = "hint";
-        if (num >=7) {
-            num = 7;
+        if (hintCount >=7) {
+            hintCount = 7;
             hintstr = "hintAndMore";
         }
-        string  s = string.Format("Hint_PerLevel:{0}{1}:{2}Letter", num, hintstr, levelWordlength);
+        string  s = string.Format("Hint_PerLevel:{0}{1}:{2}Letter", hintCount, hintstr, levelWordlength);
         DesignEvent(s);
     }
 
