@@ -71,7 +71,7 @@ public class NewCelue
         }
         contry = PlayerPrefs.GetString("Contry");
         testEvent.Gaevent("contry:" + contry);
-        string country = config.Strategies.Video.PayCountry.ToLower();
+        string countries = config.Strategies.Video.PayCountry.ToLower();
      
         contry = PlayerPrefs.GetString("Contry");
        
@@ -81,12 +81,12 @@ public class NewCelue
             RateA = false;
             return;
         }
-        if (country.IndexOf(contry) != -1)
+        if (countries.IndexOf(contry) != -1)
         {
             ContryA = true;
         }
-        country = config.Strategies.Review.TypeArr[0].Country.ToLower();
-        if (country.IndexOf(contry) != -1)
+        countries = config.Strategies.Review.TypeArr[0].Country.ToLower();
+        if (countries.IndexOf(contry) != -1)
         {
             RateA = true;
         }
@@ -291,10 +291,10 @@ public class NewCelue
         }
         string[] UFOnumber = Ufos.SingleLevels.Split(',');
         int number = ShareClass.guan + 1;
-        string manySi = number.ToString();
+        string levelText = number.ToString();
         for (int i = 0; i < UFOnumber.Length; ++i)
         {
-            if (UFOnumber[i] == manySi)
+            if (UFOnumber[i] == levelText)
             {
                 return true;
             }
@@ -391,8 +391,8 @@ public class NewCelue
         if (ShareClass.guan > lastday)
         {
             string[] levels = AdClass.Level.Split(',');
-            int item = levels.Length;
-            for (int l = 0; l < item; ++l)
+            int count = levels.Length;
+            for (int l = 0; l < count; ++l)
             {
                 int value = int.Parse(levels[l]);
                 if (ShareClass.guan == value - 1)
@@ -520,8 +520,8 @@ public class NewCelue
         }
 
         Test55ScreenAdsBean test55 = config.Strategies.Test_55_FullADS;
-        string score = test55.Country;
-        if (score.Equals("1") || score.ToLower().Contains(contry))
+        string test55Country = test55.Country;
+        if (test55Country.Equals("1") || test55Country.ToLower().Contains(contry))
         {
             int number = test55.GA_number * 10;
             int index = UnityEngine.Random.Range(0, 10000) % test55.Type.Count;
@@ -853,13 +853,13 @@ public class NewCelue
         {
             Single = config.Strategies.SpecialOffer.getValue(n);
         }
-        int z = UnityEngine.Random.Range(0, 10);
+        int roll = UnityEngine.Random.Range(0, 10);
         int count = Single.Count;
-        int mun = 0;
+        int probSum = 0;
         for (int i = 0; i < count; ++i)
         {
-            mun += Single[i].Prob;
-            if (z < mun)
+            probSum += Single[i].Prob;
+            if (roll < probSum)
             {
                 return i;
             }
@@ -961,9 +961,7 @@ public class NewCelue
         {
             return config.Strategies.Review.Content[n];
         }
-        string str = "Ratetext" + n;
-        string text = Language.LanguageService.Instance.GetStringByKey(str, string.Empty);
-        return text;
+        return Language.LanguageService.Instance.GetStringByKey("Ratetext" + n, string.Empty);
     }
     //通知策略
     public static int giftday = 7;
@@ -981,11 +979,11 @@ public class NewCelue
         int secds = s %= 60;
 
         NotificationBean NI = config.Strategies.Notification;
-        string[] banner = NI.BarDays.Split(',');
-        int item = banner.Length;
-        for (int b = 0; b < item; ++b)
+        string[] barDays = NI.BarDays.Split(',');
+        int count = barDays.Length;
+        for (int b = 0; b < count; ++b)
         {
-            int day = int.Parse(banner[b]);
+            int day = int.Parse(barDays[b]);
             System.TimeSpan tt = new System.TimeSpan(hour + day * 24, mins, secds);
             tuisong.notice(day, tt, getNoticeContent(day));
         }
@@ -993,11 +991,11 @@ public class NewCelue
         {
             return;
         }
-        string[] days = NI.BannerDays.Split(',');
-        item = days.Length;
-        for (int l = 0; l < item; ++l)
+        string[] bannerDays = NI.BannerDays.Split(',');
+        count = bannerDays.Length;
+        for (int l = 0; l < count; ++l)
         {
-            int day = int.Parse(days[l]);
+            int day = int.Parse(bannerDays[l]);
             System.TimeSpan tt = new System.TimeSpan(hour + day * 24, mins, secds);
 
             string content = getNoticeContent(day);
@@ -1007,16 +1005,13 @@ public class NewCelue
     //获取后几天通知内容和日期
     string getNoticeContent(int day)
     {
-        List<NotificationItemBean> str = config.Strategies.Notification.Content;
-        int count = str.Count;
+        List<NotificationItemBean> contents = config.Strategies.Notification.Content;
+        int count = contents.Count;
         for (int i = 0; i < count; ++i)
         {
-            string dm = str[i].Days;
-            bool flag = intInarr(dm, day);
-            if (flag)
+            if (intInarr(contents[i].Days, day))
             {
-                int fday = day;
-                string cont = str[i].Sentence.getValue();
+                string cont = contents[i].Sentence.getValue();
                 sendtype = 1;
                 if (i == 0)
                 {
@@ -1024,9 +1019,9 @@ public class NewCelue
                 }
                 if (i > 1)
                 {
-                    if (fday < giftday)
+                    if (day < giftday)
                     {
-                        giftday = fday;
+                        giftday = day;
                     }
                 }
                 int it = i;
@@ -1036,7 +1031,7 @@ public class NewCelue
                 }
                 if (it == 1 && tuisong.tui_word == null)
                 {
-                    cont = str[0].Sentence.getValue();
+                    cont = contents[0].Sentence.getValue();
                     //3.14解决某些策略只有一条导致没有本地内容显示bug
                     if (cont.ToLower() != "x")
                     {
@@ -1131,17 +1126,16 @@ public class NewCelue
     /// <returns></returns>
     public int GetPackageReward()
     {
-        int benchmark = Usertype.Package_reward.Count;
+        int count = Usertype.Package_reward.Count;
 
-        for (int i = 0; i < benchmark; i++)
+        for (int i = 0; i < count; i++)
         {
-            string[] str1 = Usertype.Package_reward[i].Split(':');
-            int pack = int.Parse(str1[0]);
+            string[] parts = Usertype.Package_reward[i].Split(':');
+            int pack = int.Parse(parts[0]);
             if (ShareClass.Pack <= pack)
             {
-                string[] str2 = str1[1].Split('-');
-                int ret = UnityEngine.Random.Range(int.Parse(str2[0]), int.Parse(str2[1]));
-                return ret;
+                string[] range = parts[1].Split('-');
+                return UnityEngine.Random.Range(int.Parse(range[0]), int.Parse(range[1]));
             }
         }
         return UnityEngine.Random.Range(90, 100);
@@ -1163,8 +1157,8 @@ public class NewCelue
             if (Benchmark > spinPoint)
             {
                 string coin = Usertype.Spin_Reward[i].Coins;
-                string[] str2 = coin.Split('-');
-                return UnityEngine.Random.Range(int.Parse(str2[0]), int.Parse(str2[1]));
+                string[] range = coin.Split('-');
+                return UnityEngine.Random.Range(int.Parse(range[0]), int.Parse(range[1]));
             }
         }
         return UnityEngine.Random.Range(90, 120);
@@ -1232,13 +1226,13 @@ public class NewCelue
     }
     public List<int> skipnum(int L, int w)
     {
-        List<int> num = skip.SkipLevelsTimes_Letter_Words_X;
-        List<int> tr = new List<int>();
-        for (int i = 0; i < num.Count; ++i)
+        List<int> times = skip.SkipLevelsTimes_Letter_Words_X;
+        List<int> skipTimes = new List<int>();
+        for (int i = 0; i < times.Count; ++i)
         {
-            tr.Add(num[i] * L * w);
+            skipTimes.Add(times[i] * L * w);
         }
-        return tr;
+        return skipTimes;
     }
 
     public DateTime DiscountStoptime()
@@ -1252,8 +1246,7 @@ public class NewCelue
         int year = dateint / 10000;
         int mounth = (dateint % 10000) / 100;
         int day = dateint % 100;
-        DateTime dt = Convert.ToDateTime(string.Format("{0}-{1:D2}-{2:D2} 23:59:59", year, mounth, day));
-        return dt;
+        return Convert.ToDateTime(string.Format("{0}-{1:D2}-{2:D2} 23:59:59", year, mounth, day));
     }
 
     public static bool IsDailychallenge()
@@ -1355,11 +1348,11 @@ public class NewCelue
         }
         string[] arr = testWordCountry.Split(',');
 
-        string CurrentMonthOfCountry = PlayerPrefs.GetString("Contry");
+        string playerCountry = PlayerPrefs.GetString("Contry");
 
         for (int i = 0, len = arr.Length; i < len; i++)
         {
-            if (CurrentMonthOfCountry.Equals(arr[i]))
+            if (playerCountry.Equals(arr[i]))
             {
                 return true;
             }
@@ -1422,29 +1415,25 @@ public class NewCelue
         }
         if (!PlayerPrefs.HasKey("specialoffertimecontroltype5_2"))
         {
-            int Number = config.Strategies.SpecialOfferTime_Test.GA_Number;
-            float type = config.Strategies.SpecialOfferTime_Test.TestType;
-            List<int> Type = config.Strategies.SpecialOfferTime_Test.Type;
+            string testCountry = config.Strategies.SpecialOfferTime_Test.Country.ToLower();
 
-            string testLHAndLF = config.Strategies.SpecialOfferTime_Test.Country.ToLower();
-
-            if (testLHAndLF.Equals("1") || testLHAndLF.Contains(contry))
+            if (testCountry.Equals("1") || testCountry.Contains(contry))
             {
                 if (!string.IsNullOrEmpty(contry))
                 {
-                    int type2 = UnityEngine.Random.Range(0, 10000) % config.Strategies.SpecialOfferTime_Test.TestType;
-                    int Number2 = config.Strategies.SpecialOfferTime_Test.GA_Number;
-                    List<int> Type2 = config.Strategies.SpecialOfferTime_Test.Type;
-                    PlayerPrefs.SetInt("specialoffertimecontrolgroup5_2", type2 + 1);
-                    PlayerPrefs.SetInt("specialoffertimega_number5_2", Number2);
+                    int type = UnityEngine.Random.Range(0, 10000) % config.Strategies.SpecialOfferTime_Test.TestType;
+                    int Number = config.Strategies.SpecialOfferTime_Test.GA_Number;
+                    List<int> minutes = config.Strategies.SpecialOfferTime_Test.Type;
+                    PlayerPrefs.SetInt("specialoffertimecontrolgroup5_2", type + 1);
+                    PlayerPrefs.SetInt("specialoffertimega_number5_2", Number);
 
 
-                    int temp = Type2[type2] * 60;
-                    PlayerPrefs.SetInt("specialoffertimecontroltype5_2", temp);
+                    int totalTime = minutes[type] * 60;
+                    PlayerPrefs.SetInt("specialoffertimecontroltype5_2", totalTime);
 
                     StasticsReporter.ReportSpecialOfferTimePlayers();
 
-                    shangcParent.SpecialOfferTotalTime = temp;
+                    shangcParent.SpecialOfferTotalTime = totalTime;
                 }
             }
         }
@@ -1461,18 +1450,18 @@ public class NewCelue
         }
         if (!PlayerPrefs.HasKey(ShareClass.COUNTRY5_2VS4_3GA))
         {
-            string testLHAndLF = config.Strategies.zTest_5_2VS4_3.ToLower();
-            if (testLHAndLF.Equals("1") || testLHAndLF.Contains(contry))
+            string testCountry = config.Strategies.zTest_5_2VS4_3.ToLower();
+            if (testCountry.Equals("1") || testCountry.Contains(contry))
             {
                 if (!string.IsNullOrEmpty(contry))
                 {
-                    int type2 = UnityEngine.Random.Range(0, 10000) % 2;
+                    int group = UnityEngine.Random.Range(0, 10000) % 2;
 
-                    int temp = 52;
-                    if (type2 == 0)
+                    int version = 52;
+                    if (group == 0)
                     {
                         //5.2
-                        temp = 52;
+                        version = 52;
                         ShareClass.isQuest = true;
                         ShareClass.isDailyGame52Vs43 = true;
                         ShareClass.isUseLfAndLH52Vs43 = true;
@@ -1481,12 +1470,12 @@ public class NewCelue
                     else
                     {
                         //4.3
-                        temp = 43;
+                        version = 43;
                         ShareClass.isQuest = false;
                         ShareClass.isDailyGame52Vs43 = false;
                         ShareClass.isUseLfAndLH52Vs43 = false;
                     }
-                    PlayerPrefs.SetInt(ShareClass.COUNTRY5_2VS4_3GA, temp);
+                    PlayerPrefs.SetInt(ShareClass.COUNTRY5_2VS4_3GA, version);
                     StasticsReporter.Report52VS43Players();
                 }
             }
@@ -1524,8 +1513,7 @@ public class NewCelue
                 StasticsReporter.ReportV52Music_Players(musictype, turnon);
 
                 //printing Time:[firstday][seDay]
-                DateTime Dtime = DateTime.Now;
-                string timeDay = Dtime.ToString();
+                string timeDay = DateTime.Now.ToString();
                 PlayerPrefs.SetString("bgmfirstday5_2", timeDay);
 
                 string lastotherState = "Mute";
@@ -1538,8 +1526,7 @@ public class NewCelue
                 {
                     lasttoghole = "On";
                 }
-                string tgher = lastotherState + lasttoghole;
-                PlayerPrefs.SetString("bgmfirstdaystates5_2", tgher);
+                PlayerPrefs.SetString("bgmfirstdaystates5_2", lastotherState + lasttoghole);
                 PlayerPrefs.SetInt("ismusictestuser5_2", 1);
 
             }
@@ -1598,10 +1585,10 @@ public class NewCelue
         {
             return;
         }
-        string testBgmMusic = config.Strategies.zTest_5_5Levels_ADS.ToLower();
+        string testCountry = config.Strategies.zTest_5_5Levels_ADS.ToLower();
         if (!PlayerPrefs.HasKey("india5_4hareoreasyword"))
         {
-            if (testBgmMusic.Equals("1") || testBgmMusic.Contains(contry))
+            if (testCountry.Equals("1") || testCountry.Contains(contry))
             {
                 if (!string.IsNullOrEmpty(contry))
                 {
@@ -1630,8 +1617,8 @@ public class NewCelue
         {
             return;
         }
-        string testBgmMusic = config.Strategies.zTest_V5_5_ADicon.ToLower();
-        if (testBgmMusic.Equals("1") || testBgmMusic.Contains(contry))
+        string testCountry = config.Strategies.zTest_V5_5_ADicon.ToLower();
+        if (testCountry.Equals("1") || testCountry.Contains(contry))
         {
             if (!string.IsNullOrEmpty(contry))
             {
