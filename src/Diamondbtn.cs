@@ -88,17 +88,17 @@ public class Diamondbtn : buttonevent {
         // Subscribes before dongh so the sequence exists by the time zhenpset can run.
         ShareClass.zhepanlEvent += zhenpset;
         dongh();
-        GameObject c = GameObject.Find("Canvas");
-        ShareClass.zhepanl = c.transform.Find("zhepanl").gameObject;
+        GameObject canvas = GameObject.Find("Canvas");
+        ShareClass.zhepanl = canvas.transform.Find("zhepanl").gameObject;
         zhenpset(ShareClass.zhepanl.activeSelf);
     }
-    private void zhenpset(bool flag)
+    private void zhenpset(bool overlayShown)
     {
         if (enable)
         {
-            lizi.SetActive(!flag);
+            lizi.SetActive(!overlayShown);
             // Assumes myse was already built by dongh in Awake.
-            if (flag) myse.Pause(); else myse.Restart(true);
+            if (overlayShown) myse.Pause(); else myse.Restart(true);
         }
     }
     public void Down()
