@@ -19,8 +19,8 @@ public class helpParent : tanchuang
 
     float sposx;
     float jposx;
-    bool f;
-    int type;
+    bool skipNextRelease;
+    int page;
    
 
     private void Update()
@@ -35,9 +35,9 @@ public class helpParent : tanchuang
         {
             // The release that follows an arrow button click is ignored so one click does not also
             // move a page.
-            if (f)
+            if (skipNextRelease)
             {
-                f = false;
+                skipNextRelease = false;
                 return;
             }
             jposx = Input.mousePosition.x;
@@ -62,22 +62,22 @@ public class helpParent : tanchuang
     public void Buttonadd(int n)
     {
         indexchange(n);
-        f = true;
+        skipNextRelease = true;
         PlaySound.Psound.playsound(0);
     }
 
     void indexchange(int n)
     {
         // The page index is clamped to 0..2; a step past either end returns before any move.
-        type += n;
-        if (type > 2)
+        page += n;
+        if (page > 2)
         {
-            type = 2;
+            page = 2;
             return;
         }
-        else if (type < 0)
+        else if (page < 0)
         {
-            type = 0;
+            page = 0;
             return;
         }
         float x, t;
@@ -91,7 +91,7 @@ public class helpParent : tanchuang
                 dian[i].sprite = im[0];
             }
         }
-        if (type == 0)
+        if (page == 0)
         {
             btn[1].SetActive(false);
             // Tween time scales with distance left: 0.3s per 800 units, each page being 800 units
@@ -99,7 +99,7 @@ public class helpParent : tanchuang
             x = 0; t = -0.3f * rect.anchoredPosition.x / 800f;
 
         }
-        else if (type == 1)
+        else if (page == 1)
         {
             x = -800;
             float chu;
@@ -127,9 +127,9 @@ public class helpParent : tanchuang
         rect.DOLocalMoveX(x, t).OnComplete(() =>
         {
 
-            SetActiveBtnAfterMove(type);
-            dian[type].sprite = im[1];
-            if(Bezierxian != null && type == 0)
+            SetActiveBtnAfterMove(page);
+            dian[page].sprite = im[1];
+            if(Bezierxian != null && page == 0)
             {
                 Bezierxian.SetActive(true);
             }
@@ -138,11 +138,11 @@ public class helpParent : tanchuang
 
     void SetActiveBtnAfterMove(int i)
     {
-        if (type == 0)
+        if (page == 0)
         {
                 btn[0].SetActive(true);
         }
-        else if (type == 2)
+        else if (page == 2)
         {
                 btn[1].SetActive(true);
         }
