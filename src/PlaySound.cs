@@ -52,7 +52,6 @@ public class PlaySound : MonoBehaviour
 	public void setValue(int n)
 	{
 		// Maps 0 to 100 onto a volume of 0 to 1; for example, 75 gives 0.75.
-		float f = n / 100.0f;
-		AS.volume = f;
+		AS.volume = n / 100.0f;
 	}
 }

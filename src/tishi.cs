@@ -11,7 +11,7 @@ public class tishi : MonoBehaviour {
     /// These English strings also serve as the localization keys. The index matches the type passed
     /// to setText.
     /// </summary>
-    string[] str = { "Wrong Word Length!", "Bonus Word!", "Duplicate Bonus  Word!" };
+    string[] hintKeys = { "Wrong Word Length!", "Bonus Word!", "Duplicate Bonus  Word!" };
 	// Use this for initialization
 	void Awake () {
         single = this;
@@ -23,7 +23,7 @@ public class tishi : MonoBehaviour {
     public void setText(int type){
 
         gameObject.SetActive(true);
-        tex.text = LanguageService.Instance.GetStringByKey(str[ type],string.Empty);
+        tex.text = LanguageService.Instance.GetStringByKey(hintKeys[ type],string.Empty);
         // Shows the hint for 1 s and then fades it over 0.5 s. The alpha is reset after hiding so
         // the next call starts fully visible; a call during an earlier fade ends that fade.
         Cangroup.DOKill();
