@@ -24,14 +24,14 @@ public class Mulhint : MonoBehaviour
     }
 
     /// <summary>
-    /// Per level. No guide opens when flag is set (the frog guide is showing).
+    /// Per level. No guide opens when frogGuideShown is set.
     /// </summary>
-    public void init(bool flag)
+    public void init(bool frogGuideShown)
     {
         Isyd = false;
         fhKuang();
         replaceText(0);
-        if (flag)
+        if (frogGuideShown)
         {
             return;
         }
@@ -139,7 +139,7 @@ public class Mulhint : MonoBehaviour
         string[] words = GameScene.single.LevelWord;
         ValueParent[][] tiles = GameScene.single.Wordv;
         List<ValueParent> seen = new List<ValueParent>();
-        Dictionary<char, int> num = new Dictionary<char, int>();
+        Dictionary<char, int> counts = new Dictionary<char, int>();
         string best = string.Empty;
         int max = 0;
         for (int i = 0; i < tiles.Length; i++)
@@ -153,8 +153,8 @@ public class Mulhint : MonoBehaviour
                 seen.Add(tiles[i][j]);
                 char c = words[i][j];
                 int n;
-                num.TryGetValue(c, out n);
-                num[c] = ++n;
+                counts.TryGetValue(c, out n);
+                counts[c] = ++n;
                 if (n > max)
                 {
                     max = n;

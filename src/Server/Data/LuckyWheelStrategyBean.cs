@@ -18,12 +18,12 @@ namespace Server.Data
             {
                 sum += Prob[i];
             }
-            int z = UnityEngine.Random.Range(0, sum);
-            int mun = 0;
+            int roll = UnityEngine.Random.Range(0, sum);
+            int probSum = 0;
             for (int i = 0; i < Prob.Count; ++i)
             {
-                mun += Prob[i];
-                if (z < mun)
+                probSum += Prob[i];
+                if (roll < probSum)
                 {
                     return i;
                 }
