@@ -38,8 +38,8 @@ public class BtnInBottomAdjust : MonoBehaviour {
 			heightOfBanner = 60;
 		}
 
-		float b = Bpos.anchoredPosition.y - heightOfBanner;
-		Apos = new Vector2(Bpos.anchoredPosition.x, b);
+		float loweredY = Bpos.anchoredPosition.y - heightOfBanner;
+		Apos = new Vector2(Bpos.anchoredPosition.x, loweredY);
         
         if (PlayerPrefs.GetInt("hsales") > 0 && !hasAdjust)
         {
@@ -60,8 +60,8 @@ public class BtnInBottomAdjust : MonoBehaviour {
 		// hasAdjust makes sure a button never moves more than once.
 		if (!hasAdjust && PlayerPrefs.GetInt("hsales") > 0)
 		{
-            float b = transform.GetComponent<RectTransform>().anchoredPosition.y - heightOfBanner;
-            Vector2 Cpos = new Vector2(transform.GetComponent<RectTransform>().anchoredPosition.x, b);
+            float loweredY = transform.GetComponent<RectTransform>().anchoredPosition.y - heightOfBanner;
+            Vector2 Cpos = new Vector2(transform.GetComponent<RectTransform>().anchoredPosition.x, loweredY);
             transform.GetComponent<RectTransform>().anchoredPosition = Cpos;
             hasAdjust = true;
 		}
