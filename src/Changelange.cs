@@ -33,7 +33,7 @@ public class Changelange : tanchuang
         //初始化List的位置
 
 
-        if (ShareClass.Theme == 0)
+        if (ShareClass.Theme == ThemeType.normal)
         {
             if (type == 2)
             {
@@ -116,7 +116,7 @@ public class Changelange : tanchuang
             {
                 tee.Kill(false);
             }
-            if (ShareClass.Theme == 0)
+            if (ShareClass.Theme == ThemeType.normal)
             {
                 Gouyuan.SetActive(false);
             }
@@ -222,7 +222,7 @@ public class Changelange : tanchuang
             tw = MoveKuang.transform.DOMoveY(kuang[_type].transform.position.y, 0.5f)
                 .SetEase(Ease.OutCubic)
                 .OnComplete(() => {
-                    if (ShareClass.Theme == 0)
+                    if (ShareClass.Theme == ThemeType.normal)
                     {
                         Gouyuan.SetActive(true);
                         Gou.fillAmount = 0;
@@ -254,7 +254,7 @@ public class Changelange : tanchuang
     void FixedUpdate()
     {
         // 新版特有的，主题2，3，4
-        if (ShareClass.Theme != 0)
+        if (ShareClass.Theme != ThemeType.normal)
         {
             //底部阴影
             if (Grid.anchoredPosition.y > 930)

@@ -50,11 +50,11 @@ public class Dailybtn : MonoBehaviour {
         PlaySound.Psound.playsound(0);// 播放按钮音乐
         string sceneName = "DailySence";
         // Theme 0 uses its own daily scene.
-        if (ShareClass.Theme == 0)
+        if (ShareClass.Theme == ThemeType.normal)
         {
             sceneName = "OldDailySence";
         }
-        if (ShareClass.Theme != 0)
+        if (ShareClass.Theme != ThemeType.normal)
         {
             PreLoading.instance.loadScene(sceneName);
         }

@@ -27,7 +27,7 @@ public class NewLevelsTanChuang : tanchuang
         // Shown only when the finished count exactly equals the stored level count from before the
         // expansion, the theme is not 0, and the language is index 0.
         if (PlayerPrefs.GetInt(ShareClass.FINISHNUM) == PlayerPrefs.GetInt("BeforeExtandMaxEnglishLevels_5_3") 
-            && ShareClass.Theme != 0 && ShareClass.languageNow  == 0)
+            && ShareClass.Theme != ThemeType.normal && ShareClass.languageNow  == 0)
         {
             CreatPrefabsForName("NewLevelsTanChuang", 0);
             PlayerPrefs.SetInt("NewLevelsNoticed_5_3", 1);

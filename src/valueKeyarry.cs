@@ -50,7 +50,7 @@ public class valueKeyarry : MonoBehaviour {
             Transform t = GameObject.Instantiate<Transform>(Valuebtn);
             t.SetParent(valuePanl); 
             t.localScale = Vector2.one;
-            if (ShareClass.Theme != 0)
+            if (ShareClass.Theme != ThemeType.normal)
             {
                 // Non-zero themes start new slots at scale zero so the grow-in effect can play.
                 t.localScale = Vector2.zero;
@@ -63,7 +63,7 @@ public class valueKeyarry : MonoBehaviour {
             v = Valuelist[0];
             v.gameObject.SetActive(true);
 
-            if (ShareClass.Theme != 0 )
+            if (ShareClass.Theme != ThemeType.normal)
             {
                 v.transform.localScale = Vector2.zero;
             } // 当引入“闪着放大”特效效果的时候，对象的本来大小是 1。为了执行效果有一个放大再缩小的效果，就先把他缩小成 0 
@@ -85,7 +85,7 @@ public class valueKeyarry : MonoBehaviour {
         {
             Transform t = GameObject.Instantiate<Transform>(Keybtn);
             t.SetParent(keyPanl);
-            if (GameScene.useLetterScaleShowAni && ShareClass.Theme != 0 )
+            if (GameScene.useLetterScaleShowAni && ShareClass.Theme != ThemeType.normal)
             {
                 t.localScale = Vector2.zero;
             }
