@@ -24,10 +24,10 @@ public class Frogjump : FrogAndUFO
 		StartCoroutine("FrogActionBlink");
 		// Sizes are scaled from a 172-unit cell; for size 86 the jump height is 150 and the scale
 		// 0.6.
-		float num = size / 172f;
-		hight *= num;
-		endPosition.y = 17f * num;
-		base.transform.localScale = Vector2.one * 1.2f * num;
+		float scale = size / 172f;
+		hight *= scale;
+		endPosition.y = 17f * scale;
+		base.transform.localScale = Vector2.one * 1.2f * scale;
 		rectP = base.transform.GetComponent<RectTransform>();
 		gainreFerP(true);
 	}
@@ -40,12 +40,12 @@ public class Frogjump : FrogAndUFO
 		{
 			Frog.sprite = Jump[0];
 			yield return time;
-			int num = 0;
+			int frame = 0;
 			for (int i = 0; i < 7; i++)
 			{
 				// The blink runs frames 0,1,2,3,2,1,0 so the eye closes and opens again.
-				num = ((i >= 4) ? (6 - i) : i);
-				Frog.sprite = Blink[num];
+				frame = ((i >= 4) ? (6 - i) : i);
+				Frog.sprite = Blink[frame];
 				yield return time;
 			}
 			Frog.sprite = Jump[0];
@@ -80,7 +80,7 @@ public class Frogjump : FrogAndUFO
 		referP.y = ((!(nowP.y > endPosition.y)) ? endPosition.y : nowP.y) + hight;
 		float time = 0f;
 		float scal = 0f;
-		int num = 0;
+		int step = 0;
 		while (true)
 		{
 			time += Time.deltaTime;
@@ -90,10 +90,10 @@ public class Frogjump : FrogAndUFO
 			// above the higher end, lasting 0.8s.
 			Vector2 p = Vector2.Lerp(pos, Vector2.Lerp(referP, endPosition, scal), scal);
 			rectP.anchoredPosition = p;
-			if (time >= (float)num * 0.1f)
+			if (time >= step * 0.1f)
 			{
-				MovePic(num);
-				num++;
+				MovePic(step);
+				step++;
 			}
 			if (scal == 1f)
 			{
@@ -103,19 +103,19 @@ public class Frogjump : FrogAndUFO
 		}
 	}
 
-	private void MovePic(int num)
+	private void MovePic(int step)
 	{
-		if (num == 0)
+		if (step == 0)
 		{
 			StopCoroutine("FrogActionBlink");
 		}
-		else if (num == 8)
+		else if (step == 8)
 		{
 			StartCoroutine("FrogActionBlink");
 		}
 		// Jump frames go 0..4..0 over nine steps 0.1s apart; blinking pauses at the start and
 		// resumes at step 8.
-		int num2 = ((num >= 5) ? (8 - num) : num);
-		Frog.sprite = Jump[num2];
+		int frame = ((step >= 5) ? (8 - step) : step);
+		Frog.sprite = Jump[frame];
 	}
 }
