@@ -13,14 +13,14 @@ public class GHelp : helpParent {
 	void Start () {
 		StartCoroutine(Actor());
 		string word = Language.LanguageService.Instance.GetStringByKey("HelpWord",string.Empty);
-		char[] cc = word.ToCharArray();
+		char[] letters = word.ToCharArray();
 		// HelpWord must have at least as many characters as wordText has slots, and at least 4.
 		// The second row repeats the first four letters twice.
 		for(int i=0;i<wordText.Length;i++){
-			wordText[i].text = cc[i].ToString();
+			wordText[i].text = letters[i].ToString();
 			}
 		for(int i=0;i<8;i++){
-			wordT1[i].text = cc[i%4].ToString();
+			wordT1[i].text = letters[i%4].ToString();
 			}
 		}
 
@@ -28,15 +28,15 @@ public class GHelp : helpParent {
 		yield return new WaitForSeconds (0.3f);
 		while(true){
 			shou.gameObject.SetActive(true);
-			bool flag = true;
+			bool stepDue = true;
 			shou.DOLocalMoveX(-150,1).OnUpdate(()=>{
 				int x = (int)shou.anchoredPosition.x;
-				// The flag makes each step run once per pass even though OnUpdate fires every
+				// stepDue makes each step run once per pass even though OnUpdate fires every
 				// frame. Each threshold sits a little before the tween target so the step fires
 				// near the end of the move.
 				if(x>-190){
-					if(flag){
-						flag = false;
+					if(stepDue){
+						stepDue = false;
 						Hbtn[0].set();
 						hx.setPoint(new Vector2(-150,0));
 						hx.xiuzhen();
@@ -46,12 +46,12 @@ public class GHelp : helpParent {
 			});
 			yield return new WaitForSeconds(1);
 
-			flag = true;
+			stepDue = true;
 			shou.DOLocalMoveX(150,1).OnUpdate(()=>{
 				int x = (int)shou.anchoredPosition.x;
 				if(x>110){
-					if(flag){
-						flag = false;
+					if(stepDue){
+						stepDue = false;
 						Hbtn[1].set();
 						Hsx[0].set();
 						hx.setPoint(new Vector2(150,0));
@@ -61,12 +61,12 @@ public class GHelp : helpParent {
 					hx.xiuzhen();
 			});
 			yield return new WaitForSeconds(1);
-			flag = true;
+			stepDue = true;
 			shou.DOLocalMove(new Vector3(0,150),1).OnUpdate(()=>{
-				int x = (int)shou.anchoredPosition.y;
-				if(x>112){
-					if(flag){
-						flag = false;
+				int y = (int)shou.anchoredPosition.y;
+				if(y>112){
+					if(stepDue){
+						stepDue = false;
 						Hbtn[2].set();
 						Hsx[1].set();
 						hx.setPoint(new Vector2(0,150));
@@ -77,12 +77,12 @@ public class GHelp : helpParent {
 			});
 			yield return new WaitForSeconds (1);
 
-			flag = true;
+			stepDue = true;
 			shou.DOLocalMoveY(-150,0.5f).OnUpdate(()=>{
-				int x = (int)shou.anchoredPosition.y;
-				if(x<-110){
-					if(flag){
-						flag = false;
+				int y = (int)shou.anchoredPosition.y;
+				if(y<-110){
+					if(stepDue){
+						stepDue = false;
 						Hbtn[3].set();
 						Hsx[2].set();
 						hx.gameObject.SetActive(false);
