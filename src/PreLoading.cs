@@ -36,9 +36,9 @@ public class PreLoading : MonoBehaviour {
     void init() {
         // Every positive Theme maps to 1. Switching between two positive themes triggers no
         // reload, because they share one path prefix.
-        int theme1 = ShareClass.Theme <= 0 ? 0 : 1;
+        int newTheme = ShareClass.Theme <= 0 ? 0 : 1;
         if (theme != -1) {
-            if (theme1 == theme) {
+            if (newTheme == theme) {
                 return;
             } else {
                 // A theme change drops every prefab of the old theme and reloads the fixed and
@@ -46,7 +46,7 @@ public class PreLoading : MonoBehaviour {
                 pretran.Clear();
             }
         }
-        theme = theme1;
+        theme = newTheme;
         int i = namearr.Length;
         for (int ii = 0; ii < i; ii++) {
             StartCoroutine(Preloadable(namearr[ii]));
@@ -59,14 +59,14 @@ public class PreLoading : MonoBehaviour {
     public void LoadResource(string name) {
         // Example: Theme 0 and "Shangc" give "Prefabs\\old\\Shangc". Any other Theme gives
         // "Prefabs\\theme\\Theme_Shangc".
-        GameObject g = Resources.Load(string.Format("Prefabs\\{0}{1}", ShareClass.Theme == 0 ? "old\\" : "theme\\Theme_", name)) as GameObject;
+        GameObject g = Resources.Load(string.Format("Prefabs\\{0}{1}", ShareClass.Theme == ThemeType.normal ? "old\\" : "theme\\Theme_", name)) as GameObject;
         pretran[name] = g.GetComponent<Transform>();
     }
     IEnumerator Preloadable(string name) {
         if (!needtoload.Contains(name) &&!pretran.ContainsKey(name)) {
             needtoload.Add(name);
             yield return null;
-            ResourceRequest request = Resources.LoadAsync(string.Format("Prefabs\\{0}{1}", ShareClass.Theme == 0 ? "old\\" : "theme\\Theme_", name));
+            ResourceRequest request = Resources.LoadAsync(string.Format("Prefabs\\{0}{1}", ShareClass.Theme == ThemeType.normal ? "old\\" : "theme\\Theme_", name));
             yield return request;
             if (request != null) {
                 GameObject g = request.asset as GameObject;
@@ -113,7 +113,7 @@ public class PreLoading : MonoBehaviour {
         }
     }
     Transform loadpreforName(string name) {
-      return  Resources.Load<Transform>(string.Format("Prefabs\\{0}{1}", ShareClass.Theme == 0 ? "old\\" : "theme\\Theme_", name));
+      return  Resources.Load<Transform>(string.Format("Prefabs\\{0}{1}", ShareClass.Theme == ThemeType.normal ? "old\\" : "theme\\Theme_", name));
     }
     //clear
     public void loadScene(string name) {
@@ -127,7 +127,7 @@ public class PreLoading : MonoBehaviour {
         string name = "dailyOpen";
         // dailyOpen is cached only for a non-zero Theme and while DAILYDATE is unset. Otherwise it
         // is evicted.
-        if (ShareClass.Theme != 0 && !PlayerPrefs.HasKey(ShareClass.DAILYDATE)) {
+        if (ShareClass.Theme != ThemeType.normal && !PlayerPrefs.HasKey(ShareClass.DAILYDATE)) {
             if (pretran.ContainsKey(name)) {
                 return;
             }
