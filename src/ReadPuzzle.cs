@@ -37,19 +37,19 @@ public class ReadPuzzle
         {
             return;
         }
-        string cells = Generalfunction.instance.readtxt("test_levels");
+        string levelsJson = Generalfunction.instance.readtxt("test_levels");
         // The file holds a bare JSON array, which JsonUtility cannot parse, so it is wrapped in an
         // object under "item".
-        dailyJson jsons = JsonUtility.FromJson<dailyJson>("{\"item\":" + cells + "}");
+        dailyJson jsons = JsonUtility.FromJson<dailyJson>("{\"item\":" + levelsJson + "}");
         dailyleve = jsons.item.LevelItems;
 
         string cell = Generalfunction.instance.readtxt("dailybonus");
         string[] lines = cell.Split(new char[] { '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries);
         foreach(string i in lines)
         {
-            string[] cell2 = i.Split(new char[] { '-' });
+            string[] pair = i.Split(new char[] { '-' });
             // Add throws on a repeated key or on a line with no '-'.
-            dailyDic.Add(cell2[0], cell2[1]);
+            dailyDic.Add(pair[0], pair[1]);
         }
         
     }
@@ -130,9 +130,9 @@ public class ReadPuzzle
         {
             // This choice is overwritten on the next line, so only the India flag decides the
             // file.
-            string str2 = PlayerPrefs.GetInt("hardlevelslect4.6") == 1 ? "English\\levelhard" : "English\\level words";
-            str2 = PlayerPrefs.GetInt("india5_4hareoreasyword") == 1 ? "English\\India_Levels" : "English\\level words";
-            str = Generalfunction.instance.readtxt(str2);
+            string levelFile = PlayerPrefs.GetInt("hardlevelslect4.6") == 1 ? "English\\levelhard" : "English\\level words";
+            levelFile = PlayerPrefs.GetInt("india5_4hareoreasyword") == 1 ? "English\\India_Levels" : "English\\level words";
+            str = Generalfunction.instance.readtxt(levelFile);
             levelword = str.Split(new char[] { '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries);
         }
         else
@@ -174,18 +174,18 @@ public class ReadPuzzle
 
     public static void InitTestHard()
     {
-        string str2 = PlayerPrefs.GetInt("hardlevelslect4.6") == 1 ? "English\\levelhard" : "English\\level words";
-        string str= Generalfunction.instance.readtxt(str2);
+        string levelFile = PlayerPrefs.GetInt("hardlevelslect4.6") == 1 ? "English\\levelhard" : "English\\level words";
+        string str= Generalfunction.instance.readtxt(levelFile);
         levelword = str.Split(new char[] { '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries);
     }
 
     static void EnglishOtherSlect()
     {
-        int flag = PlayerPrefs.GetInt("wordtest5_1");
-        string str2 = string.Format("English\\{0}", StasticsReporter.Wordtestarr[flag]);
-        string str = Generalfunction.instance.readtxt(str2);
+        int testIndex = PlayerPrefs.GetInt("wordtest5_1");
+        string levelFile = string.Format("English\\{0}", StasticsReporter.Wordtestarr[testIndex]);
+        string str = Generalfunction.instance.readtxt(levelFile);
         levelword = str.Split(new char[] { '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries);
-        str = Generalfunction.instance.readtxt(string.Format("English\\{0}_B", StasticsReporter.Wordtestarr[flag]));
+        str = Generalfunction.instance.readtxt(string.Format("English\\{0}_B", StasticsReporter.Wordtestarr[testIndex]));
         string[] lines = str.Split(new char[] { '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries);
         foreach (string i in lines)
         {
@@ -193,7 +193,7 @@ public class ReadPuzzle
             Dic.Add(cell[0], cell[1]);
         }
         //特殊单词
-        str = Generalfunction.instance.readtxt(string.Format("English\\{0}_S", StasticsReporter.Wordtestarr[flag]));
+        str = Generalfunction.instance.readtxt(string.Format("English\\{0}_S", StasticsReporter.Wordtestarr[testIndex]));
         lines = str.Split(new char[] { '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries);
         foreach (string i in lines)
         {
