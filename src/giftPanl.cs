@@ -16,9 +16,9 @@ public class giftPanl : tanchuang
     public Text content;  //提示文字
     
     private bool isClick = false;  //是否点击
-    Vector3 vec = new Vector3(1.1f, 1.1f, 1);
+    Vector3 bigScale = new Vector3(1.1f, 1.1f, 1);
 
-    Vector2 vec1 = new Vector3(1, 1, 1);
+    Vector2 normalScale = new Vector3(1, 1, 1);
     DG.Tweening.Sequence ying;
     //判断是否是首次赠送
     static bool startcoin = false;
@@ -51,10 +51,10 @@ public class giftPanl : tanchuang
         gameObject.SetActive(true);
         tanchuang.appearAction(transform);
         ying = DOTween.Sequence();
-        ying.Append(giftiamge.transform.DOScale(vec, 0.5f));
-        ying.Append(giftiamge.transform.DOScale(vec1, 0.5f));
+        ying.Append(giftiamge.transform.DOScale(bigScale, 0.5f));
+        ying.Append(giftiamge.transform.DOScale(normalScale, 0.5f));
         ying.SetLoops(-1);
-        if(ShareClass.Theme != 0)
+        if(ShareClass.Theme != ThemeType.normal)
             liwuaction();
     }
     /// <summary>
@@ -106,14 +106,14 @@ public class giftPanl : tanchuang
         ying.Kill(false);
         // Disabled straight away so a double tap cannot award coins twice before guan runs.
         giftiamge.interactable = false; //解决双击问题
-        int a = 200;
+        int coins = 200;
         if (startcoin)
         {
-            a = NewCelue.single.GetInitCoins();
+            coins = NewCelue.single.GetInitCoins();
         }
-        scjinbi.single.addcoin(a, giftiamge.transform);//增加金币
+        scjinbi.single.addcoin(coins, giftiamge.transform);//增加金币
         string gett = LanguageService.Instance.GetStringByKey("giftcoin", string.Empty);
-        gifttext.text = string.Format(gett,a);
+        gifttext.text = string.Format(gett,coins);
         gifttext.gameObject.SetActive(true);
         Invoke("guan", 1.5f);
     }
@@ -155,12 +155,12 @@ public class giftPanl : tanchuang
         // Closing without tapping still pays the gift, so the coins are never lost.
         if (!isClick)
         {
-            int a = 200;
+            int coins = 200;
             if (startcoin)
             {
-                a = NewCelue.single.GetInitCoins();
+                coins = NewCelue.single.GetInitCoins();
             }
-            scjinbi.single.addcoin(a);
+            scjinbi.single.addcoin(coins);
         }
 
         scjinbi.single.AddFast();
@@ -185,20 +185,20 @@ public class giftPanl : tanchuang
 
     private void liwuaction()
     {
-        var tarPos = new Vector3(1f, 0.99f, 0f);
+        var restScale = new Vector3(1f, 0.99f, 0f);
         liwu = DOTween.Sequence();
         liwuX = DOTween.Sequence();
-        giftboxIm.transform.localScale = tarPos;
+        giftboxIm.transform.localScale = restScale;
 
         // The Y and X loops yoyo in opposite directions to give a squash-and-stretch wobble.
         liwu.Append(giftboxIm.transform.DOScaleY(1.05f, 0.5f).SetEase(Ease.Linear));
         liwuX.Append(giftboxIm.transform.DOScaleX( 0.95f, 0.5f).SetEase(Ease.Linear));
 
         liwu.OnPause(new TweenCallback(() => {
-            giftboxIm.transform.localScale = tarPos;
+            giftboxIm.transform.localScale = restScale;
         }));
         liwuX.OnPause(new TweenCallback(() => {
-            giftboxIm.transform.localScale = tarPos;
+            giftboxIm.transform.localScale = restScale;
         }));
         liwu.SetLoops(-1, LoopType.Yoyo);
         liwuX.SetLoops(-1, LoopType.Yoyo);
