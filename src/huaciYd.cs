@@ -79,8 +79,8 @@ public class huaciYd : tanchuang {
     {
         // Assumes the first word has at least two letters and that both appear among the keys;
         // otherwise start or finish is null.
-        string mess = GameScene.single.LevelWord[0];
-        char[] s = mess.ToCharArray();
+        string word = GameScene.single.LevelWord[0];
+        char[] s = word.ToCharArray();
         List<KeyParent> list = GameScene.single.getkeylist;
         start = list.Find(delegate (KeyParent s1)
         {
@@ -90,9 +90,9 @@ public class huaciYd : tanchuang {
         {
             return s1.tvalue == s[1].ToString();
         });
-        string str = Language.LanguageService.Instance.GetStringByKey("HelpYd", string.Empty);
+        string format = Language.LanguageService.Instance.GetStringByKey("HelpYd", string.Empty);
 
-        t.text = string.Format(str, s[0], s[1], mess);
+        t.text = string.Format(format, s[0], s[1], word);
 
         // Only the first two slots of this array are handed back to valuePanl in guan.
         value = GameScene.single.Wordv[0];
@@ -113,14 +113,14 @@ public class huaciYd : tanchuang {
         // The line starts at the first key, is as long as the key distance and is rotated to face
         // the second key, e.g. offset (30,40) gives length 50 and about 53 degrees.
         Vector2 v = v2 - v1;
-        float h = Mathf.Atan2(v.y, v.x) * 180 / 3.1415926f;
-        float a = Mathf.Sqrt(v.y * v.y + v.x * v.x);
-        xian.sizeDelta = new Vector2(a, length);
-        xian.transform.rotation = Quaternion.Euler(0, 0, h);
+        float angle = Mathf.Atan2(v.y, v.x) * 180 / 3.1415926f;
+        float distance = Mathf.Sqrt(v.y * v.y + v.x * v.x);
+        xian.sizeDelta = new Vector2(distance, length);
+        xian.transform.rotation = Quaternion.Euler(0, 0, angle);
         shou.localPosition = r1.localPosition; 
         // Non-zero themes place the hand 45 units to the right of the key centre, both at its
         // start and at its target.
-        if (ShareClass.Theme != 0)
+        if (ShareClass.Theme != ThemeType.normal)
         {
            shou.localPosition= new Vector3(shou.localPosition.x+45, shou.localPosition.y, shou.localPosition.z);
         }
@@ -128,7 +128,7 @@ public class huaciYd : tanchuang {
         sAction = DOTween.Sequence();
 
         Vector3 fP = r2.localPosition;
-        if (ShareClass.Theme != 0)
+        if (ShareClass.Theme != ThemeType.normal)
         {
             fP = new Vector3(fP.x + 45, fP.y , fP.z);
         }
