@@ -174,9 +174,9 @@ public class gameCtroP : GameScene
         // Waits one frame before looking up the Canvas and building the quest panel.
         yield return null;
         Transform canve = GameObject.Find("Canvas").GetComponent<Transform>();
-        Transform _tran = PreLoading.instance.gettranForname("weekGame");
+        Transform prefab = PreLoading.instance.gettranForname("weekGame");
 
-        Transform tran = Instantiate(_tran, canve) as Transform;
+        Transform tran = Instantiate(prefab, canve);
 
         tran.localScale = Vector2.one;
         RectTransform rect = tran as RectTransform;
@@ -304,13 +304,13 @@ public class gameCtroP : GameScene
         title.text = Language.LanguageService.Instance.GetStringByKey("Level", string.Empty)  + (ShareClass.guan + 1).ToString();
         ReadPuzzle.readGuan(ShareClass.guan);
 
-        string[] s = ReadPuzzle.puzzleW.Split('-');
+        string[] parts = ReadPuzzle.puzzleW.Split('-');
 
-        vstr = s[1].Split(';');
-		StasticsReporter.levelWordlength = s [0].Length;
+        vstr = parts[1].Split(';');
+		StasticsReporter.levelWordlength = parts [0].Length;
 
         Generalfunction.instance.cipaixu(ref vstr);
-        Skiplevel.init(s[0].Length, vstr.Length);
+        Skiplevel.init(parts[0].Length, vstr.Length);
         //词牌二维数组
         valuearr = new ValueParent[vstr.Length][];
        
@@ -342,7 +342,7 @@ public class gameCtroP : GameScene
         }
 
 		//update 5.7
-		if (ShareClass.Theme != 0 && ShareClass.isDayGame == false)
+		if (ShareClass.Theme != ThemeType.normal && ShareClass.isDayGame == false)
 		{
 			StartCoroutine (showValueKeys());
 		}
@@ -413,10 +413,10 @@ public class gameCtroP : GameScene
 		if (n == 1) {
 			PlaySound.Psound.playsound(0);
 		}
-		float f = (n != 0) ? 0.7f : 1f;
+		float alpha = (n != 0) ? 0.7f : 1f;
 		for (int i = 0,imax = valuearr[word].Length;i<imax;i++)
 		{
-			valuearr[word][i].cang.alpha = f;
+			valuearr[word][i].cang.alpha = alpha;
 		}
 	}
 
@@ -433,11 +433,11 @@ public class gameCtroP : GameScene
 			}
 			return;
 		}
-		int num = valuearr [n].Length;
+		int letterCount = valuearr [n].Length;
 		List<int> index = new List<int> ();
 
 		// Positions whose Vtype is 0 are passed to the dictionary as the letters still hidden.
-		for (int i = 0; i < num; i++) {
+		for (int i = 0; i < letterCount; i++) {
 
 			if (valuearr [n] [i].Vtype == 0) {
 				index.Add (i);
@@ -450,18 +450,18 @@ public class gameCtroP : GameScene
     private void pandkey()
     {
         string[] ss = ReadPuzzle.puzzleW.Split('-');
-        string h = ss[0];
-        testkey = h;
+        string keyString = ss[0];
+        testkey = keyString;
         keylist4_6.Clear();
-        char[] j = h.ToCharArray();
+        char[] keyChars = keyString.ToCharArray();
         // Only letters of the key string that appear somewhere in the answer words become keys, in
         // key order; duplicates are kept.
-        foreach (var item in j)
+        foreach (var item in keyChars)
         {
-            string tt = item.ToString();
-            if (ss[1].Contains(tt))
+            string letter = item.ToString();
+            if (ss[1].Contains(letter))
             {
-                keylist4_6.Add(tt);
+                keylist4_6.Add(letter);
             }
         }
     }
@@ -497,17 +497,17 @@ public class gameCtroP : GameScene
     {
 
         pandkey();
-        int num = keylist4_6.Count;
-        Generalfunction.instance.InitPosition(num, R);
-        KeyParent.keynum = num;
-        for (int i = 0, imax = num; i < imax; i++)
+        int keyCount = keylist4_6.Count;
+        Generalfunction.instance.InitPosition(keyCount, R);
+        KeyParent.keynum = keyCount;
+        for (int i = 0, imax = keyCount; i < imax; i++)
         {
             KeyParent v = vkarry.Getkbtn();
             Vector2 r = Generalfunction.instance.position[i];
             // Keys are placed directly on the first level before the guide or on theme 0;
             // otherwise they start at zero scale and animate to their place.
             if ((ShareClass.guan == 0 && !PlayerPrefs.HasKey("huaciyd")) ||
-                ShareClass.Theme == 0)
+                ShareClass.Theme == ThemeType.normal)
             {
                 v.rectposition = r;
             }
@@ -528,7 +528,7 @@ public class gameCtroP : GameScene
     void initGtj()
     {
         AD.ad.cache();
-        bool flag = false;
+        bool frogGuide = false;
         
 		if (NewCelue.single.FrogActive())
         {
@@ -538,25 +538,25 @@ public class gameCtroP : GameScene
 			fru.game = this;
 
             fru.init(Vsize);
-            flag = true;
+            frogGuide = true;
         }
-        // The frog guide opens only once, and only when the frog was created; flag then tells
+        // The frog guide opens only once, and only when the frog was created; frogGuide then tells
         // Mulhint whether that guide is showing.
-        if (!PlayerPrefs.HasKey("4_3frogyd") && flag != false)
+        if (!PlayerPrefs.HasKey("4_3frogyd") && frogGuide != false)
         {
             Frogyd.Open();
 
         }
         else
         {
-            flag = false;
+            frogGuide = false;
         }
 
         //修改提示引导  
-        Mulhint.single.init(flag);
+        Mulhint.single.init(frogGuide);
         // The guides and offers below are tried in order and the first one that opens ends the
         // chain, so only one shows per level.
-        if (Mulhint.single.Isyd || flag)
+        if (Mulhint.single.Isyd || frogGuide)
         {
             return;
         }
@@ -619,7 +619,7 @@ public class gameCtroP : GameScene
         vfnum = 0;
         vstrF.Clear();
 		//update5.8
-		if (ShareClass.Theme != 0 && useLetterScaleShowAni) {
+		if (ShareClass.Theme != ThemeType.normal && useLetterScaleShowAni) {
 			StartCoroutine (showScale (keylist));
 		}
 
@@ -673,8 +673,7 @@ public class gameCtroP : GameScene
         {
             if (PlayerPrefs.HasKey(ShareClass.FINISHWORD))
             {
-                string ss = PlayerPrefs.GetString(ShareClass.FINISHWORD);
-                finishw(ss);
+                finishw(PlayerPrefs.GetString(ShareClass.FINISHWORD));
             }
         }
         PlayerPrefs.SetInt(ShareClass.NOWL, ShareClass.guan);
@@ -765,8 +764,7 @@ protected override void ADfinish()
             finishparent.levelCflag = false;
         }
 
-        int i = ShareClass.guan;
-        if (ReadChapter.packFinish(i))
+        if (ReadChapter.packFinish(ShareClass.guan))
         {
             finishparent.pageFflag = true;
             ShareClass.Pack++;
@@ -793,8 +791,7 @@ protected override void ADfinish()
         string t = string.Empty;
         if (sucflag)
         {
-                int n = ShareClass.guan + 1;
-                PlayerPrefs.SetInt(ShareClass.NOWL, n);
+                PlayerPrefs.SetInt(ShareClass.NOWL, ShareClass.guan + 1);
 
             PlayerPrefs.DeleteKey(ShareClass.FINISHWORD);
             return;
