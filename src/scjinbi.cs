@@ -5,7 +5,8 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Coin bar: shows PlayerPrefs "Totalcoin". addcoin credits the coins at once; a coin icon then
-/// flies from the given source to the bar; with flag false the label waits for it to land.
+/// flies from the given source to the bar; with updateLabelNow false the label waits for it to
+/// land.
 /// </summary>
 public class scjinbi : MonoBehaviour {
     public static scjinbi single;
@@ -27,28 +28,28 @@ public class scjinbi : MonoBehaviour {
     }
 
     /// <summary>
-    /// Credits amount to "Totalcoin" at once. With from, a coin flies from it after delay; flag
-    /// true updates the label now, false when the coin lands.
+    /// Credits amount to "Totalcoin" at once. With from, a coin flies from it after delay;
+    /// updateLabelNow true updates the label now, false when the coin lands.
     /// </summary>
-    public void addcoin(int amount, Transform from = null, float delay = 0f, bool flag = true) {
+    public void addcoin(int amount, Transform from = null, float delay = 0f, bool updateLabelNow = true) {
         PlayerPrefs.SetInt(ShareClass.TOTALCOIN, PlayerPrefs.GetInt(ShareClass.TOTALCOIN) + amount);
         if (from == null) {
             settext();
             return;
         }
-        int held = flag ? 0 : amount;
+        int held = updateLabelNow ? 0 : amount;
         pending += held;
         settext();
         Transform fly = Instantiate(coinicon, transform);
         fly.position = from.position;
-        Tween t = null;
-        t = fly.DOMove(coinicon.position, 0.5f).SetDelay(delay).OnComplete(() => {
-            flights.Remove(t);
+        Tween flight = null;
+        flight = fly.DOMove(coinicon.position, 0.5f).SetDelay(delay).OnComplete(() => {
+            flights.Remove(flight);
             Destroy(fly.gameObject);
             pending -= held;
             settext();
         });
-        flights.Add(t);
+        flights.Add(flight);
     }
 
     /// <summary>
