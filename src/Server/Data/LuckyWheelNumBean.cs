@@ -10,8 +10,8 @@ namespace Server.Data
 
         public int GetNum()
         {
-            string[] str = Num.Split('-');
-            return UnityEngine.Random.Range(int.Parse(str[0]), int.Parse(str[1]));
+            string[] bounds = Num.Split('-');
+            return UnityEngine.Random.Range(int.Parse(bounds[0]), int.Parse(bounds[1]));
         }
     }
 }
