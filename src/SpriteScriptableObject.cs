@@ -15,9 +15,9 @@ public class SpriteScriptableObject : ScriptableObject {
         nameSpriteDir.Clear ();
         // Throws on an empty list; the first sprite's name decides the naming mode for the whole
         // set.
-        string n1 = list[0].name;
+        string firstName = list[0].name;
         bool isResouce = false;
-        if (n1.Length == 1) {
+        if (firstName.Length == 1) {
             isResouce = true;
         }
         string s;
