@@ -77,17 +77,16 @@ public class FrogAndUFO : MonoBehaviour
 		}
 		addcoin();
 		string value = game.LevelWord[wordP.x];
-		int length = value.Length;
-		List<string> list = new List<string>();
+		List<string> candidates = new List<string>();
 		NotM = true;
-		list = getSlect();
+		candidates = getSlect();
 		// The frog stays on its current word only when that word is the only candidate; it then
 		// moves to the word's next hidden letter.
-		if (list.Contains(value))
+		if (candidates.Contains(value))
 		{
-			if (list.Count > 1)
+			if (candidates.Count > 1)
 			{
-				list.Remove(value);
+				candidates.Remove(value);
 			}
 			else
 			{
@@ -96,10 +95,10 @@ public class FrogAndUFO : MonoBehaviour
 				return;
 			}
 		}
-		if (NotM && list.Count > 0)
+		if (NotM && candidates.Count > 0)
 		{
-			int index = Random.Range(0, list.Count);
-			Wordposition(list[index]);
+			int index = Random.Range(0, candidates.Count);
+			Wordposition(candidates[index]);
 		}
 		afterGain(false);
 	}
@@ -126,8 +125,7 @@ public class FrogAndUFO : MonoBehaviour
 		NotM = true;
 		if (!first)
 		{
-			ValueParent valueParent = game.Wordv[wordP.x][wordP.y];
-			if (valueParent.Vtype == ValueParent.type.table)
+			if (game.Wordv[wordP.x][wordP.y].Vtype == ValueParent.type.table)
 			{
 				letterPosion(wordP.x, wordP.y + 1);
 			}
@@ -139,13 +137,13 @@ public class FrogAndUFO : MonoBehaviour
 		if (NotM)
 		{
 			string value = game.LevelWord[wordP.x];
-			List<string> list = getSlect();
-			if (list.Contains(value) && list.Count > 1)
+			List<string> candidates = getSlect();
+			if (candidates.Contains(value) && candidates.Count > 1)
 			{
-				list.Remove(value);
+				candidates.Remove(value);
 			}
-			int index = Random.Range(0, list.Count);
-			Wordposition(list[index]);
+			int index = Random.Range(0, candidates.Count);
+			Wordposition(candidates[index]);
 		}
 		afterGain(first);
 	}
@@ -159,28 +157,26 @@ public class FrogAndUFO : MonoBehaviour
 	{
 		List<string> slecet = new List<string>();
 		List<string> bList = new List<string>();
-		int num = game.LevelWord.Length - 1;
-		int num2 = game.LevelWord[num].Length;
-		bool flag = true;
-		int num3;
-		string text;
-		for (num3 = game.LevelWord.Length - 1; num3 > -1; num3--)
+		int groupLength = game.LevelWord[game.LevelWord.Length - 1].Length;
+		bool sameLength = true;
+		string current;
+		for (int i = game.LevelWord.Length - 1; i > -1; i--)
 		{
-			text = game.LevelWord[num3];
-			flag = true;
-			if (text.Length == num2)
+			current = game.LevelWord[i];
+			sameLength = true;
+			if (current.Length == groupLength)
 			{
-				if (!game.WordFinish.Contains(text) && !text.Equals(word))
+				if (!game.WordFinish.Contains(current) && !current.Equals(word))
 				{
-					bList.Add(text);
+					bList.Add(current);
 				}
 			}
 			else
 			{
-				num2 = text.Length;
-				flag = false;
+				groupLength = current.Length;
+				sameLength = false;
 			}
-			if (!flag)
+			if (!sameLength)
 			{
 				if (bList.Count > slecet.Count)
 				{
@@ -195,12 +191,12 @@ public class FrogAndUFO : MonoBehaviour
 				{
 					bList.Clear();
 				}
-				if (!game.WordFinish.Contains(text))
+				if (!game.WordFinish.Contains(current))
 				{
-					bList.Add(text);
+					bList.Add(current);
 				}
 			}
-			if (num3 == 0 && bList.Count > slecet.Count)
+			if (i == 0 && bList.Count > slecet.Count)
 			{
 				slecet.Clear();
 				bList.ForEach(delegate(string _s)
@@ -225,63 +221,61 @@ public class FrogAndUFO : MonoBehaviour
 
 	private void getTiaozhengweizhi()
 	{
-		Transform transform = game.Wordv[wordP.x][wordP.y].transform;
-		Vector2 vector = transform.position;
-		base.transform.SetParent(transform.parent);
+		Transform cell = game.Wordv[wordP.x][wordP.y].transform;
+		Vector2 cellPosition = cell.position;
+		base.transform.SetParent(cell.parent);
 		RectTransform rectTransform = base.transform as RectTransform;
 		// The disappear effect is placed 750 units to the left or right of the cell, on whichever
 		// side its world X lies.
-		int num = -750;
-		if (vector.x > 0f)
+		int offsetX = -750;
+		if (cellPosition.x > 0f)
 		{
-			num = 750;
+			offsetX = 750;
 		}
-		rectTransform.anchoredPosition = new Vector2(num, 0f);
-		rectTransform.SetParent(transform);
+		rectTransform.anchoredPosition = new Vector2(offsetX, 0f);
+		rectTransform.SetParent(cell);
 	}
 
 	/// <summary>
-	/// Moves to the first cell of type table at index num or later. NotM is cleared when the letter
+	/// Moves to the first cell of type table at index startIndex or later. NotM is cleared when the letter
 	/// changes, so the frog then jumps instead of snapping.
 	/// </summary>
-	private void letterPosion(int n, int num = 0)
+	private void letterPosion(int n, int startIndex = 0)
 	{
-		ValueParent[] array = game.Wordv[n];
-		int num2 = array.Length;
-		for (int i = num; i < num2; i++)
+		ValueParent[] cells = game.Wordv[n];
+		for (int i = startIndex; i < cells.Length; i++)
 		{
-			if (array[i].Vtype == ValueParent.type.table)
+			if (cells[i].Vtype == ValueParent.type.table)
 			{
 				if (wordP.y != i)
 				{
 					NotM = false;
 				}
 				wordP.y = i;
-				base.transform.SetParent(array[i].transform);
-				array[i].transform.SetAsLastSibling();
+				base.transform.SetParent(cells[i].transform);
+				cells[i].transform.SetAsLastSibling();
 				break;
 			}
 		}
 	}
 
-	private void Wordposition(string str)
+	private void Wordposition(string word)
 	{
-		int num = 0;
-		int num2 = game.LevelWord.Length;
-		for (int i = 0; i < num2; i++)
+		int wordIndex = 0;
+		for (int i = 0; i < game.LevelWord.Length; i++)
 		{
-			if (game.LevelWord[i].Equals(str))
+			if (game.LevelWord[i].Equals(word))
 			{
-				num = i;
-				if (wordP.x != num)
+				wordIndex = i;
+				if (wordP.x != wordIndex)
 				{
 					NotM = false;
 				}
-				wordP.x = num;
+				wordP.x = wordIndex;
 				break;
 			}
 		}
-		letterPosion(num);
+		letterPosion(wordIndex);
 	}
 
 	private IEnumerator disappear()
@@ -289,7 +283,7 @@ public class FrogAndUFO : MonoBehaviour
 		Transform parant = game.Wordv[wordP.x][wordP.y].transform;
 		// The delay grows with the letter index: y = 4 gives 0.1s and y ≤ 2 gives 0. The frog's
 		// jump waits 0.4s longer than this.
-		float time = (float)wordP.y * 0.05f - 0.1f;
+		float time = wordP.y * 0.05f - 0.1f;
 		if (time < 0f)
 		{
 			time = 0f;
