@@ -564,7 +564,7 @@ public class ShareClass{
         // Setting the theme to 0 always leaves daily mode, and DailyGame is switched off before
         // the new theme value is stored.
         set {
-            if (value == 0) {
+            if (value == ThemeType.normal) {
                 DailyGame = false;
             }
             _Theme = value; }

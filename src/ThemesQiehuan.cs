@@ -86,7 +86,7 @@ public class ThemesQiehuan : tanchuang
             }
             // Theme 0 uses the Gou checkmark inside Gouyuan, while other themes use NewGou. The
             // choice follows the active theme, not the selected one.
-            if (ShareClass.Theme == 0)
+            if (ShareClass.Theme == ThemeType.normal)
             {
                 Gouyuan.SetActive(false);
             }
@@ -101,7 +101,7 @@ public class ThemesQiehuan : tanchuang
             MoveKuang.transform.position = kuang[type].transform.position;
             tw = MoveKuang.transform.DOMoveY(kuang[_type].transform.position.y, 0.5f).SetEase(Ease.OutCubic).OnComplete(() =>
             {
-                if (ShareClass.Theme == 0)
+                if (ShareClass.Theme == ThemeType.normal)
                 {
                     Gouyuan.SetActive(true);
                     Gou.fillAmount = 0;
@@ -128,7 +128,7 @@ public class ThemesQiehuan : tanchuang
         PlaySound.Psound.playsound(0);
         // In this handler, picking any theme other than 0 saves it and reloads Game2 with its
         // additive scenes. Theme 0 only closes the popup.
-        if (type != 0)
+        if (type != ThemeType.normal)
         {
             // Disabled so the close cannot be pressed again while the scene loads.
             closeBtn.interactable = false;
@@ -171,7 +171,7 @@ public class ThemesQiehuan : tanchuang
 
             // Changing to theme 0 reloads the Game scene with a fade. Other themes are switched in
             // place by Theme_change.
-            if (type == 0)
+            if (type == ThemeType.normal)
             {
                 closeBtn.interactable = false;
 
@@ -204,7 +204,7 @@ public class ThemesQiehuan : tanchuang
             ShareClass.Theme = type;
             PlayerPrefs.SetInt("Themetype", type);
 
-            if (type == 0)
+            if (type == ThemeType.normal)
             {
                 doneBtn.interactable = false;
                 ShareClass.usefadeShowWhenChangeTheme = true;

@@ -59,7 +59,7 @@ public class hintyd : tanchuang
         //差异化第一次，不出现提示底部气泡
         if (PlayerPrefs.HasKey("letterfrequency5_2") && PlayerPrefs.GetInt("letterfrequency5_2") == 0 &&
                 PlayerPrefs.HasKey("letterhintsprice5_2") && PlayerPrefs.GetInt("letterhintsprice5_2") != 0 &&
-                ShareClass.Theme != 0 && type == 1)
+                ShareClass.Theme != ThemeType.normal && type == 1)
         {
             hZheim = Hint.Find("zheim").gameObject;
             hZheim.SetActive(false);

@@ -56,6 +56,6 @@ public class theme_gL : MonoBehaviour {
     {
         PlaySound.Psound.playsound(0);
         ShareClass.guan = guannum;
-        PreLoading.instance.loadScene(ShareClass.Theme == 0 ? "Game" : "Game2");
+        PreLoading.instance.loadScene(ShareClass.Theme == ThemeType.normal ? "Game" : "Game2");
     }
 }
