@@ -719,8 +719,8 @@ public class ShareClass{
         AndroidJavaClass contextClass = new AndroidJavaClass("android.content.Context");
         AndroidJavaObject serviceObject = activityObject.Call<AndroidJavaObject>("getSystemService", contextClass.GetStatic<string>("TELEPHONY_SERVICE"));
         // The country comes from the mobile network, so it may be empty when there is no network.
-        string utilityObject = serviceObject.Call<string>("getNetworkCountryIso");
-        return utilityObject;
+        string countryIso = serviceObject.Call<string>("getNetworkCountryIso");
+        return countryIso;
     }   
 
     //获取语言地区
