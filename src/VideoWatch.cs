@@ -90,8 +90,8 @@ public class VideoWatch : tanchuang
         //点击广告
         AD.ad.jili();
 
-        // Marks this screen as the video source, which is assumed to be read when the reward is
-        // handled.
+        // The video source that reportVideo reads, here and again when the reward comes; 1 is
+        // "Store Video".
         ShareClass.videoposion = 1;
 
         StasticsReporter.reportVideo(0);
