@@ -20,7 +20,7 @@ public class LuckDay : tanchuang
     public Transform deng;
     public GameObject guanbtn;
     public Transform[] jinbis;
-    int n;
+    int slot;
     Image zhepanl;
     public Image titleim;
     //转动速度 
@@ -50,27 +50,27 @@ public class LuckDay : tanchuang
         randomint %= 10;//%10
         if (randomint == 0)
         {
-            n = 0;//150
+            slot = 0;//150
         }
         else if (randomint < 3)
         {
-            n = 1;//30
+            slot = 1;//30
         }
         else if (randomint == 3)
         {
-            n = 2;//90
+            slot = 2;//90
         }
         else if (randomint == 4)
         {
-            n = 3;//120
+            slot = 3;//120
         }
         else if (randomint < 8)
         {
-            n = 4;//50
+            slot = 4;//50
         }
         else
         {
-            n = 5;//75
+            slot = 5;//75
         }
         zhuanpactive();
         initim();
@@ -93,13 +93,13 @@ public class LuckDay : tanchuang
         PlaySound.Psound.playsound(0);
         int[] jifens = { 150, 30, 90, 120, 50, 75 };
         // Each slot spans 60 degrees, and 1800 adds five full turns. The jitter of -25 to 24 stays
-        // inside a slot. Example: n=2 with jitter 10 gives 1930.
+        // inside a slot. Example: slot=2 with jitter 10 gives 1930.
         int randomrou = Random.Range(-25, 25); //-25,25 最大范围
-        wheeltran.DORotate(new Vector3(0, 0, randomrou + 60 * n + 1800), 3, RotateMode.FastBeyond360).SetEase(Ease.InOutQuad);
+        wheeltran.DORotate(new Vector3(0, 0, randomrou + 60 * slot + 1800), 3, RotateMode.FastBeyond360).SetEase(Ease.InOutQuad);
 
         // Coins are credited at once, with a 3 s flight that matches the 3 s spin. The dialog
         // closes after 4.6 s.
-        scjinbi.single.addcoin(jifens[n], jinbis[n], 3, false);
+        scjinbi.single.addcoin(jifens[slot], jinbis[slot], 3, false);
         backAction(transform, 3 + 1.6f);
         Spainaction();
         //充值界面不需要记录每日奖励的原因
@@ -122,13 +122,13 @@ public class LuckDay : tanchuang
     IEnumerator dengzhuan()
     {
         yield return new WaitForSeconds(0.3f);
-        int n = 0;
+        int angle = 0;
         while (true)
         {
             // Steps the outer lights by 60 degrees, once per 0.5/sudu seconds. sudu is an int, so
             // it must not be 0.
-            n = (n + 60) % 360;
-            deng.localEulerAngles = new Vector3(0, 0, n);
+            angle = (angle + 60) % 360;
+            deng.localEulerAngles = new Vector3(0, 0, angle);
             yield return new WaitForSeconds(0.5f / sudu);
         }
 
