@@ -34,7 +34,7 @@ public class DailyGame : GameScene
 
 	private int guan;
 
-	private int num;
+	private int puzzleIndex;
 
 	private int dayLevel;
 
@@ -77,32 +77,31 @@ public class DailyGame : GameScene
 
 	private void Start()
 	{
-		if (ShareClass.Theme != 0)
+		if (ShareClass.Theme != ThemeType.normal)
 		{
 			MySprite.initScenSprite("key");
 		}
-		// Only the last two digits of the stored level are used; guan adds num * 100, so 1234 with
-		// num 2 gives 34 + 200 = 234.
+		// Only the last two digits of the stored level are used; guan adds puzzleIndex * 100, so 1234
+		// with puzzleIndex 2 gives 34 + 200 = 234.
 		dayLevel = PlayerPrefs.GetInt(ShareClass.DAILYLEVEL) % 100;
 		DayBean dayNow = DailySave.GetDayNow();
-		num = dayNow.xing;
-		PlayerPrefs.SetInt(ShareClass.DAILYDATELEVEL, num);
-		testEvent.Gaevent(string.Format("daily num:{0}", num));
+		puzzleIndex = dayNow.xing;
+		PlayerPrefs.SetInt(ShareClass.DAILYDATELEVEL, puzzleIndex);
+		testEvent.Gaevent(string.Format("daily num:{0}", puzzleIndex));
 		initGame();
 		// For non-normal themes the buy-key overlay is dimmed to 35% alpha, or shown opaque with
 		// the lock sprite when letterfrequency5_2 is stored as 0.
-		if (ShareClass.Theme != 0)
+		if (ShareClass.Theme != ThemeType.normal)
 		{
-			Image component = zheimobj.GetComponent<Image>();
-			component.sprite = buykeySpr;
-			component.color = new Color(1f, 1f, 1f, 0.35f);
+			Image coverImage = zheimobj.GetComponent<Image>();
+			coverImage.sprite = buykeySpr;
+			coverImage.color = new Color(1f, 1f, 1f, 0.35f);
 			if (PlayerPrefs.HasKey("letterfrequency5_2") && PlayerPrefs.GetInt("letterfrequency5_2") == 0)
 			{
-				component.sprite = buyKeylockSpr;
-				component.color = new Color(1f, 1f, 1f, 1f);
+				coverImage.sprite = buyKeylockSpr;
+				coverImage.color = new Color(1f, 1f, 1f, 1f);
 				LetterFrequencyCoinText.transform.parent.gameObject.SetActive(false);
-				Image component2 = buykeyobj.GetComponent<Image>();
-				component2.sprite = LFdeng;
+				buykeyobj.GetComponent<Image>().sprite = LFdeng;
 			}
 		}
 	}
@@ -115,11 +114,11 @@ public class DailyGame : GameScene
 	{
 		base.initGame();
 		initguanword();
-		bool flag = ShareClass.Theme == ThemeType.normal;
+		bool isNormalTheme = ShareClass.Theme == ThemeType.normal;
 		// Keys sit on a circle of radius 280 in the normal theme and 260 otherwise.
-		int r = ((!flag) ? 260 : 280);
+		int r = ((!isNormalTheme) ? 260 : 280);
 		keyReady(r);
-		if (flag)
+		if (isNormalTheme)
 		{
 			vkarry.keyPanl.DOLocalMoveY(-1460f, 0.8f).From().SetEase(Ease.OutBack);
 			Mulhint.single.hintpg.GetComponent<hintScal>().size = Vsize;
@@ -134,13 +133,12 @@ public class DailyGame : GameScene
 
 	protected void initguanword()
 	{
-		// Each of the three daily puzzles takes a separate block of 100 levels: puzzle num maps to
-		// dayLevel + num * 100.
-		guan = dayLevel + num * 100;
-		string text = ((ShareClass.Theme != 0) ? string.Format("Daily {0}/3", num + 1) : string.Format("Daily Challenge {0}/3", num + 1));
-		title.text = text;
+		// Each of the three daily puzzles takes a separate block of 100 levels: the puzzle at
+		// puzzleIndex maps to dayLevel + puzzleIndex * 100.
+		guan = dayLevel + puzzleIndex * 100;
+		title.text = (ShareClass.Theme != ThemeType.normal) ? string.Format("Daily {0}/3", puzzleIndex + 1) : string.Format("Daily Challenge {0}/3", puzzleIndex + 1);
 		Vsize = Generalfunction.instance.CrossValue(out valuearr, out vstr, guan);
-		if (ShareClass.Theme != 0)
+		if (ShareClass.Theme != ThemeType.normal)
 		{
 			sortVakueKeys();
 			StartCoroutine(showDailyValueKeys());
@@ -160,13 +158,13 @@ public class DailyGame : GameScene
 	private void sortVakueKeys()
 	{
 		lvp.Clear();
-		int num = 0;
-		int num2 = 0;
+		int rowCount = 0;
+		int columnCount = 0;
 		rowDic.Clear();
 		colDic.Clear();
 		PositionXList.Clear();
 		PositionYList.Clear();
-		int num3 = 0;
+		int index = 0;
 		for (int i = 0; i < valuearr.Length; i++)
 		{
 			for (int j = 0; j < valuearr[i].Length; j++)
@@ -174,9 +172,9 @@ public class DailyGame : GameScene
 				lvp.Add(valuearr[i][j]);
 			}
 		}
-		for (num3 = 0; num3 < lvp.Count; num3++)
+		for (index = 0; index < lvp.Count; index++)
 		{
-			for (int k = 0; k < lvp.Count - 1 - num3; k++)
+			for (int k = 0; k < lvp.Count - 1 - index; k++)
 			{
 				if (lvp[k].PosX > lvp[k + 1].PosX)
 				{
@@ -186,17 +184,17 @@ public class DailyGame : GameScene
 				}
 			}
 		}
-		for (num3 = 0; num3 < lvp.Count; num3++)
+		for (index = 0; index < lvp.Count; index++)
 		{
-			float posX = lvp[num3].PosX;
+			float posX = lvp[index].PosX;
 			if (!PositionXList.Contains(posX))
 			{
 				PositionXList.Add(posX);
 			}
 		}
-		for (num3 = 0; num3 < lvp.Count; num3++)
+		for (index = 0; index < lvp.Count; index++)
 		{
-			for (int l = 0; l < lvp.Count - 1 - num3; l++)
+			for (int l = 0; l < lvp.Count - 1 - index; l++)
 			{
 				if (lvp[l].PosY < lvp[l + 1].PosY)
 				{
@@ -206,9 +204,9 @@ public class DailyGame : GameScene
 				}
 			}
 		}
-		for (num3 = 0; num3 < lvp.Count; num3++)
+		for (index = 0; index < lvp.Count; index++)
 		{
-			float posY = lvp[num3].PosY;
+			float posY = lvp[index].PosY;
 			if (!PositionYList.Contains(posY))
 			{
 				PositionYList.Add(posY);
@@ -216,36 +214,36 @@ public class DailyGame : GameScene
 		}
 		// The counts of distinct X and Y values equal the sizes of PositionXList and
 		// PositionYList, which fixes the grid dimensions.
-		for (num3 = 0; num3 < lvp.Count; num3++)
+		for (index = 0; index < lvp.Count; index++)
 		{
-			float posX2 = lvp[num3].PosX;
-			float posY2 = lvp[num3].PosY;
+			float posX2 = lvp[index].PosX;
+			float posY2 = lvp[index].PosY;
 			if (!colDic.ContainsKey(posX2))
 			{
-				num2++;
+				columnCount++;
 				colDic[posX2] = posX2;
 			}
 			if (!rowDic.ContainsKey(posY2))
 			{
-				num++;
+				rowCount++;
 				rowDic[posY2] = posY2;
 			}
 		}
-		tempVp = new ValueParent[num2][];
-		for (int m = 0; m < num2; m++)
+		tempVp = new ValueParent[columnCount][];
+		for (int m = 0; m < columnCount; m++)
 		{
-			tempVp[m] = new ValueParent[num];
+			tempVp[m] = new ValueParent[rowCount];
 		}
-		int num4 = 0;
-		int num5 = 0;
+		int column = 0;
+		int row = 0;
 		// Grid slots with no cell stay null; callers must check for null.
-		for (num3 = 0; num3 < lvp.Count; num3++)
+		for (index = 0; index < lvp.Count; index++)
 		{
-			float posX3 = lvp[num3].PosX;
-			float posY3 = lvp[num3].PosY;
-			num4 = PositionXList.IndexOf(posX3);
-			num5 = PositionYList.IndexOf(posY3);
-			tempVp[num4][num5] = lvp[num3];
+			float posX3 = lvp[index].PosX;
+			float posY3 = lvp[index].PosY;
+			column = PositionXList.IndexOf(posX3);
+			row = PositionYList.IndexOf(posY3);
+			tempVp[column][row] = lvp[index];
 		}
 	}
 
@@ -309,25 +307,25 @@ public class DailyGame : GameScene
 	/// </summary>
 	protected override void valueArrf()
 	{
-		int num = vstr.Length;
-		bool flag = false;
-		for (int i = 0; i < num; i++)
+		int wordCount = vstr.Length;
+		bool finished = false;
+		for (int i = 0; i < wordCount; i++)
 		{
 			if (vstrF.Contains(vstr[i]))
 			{
 				continue;
 			}
-			int num2 = valuearr[i].Length;
-			flag = true;
-			for (int j = 0; j < num2; j++)
+			int letterCount = valuearr[i].Length;
+			finished = true;
+			for (int j = 0; j < letterCount; j++)
 			{
 				if (valuearr[i][j].Vtype == ValueParent.type.table)
 				{
-					flag = false;
+					finished = false;
 					break;
 				}
 			}
-			if (flag)
+			if (finished)
 			{
 				vstrF.Add(vstr[i]);
 				StartCoroutine(setValue(i));
@@ -348,10 +346,10 @@ public class DailyGame : GameScene
 		for (int i = 0; i < length; i++)
 		{
 			KeyParent kbtn = vkarry.Getkbtn();
-			Vector2 vector = Generalfunction.instance.position[i];
+			Vector2 slot = Generalfunction.instance.position[i];
 			if (ShareClass.Theme == ThemeType.normal)
 			{
-				kbtn.rectposition = vector;
+				kbtn.rectposition = slot;
 			}
 			else
 			{
@@ -359,8 +357,8 @@ public class DailyGame : GameScene
 				// DoinitActor.
 				kbtn.rectposition = Vector2.zero;
 				kbtn.transform.localScale = Vector2.zero;
-				kbtn.Rect.anchoredPosition = vector;
-				kbtn.DoinitActor(vector);
+				kbtn.Rect.anchoredPosition = slot;
+				kbtn.DoinitActor(slot);
 			}
 			kbtn.tvalue = words[i].ToString();
 			kbtn.keyNumSet(false);
@@ -409,7 +407,7 @@ public class DailyGame : GameScene
 	{
 		vfnum = 0;
 		vstrF.Clear();
-		if (ShareClass.Theme != 0 && useLetterScaleShowAni)
+		if (ShareClass.Theme != ThemeType.normal && useLetterScaleShowAni)
 		{
 			StartCoroutine(showScale(keylist));
 		}
@@ -432,8 +430,8 @@ public class DailyGame : GameScene
 		// next daily puzzle.
 		DailyControl.getxingnum++;
 		PlayerPrefs.DeleteKey(ShareClass.EWKEY);
-		num++;
-		PlayerPrefs.SetInt(ShareClass.DAILYDATELEVEL, num);
+		puzzleIndex++;
+		PlayerPrefs.SetInt(ShareClass.DAILYDATELEVEL, puzzleIndex);
 	}
 
 	protected override void ADfinish()
@@ -471,15 +469,15 @@ public class DailyGame : GameScene
 			}
 			else
 			{
-				char[] array = vstr[i].ToCharArray();
+				char[] letters = vstr[i].ToCharArray();
 				for (int j = 0; j < valuearr[i].Length; j++)
 				{
 					if (valuearr[i][j].Vtype == ValueParent.type.table)
 					{
-						array[j] = '0';
+						letters[j] = '0';
 					}
 				}
-				text = text + new string(array) + ",";
+				text = text + new string(letters) + ",";
 			}
 		}
 		PlayerPrefs.SetString(ShareClass.DAILYFINISHW, text);
@@ -487,8 +485,8 @@ public class DailyGame : GameScene
 
 	protected override void hintreport(int i, int j, int length)
 	{
-		int @int = PlayerPrefs.GetInt(ShareClass.DAILYHINT);
-		PlayerPrefs.SetInt(ShareClass.DAILYHINT, @int + 1);
+		int hintCount = PlayerPrefs.GetInt(ShareClass.DAILYHINT);
+		PlayerPrefs.SetInt(ShareClass.DAILYHINT, hintCount + 1);
 	}
 
 	public override void nextbtn()
@@ -533,9 +531,8 @@ public class DailyGame : GameScene
 		KthemesArray = new Kthemes[keylist.Count];
 		for (int i = 0; i < keylist.Count; i++)
 		{
-			int num = i;
 			// In non-normal themes every key in keylist is expected to be a Kthemes.
-			KthemesArray[num] = (Kthemes)(object)keylist[num];
+			KthemesArray[i] = (Kthemes)keylist[i];
 		}
 		for (int j = 0; j < KthemesArray.Length; j++)
 		{
@@ -545,16 +542,16 @@ public class DailyGame : GameScene
 
 	protected override void initkeySyNum()
 	{
-		bool flag = true;
+		bool keyBought = true;
 		// A bought key only counts for the level it was bought on; a stored guan for another level
 		// is dropped.
 		if (!PlayerPrefs.HasKey("buykeynumdaily4_8") || PlayerPrefs.GetInt("buykeynumdaily4_8") != guan)
 		{
-			flag = false;
+			keyBought = false;
 			PlayerPrefs.DeleteKey("buykeynumdaily4_8");
 		}
 		base.initkeySyNum();
-		keybuySet(flag);
+		keybuySet(keyBought);
 	}
 
 	public void keybuySet(bool flag, bool btnflag = false)
