@@ -354,7 +354,7 @@ public class KeyParent : MonoBehaviour {
 		if (tz) {
 			int zht = UnityEngine.Random.Range (-10, 10);
 			transform.DOLocalRotate (new Vector3 (0, 0, zht), 0.2f, RotateMode.Fast).SetEase(Ease.Linear);
-			if (ShareClass.Theme != 0) {
+			if (ShareClass.Theme != ThemeType.normal) {
 				NumInGameT.transform.parent.DOLocalRotate (new Vector3 (0, 0, -zht), 0.2f, RotateMode.Fast).SetEase(Ease.Linear);
 			}
 		}

@@ -35,7 +35,7 @@ public class dailyfinish : tanchuang
     {
         PlaySound.Psound.playsound(0);
         ShareClass.isDayGame = false;
-        PreLoading.instance.loadScene(ShareClass.Theme == 0 ? "Start" : "Start2");
+        PreLoading.instance.loadScene(ShareClass.Theme == ThemeType.normal ? "Start" : "Start2");
     }
 
     protected override void callback()
@@ -48,7 +48,7 @@ public class dailyfinish : tanchuang
         else
         {
             ShareClass.isDayGame = false;
-            PreLoading.instance.loadScene(ShareClass.Theme == 0 ? "Start" : "Start2");
+            PreLoading.instance.loadScene(ShareClass.Theme == ThemeType.normal ? "Start" : "Start2");
         }
     }
 

@@ -34,7 +34,7 @@ public class newTree : tanchuang {
         return true;
     }
 	void Start () {
-        if (ShareClass.Theme != 0)
+        if (ShareClass.Theme != ThemeType.normal)
         {
             (this.transform).GetComponent<RectTransform>().sizeDelta = GameMatch.canvasSize;
         }
@@ -46,7 +46,7 @@ public class newTree : tanchuang {
     }
     void back()
     {
-        if(ShareClass.Theme!=0)
+        if(ShareClass.Theme!=ThemeType.normal)
         {
             yezi.gameObject.SetActive(false);
             shuyePanel.SetActive(false);
