@@ -83,7 +83,7 @@ public class CalendarPanl : MonoBehaviour
             }
             else
             {
-                rt = (RectTransform)Instantiate(dayItem, Content);
+                rt = Instantiate(dayItem, Content);
                 rt.localScale = Vector3.one;
                 g = rt.GetComponent<dayItem>();
 

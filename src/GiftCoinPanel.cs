@@ -29,8 +29,7 @@ public class GiftCoinPanel : tanchuang
     {
         // On the first gift ever, this hides the banner and moves the buttons once. The "hsales"
         // flag then blocks any repeat.
-        int sisex = PlayerPrefs.GetInt("hsales", 0);
-        if (sisex == 0)
+        if (PlayerPrefs.GetInt("hsales", 0) == 0)
         {
             PlayerPrefs.SetInt("hsales", 1);
             AD.ad.SetBannerViewState(false);
