@@ -11,7 +11,7 @@ public class VideoWatchGetJieShi : tanchuang
 {
     public Text content;
 
-    static string str;
+    static string word;
 
     static List<int> Alist;
 
@@ -20,7 +20,7 @@ public class VideoWatchGetJieShi : tanchuang
 
     void Start()
     {
-        content.text = string.Format("Look up the meanings of \"{0}\" for free by watching videos!", str);
+        content.text = string.Format("Look up the meanings of \"{0}\" for free by watching videos!", word);
     }
 
     public static void Open(string s, List<int> l)
@@ -28,7 +28,7 @@ public class VideoWatchGetJieShi : tanchuang
         // In the editor the popup opens without any ad check.
         if (Application.isEditor)
         {
-            str = s;
+            word = s;
             Alist = l;
             CreatPrefabsForName("VideoWatchGetJieShi");
 
@@ -43,7 +43,7 @@ public class VideoWatchGetJieShi : tanchuang
         }
         else
         {
-            str = s;
+            word = s;
             Alist = l;
             CreatPrefabsForName("VideoWatchGetJieShi");
         }
@@ -70,7 +70,7 @@ public class VideoWatchGetJieShi : tanchuang
 
         // These fields tell the reward handler to give this word's definition instead of coins.
         ShareClass.jiliRewardIsJieshi = true;
-        ShareClass.needJieShiWord = str;
+        ShareClass.needJieShiWord = word;
         ShareClass.needJieShiWordAlist = Alist;
 
         //点击广告
