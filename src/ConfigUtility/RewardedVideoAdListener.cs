@@ -30,13 +30,13 @@ namespace ConfigUtility
 
 		/********************** Listener Methods **********************/
 
-		public void onSuccess (AndroidJavaObject interstitialAd)
+		public void onSuccess (AndroidJavaObject rewardedAd)
 		{
 			if (OnSuccess != null)
 				OnSuccess (this, EventArgs.Empty);
 		}
 
-		public void onFailure (AndroidJavaObject interstitialAd)
+		public void onFailure (AndroidJavaObject rewardedAd)
 		{
 			if (OnFailure != null)
 				OnFailure (this, EventArgs.Empty);
@@ -45,7 +45,7 @@ namespace ConfigUtility
 		/// <summary>
 		/// Handlers get an AdLoadedEventArgs carrying the source and id of the ad that showed.
 		/// </summary>
-		public void onShow (AndroidJavaObject interstitialAd, String source,String id)
+		public void onShow (AndroidJavaObject rewardedAd, String source,String id)
 		{
             if (OnShow != null)
 				OnShow (this, new AdLoadedEventArgs {Source = source,Id=id});
@@ -55,19 +55,19 @@ namespace ConfigUtility
         /// Private like onClick. The proxy still calls it by name, and this is the only place where
         /// the reward becomes due.
         /// </summary>
-        void onFinishWithReward(AndroidJavaObject interstitialAd)
+        void onFinishWithReward(AndroidJavaObject rewardedAd)
         {
             if(OnFinishWithReward != null)
                 OnFinishWithReward(this, EventArgs.Empty);
         }
 
-        void onClick (AndroidJavaObject interstitialAd)
+        void onClick (AndroidJavaObject rewardedAd)
 		{
 			if (OnClick != null)
 				OnClick (this, EventArgs.Empty);
 		}
 
-		public void onDismiss (AndroidJavaObject interstitialAd)
+		public void onDismiss (AndroidJavaObject rewardedAd)
 		{
 			if (OnDismiss != null)
 				OnDismiss (this, EventArgs.Empty);
