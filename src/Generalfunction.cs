@@ -24,7 +24,7 @@ public class Generalfunction
     static float pany;
     public void setPanV(Vector2 size)
     {
-        if (ShareClass.Theme == 0)
+        if (ShareClass.Theme == ThemeType.normal)
         {
             ShareClass.scen = "Game";
         }

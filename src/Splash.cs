@@ -31,7 +31,7 @@ public class Splash : MonoBehaviour {
         BonusRewardManager.InheritBonusNum();
         ShareClass.Theme = PlayerPrefs.GetInt("Themetype");
         string senceStr;
-        if (ShareClass.Theme != 0)
+        if (ShareClass.Theme != ThemeType.normal)
         {
             loadingdian.SetActive(false);
             senceStr = "Start2";
@@ -48,7 +48,7 @@ public class Splash : MonoBehaviour {
         PreLoading.instance.ScenePreAdd("Shangc");
         async = SceneManager.LoadSceneAsync(senceStr);
         async.allowSceneActivation = false;
-        if (ShareClass.Theme != 0)
+        if (ShareClass.Theme != ThemeType.normal)
         {
             StartCoroutine(SliderMove());
         }        
@@ -81,7 +81,7 @@ public class Splash : MonoBehaviour {
         NewCelue clue = new NewCelue();
         yield return UpdateApp();
         GameMatch.canvasSize = bjim.rectTransform.rect.size;
-        if (ShareClass.Theme == 0)
+        if (ShareClass.Theme == ThemeType.normal)
         {
             async.allowSceneActivation = true;
         }

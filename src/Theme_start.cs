@@ -101,7 +101,7 @@ public class Theme_start : MonoBehaviour
     IEnumerator preload() {
         // A short wait so the first frame of this scene renders before the async load begins.
         yield return new WaitForSeconds(0.2f);
-        async = SceneManager.LoadSceneAsync(ShareClass.Theme == 0 ? "Game" : "Game2");
+        async = SceneManager.LoadSceneAsync(ShareClass.Theme == ThemeType.normal ? "Game" : "Game2");
         async.allowSceneActivation = false;
     }
 

@@ -112,7 +112,7 @@ public class finishparent : tanchuang
 		// theme loads instead.
 		if (ShareClass.guan >= ShareClass.Guannum)
 		{
-			if (ShareClass.Theme == 0)
+			if (ShareClass.Theme == ThemeType.normal)
 			{
 				PreLoading.instance.loadScene(("Start"));
 			}
@@ -234,7 +234,7 @@ public class finishparent : tanchuang
 		if (luckyw.activeSelf)
 		{
 			float s = 0.8f;
-			if (ShareClass.Theme == 0)
+			if (ShareClass.Theme == ThemeType.normal)
 			{
 				s = 1;
 			}
@@ -244,7 +244,7 @@ public class finishparent : tanchuang
 		bool growc = suye.Growchange();
 		if (growc)
 		{
-            if (ShareClass.Theme != 0)
+            if (ShareClass.Theme != ThemeType.normal)
             {
                 Hidezhuan(true);
                 successlizi.SetActive(true);
@@ -313,7 +313,7 @@ public class finishparent : tanchuang
 		chapterPanl.DOScale(1, 0.3f);
 
 		time = 0.5f;
-		if (ShareClass.Theme != 0 && pageFflag)
+		if (ShareClass.Theme != ThemeType.normal && pageFflag)
 		{
 			Pagefinish(0.3f);
 			time = 1.2f;
@@ -355,7 +355,7 @@ public class finishparent : tanchuang
 
 		if (finishflag)
 		{
-			if (ShareClass.Theme == 0)
+			if (ShareClass.Theme == ThemeType.normal)
 			{
 				Transform box = chapterPanl.transform.Find("box");
 				Transform cointran = box.Find("coin");
@@ -389,7 +389,7 @@ public class finishparent : tanchuang
 		spquence.Append(box.DOScaleY(0.47f, 0.2f));
 		if (flag)
 		{
-			if (ShareClass.Theme != 0)
+			if (ShareClass.Theme != ThemeType.normal)
 			{
 				CanvasGroup jbc = jinduBar.GetComponent<CanvasGroup>();
 				CanvasGroup gac = GropuAdd.GetComponent<CanvasGroup>();
@@ -559,7 +559,7 @@ public class finishparent : tanchuang
 			VedioBtn.interactable = false;
 			ShareClass.DoubleBonusCoins = lastPageGetcoins;
 			Transform getTransform;
-			if (ShareClass.Theme != 0)
+			if (ShareClass.Theme != ThemeType.normal)
 			{
 				getTransform = Newcoin.transform;
 			}
@@ -579,7 +579,7 @@ public class finishparent : tanchuang
 				ShareClass.isDoubleBonus = true;
 				ShareClass.DoubleBonusCoins = lastPageGetcoins;
 				Transform getTransform;
-				if (ShareClass.Theme != 0)
+				if (ShareClass.Theme != ThemeType.normal)
 				{
 					getTransform = Newcoin.transform;
 				}
