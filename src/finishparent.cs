@@ -189,8 +189,7 @@ public class finishparent : tanchuang
 			{
 				BonusNumtext.transform.parent.gameObject.SetActive(true);
 				BonusNumtext.transform.parent.DOScale(1, 0.3f).SetEase(Ease.OutElastic);
-				int total = Etextps.total;
-				BonusNumtext.text = "+" + total;
+				BonusNumtext.text = "+" + Etextps.total;
 			}
 			yield return new WaitForSeconds(0.3f);
 			time = Pagegift();
@@ -241,8 +240,7 @@ public class finishparent : tanchuang
 			luckyw.transform.DOScale(s, 0.3f).SetEase(Ease.OutElastic).SetDelay(time);
 		}
 
-		bool growc = suye.Growchange();
-		if (growc)
+		if (suye.Growchange())
 		{
             if (ShareClass.Theme != ThemeType.normal)
             {
@@ -267,14 +265,13 @@ public class finishparent : tanchuang
 			Treeimage.sprite = suye.Growsprite();
 			Treeimage.DOFade(1, 0.3f).OnComplete(() =>
 			{
-				int num = suye.getTreeNum();
 				// At this tree count the leaf and bonus counters are hidden and the max banner is
 				// shown instead.
-				if (num == 21785)
+				if (suye.getTreeNum() == 21785)
 				{
 
 					Transform suyeMAXtran = Resources.Load<Transform>("Prefabs" + "/" + "Finishsumax");
-					Transform max = Instantiate(suyeMAXtran, Treeimage.transform);
+					Instantiate(suyeMAXtran, Treeimage.transform);
 					suyenumText.gameObject.SetActive(false);
 					BonusNumtext.gameObject.SetActive(false);
 					suyeaddP.gameObject.SetActive(false);
@@ -302,14 +299,14 @@ public class finishparent : tanchuang
 		float time = 0;
 		// On the last level of a chapter the pack index has already advanced, so the finished
 		// chapter is read as Pack - 1.
-		int[] arr = ReadChapter.packProgress(!pageFflag ? ShareClass.Pack : ShareClass.Pack - 1);
+		int[] chapterProgress = ReadChapter.packProgress(!pageFflag ? ShareClass.Pack : ShareClass.Pack - 1);
 		string chapterstr = Language.LanguageService.Instance.GetStringByKey("Chapter");
-		// Shows progress before this level, then the fill tween raises it by one slot. With arr =
-		// {3, 10}, the text reads 2/10 and the fill goes from 0.2 to 0.3.
-		chapterText.text = string.Format("{0} {1}/{2}", chapterstr, arr[0] - 1, arr[1]);
-		// arr[1] is the chapter's level count; zero gives an infinite step width.
-		float every = 1.0f / arr[1];
-		jinduim.fillAmount = every * (arr[0] - 1);
+		// Shows progress before this level, then the fill tween raises it by one slot. With
+		// chapterProgress = {3, 10}, the text reads 2/10 and the fill goes from 0.2 to 0.3.
+		chapterText.text = string.Format("{0} {1}/{2}", chapterstr, chapterProgress[0] - 1, chapterProgress[1]);
+		// chapterProgress[1] is the chapter's level count; zero gives an infinite step width.
+		float every = 1.0f / chapterProgress[1];
+		jinduim.fillAmount = every * (chapterProgress[0] - 1);
 		chapterPanl.DOScale(1, 0.3f);
 
 		time = 0.5f;
@@ -328,7 +325,7 @@ public class finishparent : tanchuang
         DOTween.To(() => jinduim.fillAmount, (x) =>
         {
             jinduim.fillAmount = x;
-        }, (arr[0] * every), 0.4f)
+        }, (chapterProgress[0] * every), 0.4f)
 			.SetDelay(time)
 			.OnComplete(() =>
 			{
@@ -337,7 +334,7 @@ public class finishparent : tanchuang
                     jinduim.sprite = jinduspr[0];
 
                 }
-                chapterText.text = string.Format("{0} {1}/{2}", chapterstr, arr[0], arr[1]);
+                chapterText.text = string.Format("{0} {1}/{2}", chapterstr, chapterProgress[0], chapterProgress[1]);
 			}).OnStart(() =>
 			{
                 if (jinduim != null)
@@ -348,7 +345,7 @@ public class finishparent : tanchuang
 		time = time + 0.8f;
 		// A full progress bar means the chapter is done, which opens the gift box and pays the
 		// chapter coin reward.
-		bool finishflag = arr[0] == arr[1];
+		bool finishflag = chapterProgress[0] == chapterProgress[1];
 		// Stored in a field so watchDoubleBonusVideo can grant the same amount again.
 		lastPageGetcoins = NewCelue.single.GetPackageReward();
 		giftbox(finishflag, ref time);
@@ -377,7 +374,7 @@ public class finishparent : tanchuang
 		}
 		return time;
 	}
-	private void giftbox(bool flag, ref float time)
+	private void giftbox(bool chapterFinished, ref float time)
 	{
 		// The box squash plays for every level; only a finished chapter appends the open or fade
 		// steps.
@@ -387,7 +384,7 @@ public class finishparent : tanchuang
 		spquence.Append(box.DOScaleY(0.5f, 0.2f));
 		spquence.Append(box.DOScaleY(0.43f, 0.2f));
 		spquence.Append(box.DOScaleY(0.47f, 0.2f));
-		if (flag)
+		if (chapterFinished)
 		{
 			if (ShareClass.Theme != ThemeType.normal)
 			{
@@ -433,8 +430,7 @@ public class finishparent : tanchuang
 			{
 				spquence.Append(box.DOScaleY(0.4f, 0.4f).OnComplete(() =>
 				{
-					Image boximage = box.GetComponent<Image>();
-					boximage.sprite = giftSpr;
+					box.GetComponent<Image>().sprite = giftSpr;
 				})
 				);
 				spquence.Append(box.DOScaleY(0.6f, 0.3f));
@@ -461,7 +457,7 @@ public class finishparent : tanchuang
 		// Starts 0.2 seconds before the point reached so far, overlapping the end of the previous
 		// animation.
 		spquence.SetDelay(time - 0.2f);
-		if (flag)
+		if (chapterFinished)
 		{
 			// Matches the longer open sequence; a plain squash adds 0.6 seconds, the length of its
 			// three 0.2-second steps.
@@ -507,8 +503,7 @@ public class finishparent : tanchuang
 		// A stored test-group flag picks the video label; otherwise the label depends on whether a
 		// day has passed since the stored install date.
 		if (PlayerPrefs.GetInt("is5_5jiliicontestuser") == 1) {
-			int temp_jiliicontesttype = PlayerPrefs.GetInt("is5_5jiliicontesttype");
-			if (temp_jiliicontesttype == 0)
+			if (PlayerPrefs.GetInt("is5_5jiliicontesttype") == 0)
 			{
 				isvediotype = false;
 			}
@@ -518,9 +513,8 @@ public class finishparent : tanchuang
 			}
 		}
 		else {
-			string temp_anzhuandate = PlayerPrefs.GetString("anzhuandate");
 			//convert time
-			DateTime oldDate = Convert.ToDateTime(temp_anzhuandate);
+			DateTime oldDate = Convert.ToDateTime(PlayerPrefs.GetString("anzhuandate"));
 			DateTime newDate = System.DateTime.Now;
 			TimeSpan ts = newDate - oldDate;
 			if (ts.TotalDays >= 1){
