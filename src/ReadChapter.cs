@@ -109,18 +109,18 @@ public class ReadChapter:MonoBehaviour
 
     public static int[] packProgress(int n)
     {
-        int[] cell = new int[2];
+        int[] progress = new int[2];
         int wordNum = PlayerPrefs.GetInt(ShareClass.FINISHNUM);
-        int[] cell2 = (int[])packValue(n);
-        cell[1] = cell2[1];
+        int[] packRange = packValue(n);
+        progress[1] = packRange[1];
         // Levels done inside the pack. A result of 0 is shown as the full count, and values
         // outside the pack are not clamped.
-        cell[0] = wordNum - cell2[0];
-        if(cell[0]==0)
+        progress[0] = wordNum - packRange[0];
+        if(progress[0]==0)
         {
-            cell[0] = cell[1];
+            progress[0] = progress[1];
         }
-        return cell;
+        return progress;
     }   
 
     private static void GuanWordMaxL()
@@ -129,19 +129,19 @@ public class ReadChapter:MonoBehaviour
         ShareClass.Maxletter.Clear();
         for(int i=0;i<packnum;i++)
         {
-            int[] vals = (int[])packValue(i);
-            int wi = 0;
+            int[] vals = packValue(i);
+            int maxLength = 0;
             // Throws if a pack reaches past the end of levelword. Only the text before the first
             // '-' is measured.
             for (int k = vals[0]; k < vals[0] + vals[1]; k++)
             {
                 string[] cellx = ReadPuzzle.levelword[k].Split(new char[] { '-' });
-                if (cellx[0].Length > wi)
+                if (cellx[0].Length > maxLength)
                 {
-                    wi = cellx[0].Length;
+                    maxLength = cellx[0].Length;
                 }
             }
-            ShareClass.Maxletter.Add(wi);
+            ShareClass.Maxletter.Add(maxLength);
         }
     }
 
@@ -208,7 +208,7 @@ public class ReadChapter:MonoBehaviour
     /// </summary>
     public static bool packFinish(int n)
     {
-        bool flag = false;
+        bool isLast = false;
         if(ShareClass.languageNow==0)
         {
             if (n < 955)
@@ -218,12 +218,12 @@ public class ReadChapter:MonoBehaviour
                     case 4:
                     case 9:
                     case 19:
-                        flag = true;
+                        isLast = true;
                         break;
                     default:
                         if ((n - 34) % 20 == 0&&n!=14)
                         { 
-                            flag = true;
+                            isLast = true;
                         }
                         break;
                 }
@@ -232,7 +232,7 @@ public class ReadChapter:MonoBehaviour
             { 
                 if ((n-954) % 40 == 0)
                 {
-                    flag = true;
+                    isLast = true;
                 }
             }
         }
@@ -242,7 +242,7 @@ public class ReadChapter:MonoBehaviour
             {
                 if ((n-4) % 10 == 0)
                 {
-                    flag = true;
+                    isLast = true;
                 }
             }
             else if (n<365)
@@ -250,17 +250,17 @@ public class ReadChapter:MonoBehaviour
                 // For example, 184 is 164+20, the last level of pack 17.
                 if ((n-4) % 20 == 0)
                 {
-                    flag = true;
+                    isLast = true;
                 }
             }
             else
             {
                 if((n-364)%30==0)
                 {
-                    flag = true;
+                    isLast = true;
                 }
             }
         }
-        return flag;
+        return isLast;
     }
 }
