@@ -34,7 +34,7 @@ public class pagelevel : MonoBehaviour {
 		string ju = Language.LanguageService.Instance.GetStringByKey("Letter Max",string.Empty);
 		guige.text = string.Format("{0} {1}", ShareClass.Maxletter[page], ju);
 
-		bool flag = false;
+		bool unlocked = false;
 		// Only the current pack animates and shows progress. The count is the finished total minus
 		// packValue[0], over packValue[1].
 		if(page == ShareClass.Pack){
@@ -44,20 +44,20 @@ public class pagelevel : MonoBehaviour {
 
 			finishim.gameObject.SetActive(false);
 			Tf.gameObject.SetActive(true);
-			int num = PlayerPrefs.GetInt(ShareClass.FINISHNUM);
-			int[] intlist = ReadChapter.packValue(page);
-			flag = true;
-			Tf.text = string.Format("<color=#ffd500>{0}</color>/{1}", num-intlist[0], intlist[1]);
+			int finishNum = PlayerPrefs.GetInt(ShareClass.FINISHNUM);
+			int[] packRange = ReadChapter.packValue(page);
+			unlocked = true;
+			Tf.text = string.Format("<color=#ffd500>{0}</color>/{1}", finishNum-packRange[0], packRange[1]);
 			transform.GetComponent<CanvasGroup>().alpha = 1;
 		}
-		// Packs before the current one get the tick. Later packs leave flag false, so the
+		// Packs before the current one get the tick. Later packs leave unlocked false, so the
 		// CanvasGroup keeps the alpha and interactivity it already had.
 		if(page < ShareClass.Pack){
 			finishim.sprite = gou;
-			flag = true;
+			unlocked = true;
 			}
 
-		if(flag){
+		if(unlocked){
 			CanvasGroup cg = transform.GetComponent<CanvasGroup>();
 			cg.alpha = 1;
 			cg.interactable = true;

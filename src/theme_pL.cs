@@ -23,8 +23,8 @@ public class theme_pL : MonoBehaviour {
         Tf.gameObject.SetActive(page == ShareClass.Pack);
         if (page == ShareClass.Pack)
         {
-            int[] intlist = ReadChapter.packValue(page);
-            Tf.text = string.Format("{0}/{1}", PlayerPrefs.GetInt(ShareClass.FINISHNUM) - intlist[0], intlist[1]);
+            int[] packRange = ReadChapter.packValue(page);
+            Tf.text = string.Format("{0}/{1}", PlayerPrefs.GetInt(ShareClass.FINISHNUM) - packRange[0], packRange[1]);
         }
         finishim.gameObject.SetActive(page < ShareClass.Pack);
         finishim.sprite = finspr;
