@@ -12,8 +12,7 @@ public class BonusRewardManager : MonoBehaviour
     {
         get
         {
-            int num = GetCollectedBonusNum();
-            if (num < 5)
+            if (GetCollectedBonusNum() < 5)
             {
                 return 5;
             }
@@ -39,16 +38,16 @@ public class BonusRewardManager : MonoBehaviour
     {
         get
         {
-            int num = GetCollectedBonusNum();
-            if (num < 5)
+            int collected = GetCollectedBonusNum();
+            if (collected < 5)
             {
-                return num;
+                return collected;
             }
             int rewardStage = getRewardStage();
             // Progress within the stage counts from the stage start, e.g. 12 collected in stage 1
             // gives 12-5 = 7.
             int BaseNum = (rewardStage * rewardStage - rewardStage + 1) * 5;
-            int currentNum = num - BaseNum;
+            int currentNum = collected - BaseNum;
             return currentNum;
         }
     }
@@ -58,8 +57,7 @@ public class BonusRewardManager : MonoBehaviour
     /// <returns>第几轮奖励进度</returns>
     public static int GetCurrentBonusReward()
     {
-        int num = GetCollectedBonusNum();
-        if (num < 5)
+        if (GetCollectedBonusNum() < 5)
         {
             // 当前还未获得
             return 10;
@@ -119,13 +117,11 @@ public class BonusRewardManager : MonoBehaviour
     /// <returns></returns>
     private static int GetCollectedBonusNum()
     {
-        int num = PlayerPrefs.GetInt(ShareClass.COLLECTEDBONUS, 0);
-        return num;
+        return PlayerPrefs.GetInt(ShareClass.COLLECTEDBONUS, 0);
     }
     private static int GetReachedBonusStage()
     {
-        int stage = PlayerPrefs.GetInt(ShareClass.BONUSREWARDSTAGE, 0);
-        return stage;
+        return PlayerPrefs.GetInt(ShareClass.BONUSREWARDSTAGE, 0);
     }
     /// <summary>
     /// 判断当前奖励轮数是不是上一次游戏的最后一轮
@@ -150,10 +146,10 @@ public class BonusRewardManager : MonoBehaviour
     }
     public static void AddFoundBonus()
     {
-        int num = PlayerPrefs.GetInt(ShareClass.COLLECTEDBONUS, 0);
-        PlayerPrefs.SetInt(ShareClass.COLLECTEDBONUS, num + 1);
+        int collected = PlayerPrefs.GetInt(ShareClass.COLLECTEDBONUS, 0);
+        PlayerPrefs.SetInt(ShareClass.COLLECTEDBONUS, collected + 1);
         PlayerPrefs.Save();
-        testEvent.Gaevent(ShareClass.languestr[ShareClass.languageNow] + " Bouns:" + (num + 1).ToString());
+        testEvent.Gaevent(ShareClass.languestr[ShareClass.languageNow] + " Bouns:" + (collected + 1).ToString());
         if (isLastStage())
         {
             ShareClass.BonusCollected();
@@ -174,15 +170,15 @@ public class BonusRewardManager : MonoBehaviour
         for (int i = 1; i < ShareClass.EwkeyArr.Length; i++)
         {
             string[] guangqie = PlayerPrefs.GetString(ShareClass.EwkeyArr[i]).Split(',');
-            int num = 0;
+            int wordCount = 0;
             foreach (string srcord in guangqie)
             {
                 if (!srcord.Equals(string.Empty))
                 {
-                    num++;
+                    wordCount++;
                 }
             }
-            PlayerPrefs.SetInt(ShareClass.BonusCollectedArr[i], num);
+            PlayerPrefs.SetInt(ShareClass.BonusCollectedArr[i], wordCount);
         }
         PlayerPrefs.SetInt("bonusnuminherit5_9", 1);
     }
