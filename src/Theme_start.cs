@@ -114,8 +114,7 @@ public class Theme_start : MonoBehaviour
 		if (PlayerPrefs.HasKey (ShareClass.DAILYDATE) && ShareClass.languageNow == 0 && ShareClass.DailyGame) {
 			dailybtnobj.SetActive (true);
 			if (DailySave.haveCoinmonth ()) {
-				GameObject obj = dailybtnobj.transform.Find ("ying").gameObject;
-				obj.SetActive (true);
+				dailybtnobj.transform.Find ("ying").gameObject.SetActive (true);
 			}
 		} else {
 			dailybtnobj.SetActive (false);
@@ -451,13 +450,13 @@ public class Theme_start : MonoBehaviour
 		PlaySound.Psound.playsound(0);
 		// Reactivates the calendar and reward panels if earlier opens left them under the same
 		// parent.
-		Transform tf = daCanvas.transform.parent.Find ("Theme_kalendar(Clone)");
-		Transform tf1 = daCanvas.transform.parent.Find ("Theme_Reward(Clone)");
-		if (tf != null) {
-			tf.gameObject.SetActive (true);
+		Transform kalendar = daCanvas.transform.parent.Find ("Theme_kalendar(Clone)");
+		Transform reward = daCanvas.transform.parent.Find ("Theme_Reward(Clone)");
+		if (kalendar != null) {
+			kalendar.gameObject.SetActive (true);
 		}
-		if (tf1 != null) {
-			tf1.gameObject.SetActive (true);
+		if (reward != null) {
+			reward.gameObject.SetActive (true);
 		}
 
 
