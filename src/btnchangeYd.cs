@@ -37,9 +37,9 @@ public class btnchangeYd : tanchuang
         // the guide.
         yield return 0;
         GameObject[] btnDire = GameObject.FindGameObjectsWithTag("Gamebutton");//当前场景按钮盘子的UI数组
-        foreach(GameObject a in btnDire)
+        foreach(GameObject btnObj in btnDire)
         {
-            Transform tran = a.transform;
+            Transform tran = btnObj.transform;
             btnarr.Add(tran);
             Parentarr.Add(tran.parent);
             tran.SetParent(panl);
@@ -49,9 +49,9 @@ public class btnchangeYd : tanchuang
     public void guanbi()
     {
         PlaySound.Psound.playsound(0);
-        int num = Parentarr.Count; //按钮数量
+        int btnCount = Parentarr.Count; //按钮数量
         grop.interactable = true;
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < btnCount; i++)
         {
             // Parentarr and btnarr are filled in pairs, so index i restores each button to its own
             // parent.

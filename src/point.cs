@@ -16,9 +16,9 @@ public struct point
 	/// <summary>
 	/// Gives the same result as the == operator.
 	/// </summary>
-	public bool Equal(point _i)
+	public bool Equal(point other)
 	{
-		if(_i.x==x && _i.y==y)
+		if(other.x==x && other.y==y)
 		{
 			return true;
 		}
