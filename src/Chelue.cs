@@ -65,11 +65,11 @@ public class chelue {
     public static int dayanz()
     {
         string edate;
-        System.DateTime ab2;
+        System.DateTime installDate;
         System.DateTime nowda = System.DateTime.Now;
         edate = PlayerPrefs.GetString("anzhuandate");
-        ab2 = System.Convert.ToDateTime(edate);
-        System.TimeSpan Tbefore = nowda - ab2;
+        installDate = System.Convert.ToDateTime(edate);
+        System.TimeSpan Tbefore = nowda - installDate;
         int anz = Tbefore.Days;
         return anz;
     }
