@@ -78,11 +78,11 @@ public class Epanl : tanchuang
             if (PlayerPrefs.HasKey(ShareClass.EWKEY))
             {
 
-                string l = PlayerPrefs.GetString(ShareClass.EWKEY);
+                string saved = PlayerPrefs.GetString(ShareClass.EWKEY);
 
                 // A stored empty string still splits into one empty entry, so Ewnum becomes 1 and
                 // one blank cell is added.
-                EwF = new List<string>(l.Split(','));
+                EwF = new List<string>(saved.Split(','));
                 Ewnum = EwF.Count;
                 foreach (string w in EwF)
                 {
@@ -95,7 +95,7 @@ public class Epanl : tanchuang
         cointextJindu.text = BonusRewardManager.GetCurrentBonusReward().ToString();
         cointextButton.text = BonusRewardManager.EnableRewordCoinNum().ToString();
         Gridtran.GetComponent<RectTransform>().anchoredPosition = Vector2.zero;
-        if (ShareClass.Theme != 0)
+        if (ShareClass.Theme != ThemeType.normal)
         {
             float y = 310;
             if (PlayerPrefs.GetInt("hsales") > 0) y = 220;
@@ -114,20 +114,20 @@ public class Epanl : tanchuang
 
         }
 
-        if (ShareClass.Theme != 0 && rect != null && ShareClass.languageNow != 0 && title1 != null && title != null)
+        if (ShareClass.Theme != ThemeType.normal && rect != null && ShareClass.languageNow != 0 && title1 != null && title != null)
         {
             title.anchoredPosition = new Vector2(0, -75);
             title1.anchoredPosition = new Vector2(0, -340);
             rect.anchoredPosition = new Vector2(0, -150);
         }
-        if (ShareClass.Theme == 0 && rect != null && ShareClass.languageNow != 0 && title1 != null && title != null)
+        if (ShareClass.Theme == ThemeType.normal && rect != null && ShareClass.languageNow != 0 && title1 != null && title != null)
         {
         
             rect.anchoredPosition = new Vector2(0, -100);
             title1.anchoredPosition = new Vector2(0, -280);
             title.anchoredPosition = new Vector2(0, -42);
         }
-        if (ShareClass.Theme == 0 && rect != null && ShareClass.languageNow == 0)
+        if (ShareClass.Theme == ThemeType.normal && rect != null && ShareClass.languageNow == 0)
         {
             rect.anchoredPosition = new Vector2(0, -10);
         }
@@ -261,11 +261,10 @@ public class Epanl : tanchuang
         t.SetParent(Gridtran);
         t.localScale = Vector2.one;
 
-        Etextps ep = t.GetComponent<Etextps>();
+        return t.GetComponent<Etextps>();
 
 
 
-        return ep;
 
     }
     public void clear()
@@ -306,7 +305,7 @@ public class Epanl : tanchuang
 
         if (Canw > 1080) Canw = 1080;
 
-        if (ShareClass.Theme != 0)
+        if (ShareClass.Theme != ThemeType.normal)
         {
             float y = 310;
             if (PlayerPrefs.GetInt("hsales") > 0) y = 220;
@@ -329,9 +328,9 @@ public class Epanl : tanchuang
         if (ShareClass.languageNow != 0 && jinDuObj != null && collectBounsBtn.gameObject != null)
         {
 
-            CanvasGroup cg = collectBounsBtn.GetComponent<CanvasGroup>();
+            CanvasGroup buttonCanvasGroup = collectBounsBtn.GetComponent<CanvasGroup>();
             CanvasGroup jinduCanvasGroup = jinDuObj.GetComponent<CanvasGroup>();
-            cg.alpha = 1;
+            buttonCanvasGroup.alpha = 1;
             jinduCanvasGroup.alpha = 1;
             isCollectCoins = false;
             isCollectCoins = BonusRewardManager.isLastStage();
@@ -425,8 +424,8 @@ public class Epanl : tanchuang
 
     public void CollectBounsReward()
     {
-        int num = BonusRewardManager.EnableRewordCoinNum();
-        scjinbi.single.addcoin(num, coinPos, 0, false);
+        int coins = BonusRewardManager.EnableRewordCoinNum();
+        scjinbi.single.addcoin(coins, coinPos, 0, false);
         // The button is locked until the fade sequence ends, so one tap cannot collect twice.
         collectBounsBtn.interactable = false;
 
