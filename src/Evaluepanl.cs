@@ -12,7 +12,7 @@ public class Evaluepanl : MonoBehaviour {
     public Sprite epBG;
     public Image bgImage;
     public Epanl e;
-    bool flag = false;
+    bool pressedOnPanel = false;
     void OnEnable()
     {
          float Canw=GameMatch.canvasSize.x;
@@ -25,7 +25,7 @@ public class Evaluepanl : MonoBehaviour {
             {
                 if (epBG != null)
                 {
-                    if (ShareClass.Theme != 0)
+                    if (ShareClass.Theme != ThemeType.normal)
                     {
                         transform.GetComponent<RectTransform>().sizeDelta = new Vector2(Canw, 820);
 
@@ -43,7 +43,7 @@ public class Evaluepanl : MonoBehaviour {
             }
             else
             {
-                if (ShareClass.Theme == 0)
+                if (ShareClass.Theme == ThemeType.normal)
                 {
                     transform.GetComponent<RectTransform>().sizeDelta = new Vector2(1014 * Canw / 1080, 706);
                 }
@@ -62,10 +62,10 @@ public class Evaluepanl : MonoBehaviour {
         {
              // Records whether the press began over the panel, so a drag that starts inside and
              // ends outside does not close it.
-             flag= IsPointerOverGameObject(Input.mousePosition);
+             pressedOnPanel= IsPointerOverGameObject(Input.mousePosition);
              
         }
-        if (Input.GetMouseButtonUp(0)&&!IsPointerOverGameObject(Input.mousePosition)&&!flag)
+        if (Input.GetMouseButtonUp(0)&&!IsPointerOverGameObject(Input.mousePosition)&&!pressedOnPanel)
         {   
             if(e.gameObject!=null)
             e.dianji(false);
