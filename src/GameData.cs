@@ -25,9 +25,9 @@ public class GameData
             UnityEngine.PlayerPrefs.SetInt ("usertype4_0", type);
             UnityEngine.PlayerPrefs.Save ();
 		}
-        int ai = UnityEngine.PlayerPrefs.GetInt("launch");
-        ai++;
-        UnityEngine.PlayerPrefs.SetInt("launch", ai);
+        int launchCount = UnityEngine.PlayerPrefs.GetInt("launch");
+        launchCount++;
+        UnityEngine.PlayerPrefs.SetInt("launch", launchCount);
         float banben = UnityEngine.PlayerPrefs.GetFloat("banben");
         // The float is compared with a tolerance, never with ==. A first launch has just stored
         // banbenNow, so it skips this block.
@@ -108,8 +108,8 @@ public class GameData
         // untouched.
         if (5.0f - banben < 0.01f)
         {
-            int flag = UnityEngine.PlayerPrefs.GetInt("wordtest4_8");
-            if (flag == 1 || flag==3)
+            int wordTest = UnityEngine.PlayerPrefs.GetInt("wordtest4_8");
+            if (wordTest == 1 || wordTest==3)
             {
                 UnityEngine.PlayerPrefs.DeleteKey(ShareClass.FinishWarr[0]);
                 UnityEngine.PlayerPrefs.DeleteKey(ShareClass.EwkeyArr[0]);
