@@ -95,17 +95,17 @@ public class AD : MonoBehaviour {
 		}
 
 	void Jcwangluo(){
-		int span = 0;
+		int state = 0;
 		// Reports 0 when offline, 1 when online but no reward ever loaded, and 2 once one has
 		// loaded.
 		if(Application.internetReachability!=NetworkReachability.NotReachable){
 			if(mynet){
-				span = 2;
+				state = 2;
 			}else{
-				span = 1;
+				state = 1;
 				}
 			}
-		StasticsReporter.reportInternetConnect(span);
+		StasticsReporter.reportInternetConnect(state);
 		}
 
 	public void InterstitialAdCallback() { //回调
@@ -154,8 +154,8 @@ public class AD : MonoBehaviour {
 			return false;
 			}
 		AndroidJavaObject jc = new AndroidJavaObject("com.fhc.myfc.MainActivity",new object[0]);
-		string sc = jc.Call<string>("getDeviceBrand");
-		return sc == "Sony"? true:false; 
+		string brand = jc.Call<string>("getDeviceBrand");
+		return brand == "Sony"? true:false; 
 		}
 
 
@@ -190,8 +190,8 @@ public class AD : MonoBehaviour {
 	/// Checks for a cached video every 60s while the daily free count is below freenumb.
 	/// </summary>
 	void jiazaijili(){
-		int num = PlayerPrefs.GetInt("jilibofangnum");
-		if(num<chelue.freenumb){
+		int rewardPlays = PlayerPrefs.GetInt("jilibofangnum");
+		if(rewardPlays<chelue.freenumb){
 			cache();
 			}
 
@@ -201,8 +201,8 @@ public class AD : MonoBehaviour {
 	/// <summary>
 	/// Passing true bypasses the free-play limit and reports cache state only.
 	/// </summary>
-	public bool Hascash(bool span=false){
-		if(!span){
+	public bool Hascash(bool ignoreLimit=false){
+		if(!ignoreLimit){
 			if(PlayerPrefs.GetInt("jilibofangnum")>=chelue.freenumb){
 				return false;
 				}
@@ -318,8 +318,8 @@ public class AD : MonoBehaviour {
 			DateTime dt = DateTime.Now;
 			str = dt.AddMinutes (chelue.freetime).ToString ("yyyy-MM-dd HH:mm:ss");
 			PlayerPrefs.SetString ("Freetime", str);
-			int num = PlayerPrefs.GetInt ("jilibofangnum") + 1;
-			PlayerPrefs.SetInt ("jilibofangnum", num);
+			int rewardPlays = PlayerPrefs.GetInt ("jilibofangnum") + 1;
+			PlayerPrefs.SetInt ("jilibofangnum", rewardPlays);
 			
 			jilijiangli.Open ();
 			  } else {
