@@ -9,10 +9,10 @@ public class gengxpanl : tanchuang
     public Text content;
     public Text button;
     public GameObject guanbtn;
-    static int flag = 0;            //0没更新、1是版本更新，2是拉新更新
+    static int noticeType = 0;            //0没更新、1是版本更新，2是拉新更新
     void Start()
     {
-        if (flag == 1) { 
+        if (noticeType == 1) { 
             title.text = LanguageService.Instance.GetStringByKey("What's NEW", string.Empty);
             content.text = LanguageService.Instance.GetStringByKey("WoatContent", string.Empty);
             button.text = LanguageService.Instance.GetStringByKey("Got it", string.Empty);
@@ -38,22 +38,22 @@ public class gengxpanl : tanchuang
     public static bool gxts()
     {
         // An old save (stored version below 4.0, or none) shows the "what's new" text only when
-        // one of the NewCelue features is active. Otherwise flag -1 skips all notices.
+        // one of the NewCelue features is active. Otherwise noticeType -1 skips all notices.
         if (4.0f - PlayerPrefs.GetFloat("banben") > 0.01f)
         {
             if (NewCelue.single.fbactive() || NewCelue.single.Askactive())
             {
-                flag = 1;
+                noticeType = 1;
             }
             else
             {
-                flag = -1;
+                noticeType = -1;
             }
         }
         // The version is written here unconditionally, so the version-update branch can fire only
         // once per install.
         PlayerPrefs.SetFloat("banben", 5.9f); //提示框只提一次 
-        if (flag == 0)
+        if (noticeType == 0)
         {
             int remind = NewCelue.single.getRemindTimes();
             int next = PlayerPrefs.GetInt("remindversion4_0");
@@ -61,10 +61,10 @@ public class gengxpanl : tanchuang
             // count.
             if (remind > 0 && next < remind)
             {
-                flag = 2;
+                noticeType = 2;
             }
         }
-        if (flag > 0)
+        if (noticeType > 0)
         {
             CreatPrefabsForName("gengxPanl", 0, true);
             return true;
@@ -87,7 +87,7 @@ public class gengxpanl : tanchuang
     public void getorUpdate()
     {
         PlaySound.Psound.playsound(0);
-        if (flag == 2)
+        if (noticeType == 2)
         {
             ShareClass.rate();
         }
@@ -114,8 +114,8 @@ public class gengxpanl : tanchuang
         {
             Daily.Open();
         }
-        // Setting flag to -1 stops this notice from reappearing in this session.
-        flag = -1;
+        // Setting noticeType to -1 stops this notice from reappearing in this session.
+        noticeType = -1;
     }
     private void OnEnable()
     {
