@@ -15,7 +15,7 @@ public class Theme_TreesScrollRectManager : MonoBehaviour, IBeginDragHandler, IE
     private float jposx;
     private float Width = 1080f;
     private int type;
-    private bool f;
+    private bool skipNextDragEnd;
     private bool isDrag;
     public GameObject leftA;
     public GameObject RightA;
@@ -42,7 +42,7 @@ public class Theme_TreesScrollRectManager : MonoBehaviour, IBeginDragHandler, IE
         indexchange(n);
         // Makes the next drag end skip its own page change, so one button press does not move two
         // pages.
-        f = true;
+        skipNextDragEnd = true;
         PlaySound.Psound.playsound(0);
 
     }
@@ -58,7 +58,7 @@ public class Theme_TreesScrollRectManager : MonoBehaviour, IBeginDragHandler, IE
     public void OnEndDrag(PointerEventData eventData)
     {
         isDrag = false;
-        if (f) { f = false; return; }
+        if (skipNextDragEnd) { skipNextDragEnd = false; return; }
         jposx = Input.mousePosition.x;
         // A drag with no horizontal movement snaps back to the current page.
         if (jposx == sposx) { indexchange(0); return; }
@@ -90,7 +90,7 @@ public class Theme_TreesScrollRectManager : MonoBehaviour, IBeginDragHandler, IE
             if (leftA.activeSelf == false)
                 leftA.SetActive(true);
         }
-        if (ShareClass.Theme != 0)
+        if (ShareClass.Theme != ThemeType.normal)
         {
             // Example: at x -540 both trees get a scale of 0.85; each tree reaches 1 on its own
             // page and shrinks to 0.7 on the other.
@@ -141,8 +141,8 @@ public class Theme_TreesScrollRectManager : MonoBehaviour, IBeginDragHandler, IE
             else
             {
                 m = -Width;
-                var aa = -m + (rect.anchoredPosition.x);
-                t = 0.5f * aa / Width;
+                var distance = -m + (rect.anchoredPosition.x);
+                t = 0.5f * distance / Width;
             }
         }
         rect.DOAnchorPosX(m, t).OnComplete(() =>
