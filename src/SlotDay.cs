@@ -79,7 +79,7 @@ public class SlotDay : tanchuang
     /// together and then snap back with fresh digits. Reel n sits at x = 240*(n-1), i.e. -240, 0 or
     /// 240.
     /// </summary>
-    IEnumerator zhunandong(int n, int num)
+    IEnumerator zhunandong(int n, int digit)
     {
 
 
@@ -91,7 +91,7 @@ public class SlotDay : tanchuang
         text[n + 3].text = z.ToString();
 
         // Later reels spin longer (20, 25, 30 steps), so they stop left to right.
-        int d = 20 + 5 * n;
+        int steps = 20 + 5 * n;
 
 
 
@@ -109,7 +109,7 @@ public class SlotDay : tanchuang
 
             ++i;
 
-            if (i == d)
+            if (i == steps)
             {
                 break;
             }
@@ -119,15 +119,15 @@ public class SlotDay : tanchuang
 
             text[n].text = z.ToString();
             // The last five steps each add 0.05s, giving a visible slowdown before the stop.
-            if (i > d - 6)
+            if (i > steps - 6)
             {
                 t += 0.05f;
             }
             // The incoming cell gets the real digit on the final step, so the reel stops showing
-            // num.
-            if (i == d - 1)
+            // digit.
+            if (i == steps - 1)
             {
-                z = num;
+                z = digit;
             }
             else
                 z = randif(z);
