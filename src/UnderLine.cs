@@ -14,15 +14,15 @@ public class UnderLine : MonoBehaviour {
     {
         URL.GetComponent<Text>().text = LanguageService.Instance.GetStringByKey("Privacy Policy", string.Empty);
         float font_URL_Width = URL.GetComponent<Text>().preferredWidth;
-        Text t1=URL_UderLine.GetComponent<Text>();
-        t1.text = "_";
-        float font_UederLine_Width = t1.preferredWidth;
+        Text underline=URL_UderLine.GetComponent<Text>();
+        underline.text = "_";
+        float font_UederLine_Width = underline.preferredWidth;
         // Repeats "_" until it is about as wide as the link text. For example, 200 / 12 rounds to
         // 17 characters.
-        int num = (int)Mathf.Round(font_URL_Width/ font_UederLine_Width);
-        for (int i = 1; i < num; i++)
+        int underscoreCount = (int)Mathf.Round(font_URL_Width/ font_UederLine_Width);
+        for (int i = 1; i < underscoreCount; i++)
         {
-            t1.text += "_";
+            underline.text += "_";
         }
         
     }
