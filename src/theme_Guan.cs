@@ -22,7 +22,7 @@ public class theme_Guan : MonoBehaviour {
     void Start() {
 		scjinbi.single.gameObject.SetActive (false);
         ShareClass.guan = PlayerPrefs.GetInt(ShareClass.FINISHNUM);
-		int[] packval = (int[])ReadChapter.packValue(ShareClass.Pack);
+		int[] packval = ReadChapter.packValue(ShareClass.Pack);
 		float contentH = 0;
 		// Each row is 150 high. A 5-level pack is one block; under 30 levels it is split in two,
 		// e.g. 20 gives 10+10 and a height of 20*150+570 = 3570. Packs of 30 and 40 use blocks of
@@ -31,9 +31,9 @@ public class theme_Guan : MonoBehaviour {
 			chuangj (packval [0],5,0);
 			contentH = 1020f;
 		} else if (packval [1] < 30) {
-			int temp = packval[1]/2;
-			chuangj (packval [0], temp,0);
-			chuangj (packval [0]+temp, packval [1] - temp,1);
+			int firstHalf = packval[1]/2;
+			chuangj (packval [0], firstHalf,0);
+			chuangj (packval [0]+firstHalf, packval [1] - firstHalf,1);
 			contentH = packval [1] * 150 + 570;
 		} else if (packval [1] == 30) {
 			chuangj (packval [0], 10,0);
@@ -65,8 +65,8 @@ public class theme_Guan : MonoBehaviour {
 					y_half += 300f;
 				}
 			} else {
-				int nowabc = now / 10;
-                y_half += (nowabc * 300);
+				int block = now / 10;
+                y_half += (block * 300);
 			}
 		}
 		// Clamped so the scroll never goes past the bottom of the content.
@@ -76,12 +76,11 @@ public class theme_Guan : MonoBehaviour {
 		content.anchoredPosition = new Vector2 (0f, y_half);
     }
 
-    void chuangj(int start, int num, int part) {
-        Transform t = Instantiate(gPage) as Transform;
+    void chuangj(int start, int count, int part) {
+        Transform t = Instantiate(gPage);
         t.SetParent(content);
         t.localScale = Vector2.one;
-        theme_gPage t_gp = t.GetComponent<theme_gPage>();
-        t_gp.init(start, num, part);
+        t.GetComponent<theme_gPage>().init(start, count, part);
     }
 
     void Update() {
