@@ -19,34 +19,29 @@ public class theme_pageControl : MonoBehaviour {
     }
 
     void Start() {
-        float y_s;
-        {
-            Rect t_r = rectS.rect;
-            y_s = t_r.height;
-        }
-        float two;//开始位置
+        float y_s = rectS.rect.height;
+        float startY;//开始位置
 
 		scjinbi.single.gameObject.SetActive (false);
-        two = 0f;
+        startY = 0f;
 		// E.g. 11 packs: (11-2)/4+1 = 3 pages, 1 left over, so 4 pages and a height of
 		// 650+2020+220+290+180 = 3360.
-		int num = (ShareClass.Packnum-2)/4 +1;
+		int pageCount = (ShareClass.Packnum-2)/4 +1;
         int jie = (ShareClass.Packnum - 2) % 4;
 
-        int haih = 650 + (1010 * (num-1)) + 220;
+        int haih = 650 + (1010 * (pageCount-1)) + 220;
         if (jie > 0)
         {
-            num++;
+            pageCount++;
             haih += 290 + (180 * jie );
         }
         cont.sizeDelta = new Vector2(1080f, haih);
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < pageCount; i++)
         {
-            Transform t = Instantiate(page) as Transform;
+            Transform t = Instantiate(page);
             t.SetParent(cont);
             t.localScale = Vector2.one;
-            theme_pageP tt = t.GetComponent<theme_pageP>();
-            tt.setNum(i);
+            t.GetComponent<theme_pageP>().setNum(i);
         }
 
         // Sets ShareClass.Pack from the saved current level, so the scroll position below can use
@@ -56,13 +51,13 @@ public class theme_pageControl : MonoBehaviour {
         if (ShareClass.Pack > 1)
         {
             // Packs 0 and 1 stay at the top; later packs scroll to the page that holds them.
-            two = 650 + (1010 * ((ShareClass.Pack - 2) / 4));
+            startY = 650 + (1010 * ((ShareClass.Pack - 2) / 4));
         }
-        if (two > haih - y_s)
+        if (startY > haih - y_s)
         {
-            two = haih - y_s;
+            startY = haih - y_s;
         }
-        cont.anchoredPosition = new Vector2(0, two);
+        cont.anchoredPosition = new Vector2(0, startY);
     }
 
     void Update() {
