@@ -95,7 +95,7 @@ public class xsTextP : MonoBehaviour {
         }
         else
         {
-            g = (Transform)Instantiate(prefab);
+            g = Instantiate(prefab);
             g.localPosition = Vector3.zero;
         }
         if (istheme)
@@ -120,7 +120,7 @@ public class xsTextP : MonoBehaviour {
 
 
 		} else {
-			Transform x = (Transform)Instantiate (xingpfab);
+			Transform x = Instantiate (xingpfab);
 			x.SetParent(Ewposition);
 			x.localScale = Vector2.one;
 			RectTransform r = x as RectTransform;
