@@ -139,7 +139,7 @@ public class suye : MonoBehaviour
 
     void OnEnable()
     {
-        if (ShareClass.Theme == 0 && Grownum > 19)
+        if (ShareClass.Theme == ThemeType.normal && Grownum > 19)
         {
            
         }
@@ -176,8 +176,7 @@ public class suye : MonoBehaviour
         }        
         if (Grownum == 19)
         {
-            bool hasRee = PlayerPrefs.HasKey(ShareClass.REACHMAXTREE);
-            if (hasRee)
+            if (PlayerPrefs.HasKey(ShareClass.REACHMAXTREE))
             {
                 // Moving stage 19 to 20 here changes the shared Grownum.
                 Grownum = 20;
@@ -187,8 +186,7 @@ public class suye : MonoBehaviour
 
         pgo = pgo + Grownum;
 
-        Sprite sp = ssoDic[pgo];
-        return sp;
+        return ssoDic[pgo];
     }
 
 
@@ -198,8 +196,7 @@ public class suye : MonoBehaviour
     /// <returns></returns>
     public static Sprite GetFirstMaxTreeSprite() {
         string pgo = "shu19";       
-        Sprite sp = ssoDic[pgo];
-        return sp;
+        return ssoDic[pgo];
     }
 
     /// <summary>
