@@ -262,10 +262,6 @@ public class Epanl : tanchuang
         t.localScale = Vector2.one;
 
         return t.GetComponent<Etextps>();
-
-
-
-
     }
     public void clear()
     {

@@ -1246,7 +1246,8 @@ public class NewCelue
         int year = dateint / 10000;
         int mounth = (dateint % 10000) / 100;
         int day = dateint % 100;
-        return Convert.ToDateTime(string.Format("{0}-{1:D2}-{2:D2} 23:59:59", year, mounth, day));
+        DateTime dt = Convert.ToDateTime(string.Format("{0}-{1:D2}-{2:D2} 23:59:59", year, mounth, day));
+        return dt;
     }
 
     public static bool IsDailychallenge()
@@ -1415,25 +1416,29 @@ public class NewCelue
         }
         if (!PlayerPrefs.HasKey("specialoffertimecontroltype5_2"))
         {
-            string testCountry = config.Strategies.SpecialOfferTime_Test.Country.ToLower();
+            int Number = config.Strategies.SpecialOfferTime_Test.GA_Number;
+            float type = config.Strategies.SpecialOfferTime_Test.TestType;
+            List<int> Type = config.Strategies.SpecialOfferTime_Test.Type;
 
-            if (testCountry.Equals("1") || testCountry.Contains(contry))
+            string testLHAndLF = config.Strategies.SpecialOfferTime_Test.Country.ToLower();
+
+            if (testLHAndLF.Equals("1") || testLHAndLF.Contains(contry))
             {
                 if (!string.IsNullOrEmpty(contry))
                 {
-                    int type = UnityEngine.Random.Range(0, 10000) % config.Strategies.SpecialOfferTime_Test.TestType;
-                    int Number = config.Strategies.SpecialOfferTime_Test.GA_Number;
-                    List<int> minutes = config.Strategies.SpecialOfferTime_Test.Type;
-                    PlayerPrefs.SetInt("specialoffertimecontrolgroup5_2", type + 1);
-                    PlayerPrefs.SetInt("specialoffertimega_number5_2", Number);
+                    int type2 = UnityEngine.Random.Range(0, 10000) % config.Strategies.SpecialOfferTime_Test.TestType;
+                    int Number2 = config.Strategies.SpecialOfferTime_Test.GA_Number;
+                    List<int> Type2 = config.Strategies.SpecialOfferTime_Test.Type;
+                    PlayerPrefs.SetInt("specialoffertimecontrolgroup5_2", type2 + 1);
+                    PlayerPrefs.SetInt("specialoffertimega_number5_2", Number2);
 
 
-                    int totalTime = minutes[type] * 60;
-                    PlayerPrefs.SetInt("specialoffertimecontroltype5_2", totalTime);
+                    int temp = Type2[type2] * 60;
+                    PlayerPrefs.SetInt("specialoffertimecontroltype5_2", temp);
 
                     StasticsReporter.ReportSpecialOfferTimePlayers();
 
-                    shangcParent.SpecialOfferTotalTime = totalTime;
+                    shangcParent.SpecialOfferTotalTime = temp;
                 }
             }
         }
