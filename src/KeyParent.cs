@@ -78,7 +78,7 @@ public class KeyParent : MonoBehaviour {
     }
 
     
-    public virtual void keySetForbuy(bool flag) { 
+    public virtual void keySetForbuy(bool usedUp) { 
     
     }
 

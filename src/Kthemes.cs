@@ -64,9 +64,9 @@ public class Kthemes : KeyParent
     /// <summary>
     /// 将按钮外框的颜色变灰，代表不可用或已用
     /// </summary>
-    public override void keySetForbuy(bool flag)
+    public override void keySetForbuy(bool usedUp)
     {
-        if (flag)
+        if (usedUp)
         {
             btn.color = new Color(200f / 255f, 200f / 255f, 200f / 255f, 200f / 255f);
         }

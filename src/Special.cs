@@ -125,11 +125,11 @@ public class Special : MonoBehaviour {
         
     }
     //方法
-    private void zhenpset (bool flag) {
-        // When flag is true, lizi is hidden and the pulse is paused. When it is false, the pulse
-        // restarts from the beginning.
-        lizi.SetActive (!flag);
-        if (flag) {
+    private void zhenpset (bool overlayShown) {
+        // When overlayShown is true, lizi is hidden and the pulse is paused. When it is false, the
+        // pulse restarts from the beginning.
+        lizi.SetActive (!overlayShown);
+        if (overlayShown) {
             sqe.Pause ();
         } else {
             sqe.Restart (true, -1);

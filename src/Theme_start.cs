@@ -122,14 +122,14 @@ public class Theme_start : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A true flag means the cover panel is up, so particles are hidden and do not draw over it;
-	/// they restart when it goes away.
+	/// With overlayShown true the cover panel is up, so particles are hidden and do not draw over
+	/// it; they restart when it goes away.
 	/// </summary>
-	void zhenpset (bool flag)
+	void zhenpset (bool overlayShown)
 	{
-		lizi.SetActive (!flag);
-		newlizi.SetActive (!flag);
-		if (!flag) {
+		lizi.SetActive (!overlayShown);
+		newlizi.SetActive (!overlayShown);
+		if (!overlayShown) {
 			liziPs.Play ();
 			newliziPs.Play ();
 		}

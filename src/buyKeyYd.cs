@@ -6,20 +6,19 @@ using UnityEngine;
 /// </summary>
 public class buyKeyYd : tanchuang
 {
-    // The guide is open.
-    public static bool flag;
+    public static bool isOpen;
     public static buyKeyYd single;
 
     public static void startYd()
     {
-        flag = false;
+        isOpen = false;
         if (ShareClass.guan < 16 || PlayerPrefs.GetInt("buykeyyd4_6") == -1 ||
             (PlayerPrefs.HasKey("letterfrequency5_2") && PlayerPrefs.GetInt("letterfrequency5_2") == 0) ||
             !ShareClass.isUseLfAndLH52Vs43)
         {
             return;
         }
-        flag = true;
+        isOpen = true;
         CreatPrefabsForName("buyKeyYd", 0, false);
     }
 
@@ -33,7 +32,7 @@ public class buyKeyYd : tanchuang
     /// </summary>
     public void btnbuy()
     {
-        flag = false;
+        isOpen = false;
         PlayerPrefs.SetInt("buykeynumlevel4_6", ShareClass.guan);
         StasticsReporter.ReportHintUse4_7(2);
         ((gameCtroP)GameScene.single).keybuySet(true, true);
@@ -43,7 +42,7 @@ public class buyKeyYd : tanchuang
     public void guanbi()
     {
         PlaySound.Psound.playsound(0);
-        flag = false;
+        isOpen = false;
         backAction(transform);
     }
 
@@ -61,7 +60,7 @@ public class buyKeyYd : tanchuang
 
     void OnDestroy()
     {
-        flag = false;
+        isOpen = false;
     }
 
     public override void tyback()

@@ -280,7 +280,7 @@ public class gameCtroP : GameScene
     {
         PlaySound.Psound.playsound(0);
         buykeyobj.interactable = false;
-        if (buyKeyYd.flag)
+        if (buyKeyYd.isOpen)
         {
             buyKeyYd.single.btnbuy();
             return;
@@ -564,7 +564,7 @@ public class gameCtroP : GameScene
         //键盘开关引导
         buyKeyYd.startYd();
 
-        if (buyKeyYd.flag)
+        if (buyKeyYd.isOpen)
         {
             return;
         }

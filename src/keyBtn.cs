@@ -26,8 +26,8 @@ public class keyBtn : KeyParent {
 			}
 		}
 
-	public override void keySetForbuy(bool flag){
-		if(flag){
+	public override void keySetForbuy(bool usedUp){
+		if(usedUp){
 			keyimage.color = c0;
 			text.color = c1;
 		}else{
