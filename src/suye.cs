@@ -10,7 +10,7 @@ public class suye : MonoBehaviour
     public static suye single;
     public Text suyenum;
     public Image suyeicon;
-    protected static int num = -1;
+    protected static int leafCount = -1;
 
     private static int Grownum = 0;
     public static int lznum
@@ -30,8 +30,8 @@ public class suye : MonoBehaviour
         get
         {
             if (Grownum == 29) return 3500;
-            if (Grownum >= 20) return (num - levelnum[Grownum - 1 - 1]);
-            return (num - levelnum[Grownum - 1]);
+            if (Grownum >= 20) return (leafCount - levelnum[Grownum - 1 - 1]);
+            return (leafCount - levelnum[Grownum - 1]);
         }
     }
     public static int GetGrownum { get {
@@ -80,11 +80,11 @@ public class suye : MonoBehaviour
 
     public void Refresh()
     {
-        num = getTreeNum();
+        leafCount = getTreeNum();
         Grownum = Grow();
         if (single != null)
         {
-            suyenum.text = num + "";
+            suyenum.text = leafCount + "";
         }
         if (suyeicon != null)
         {
@@ -160,7 +160,7 @@ public class suye : MonoBehaviour
             }
             suyeicon.sprite = ssoDic[path];
         }
-        suyenum.text = num + "";
+        suyenum.text = leafCount + "";
     }
 
     public static Sprite Growsprite()
@@ -206,34 +206,34 @@ public class suye : MonoBehaviour
     private static int Grow()
     {
         int n = 1;
-        if (num > 37284) n = 30;
-        else if (num > 33784) n = 29;
-        else if (num > 30784) n = 28;
-        else if (num > 28284) n = 27;
-        else if (num > 26284) n = 26;
-        else if (num > 24784) n = 25;
-        else if (num > 23784) n = 24;
-        else if (num > 22984) n = 23;
-        else if (num > 22384) n = 22;
-        else if (num > 21984) n = 21;
-        else if (num > 21784) n = 19;       //20号图片改为19号
-        else if (num > 16784) n = 18;
-        else if (num > 12784) n = 17;
-        else if (num > 9284) n = 16;
-        else if (num > 6294) n = 15;
-        else if (num > 4294) n = 14;
-        else if (num > 2694) n = 13;
-        else if (num > 1604) n = 12;
-        else if (num > 1004) n = 11;
-        else if (num > 594) n = 10;
-        else if (num > 354) n = 9;
-        else if (num > 234) n = 8;
-        else if (num > 138) n = 7;
-        else if (num > 79) n = 6;
-        else if (num > 40) n = 5;
-        else if (num > 17) n = 4;
-        else if (num > 7) n = 3;
-        else if (num > 1) n = 2;
+        if (leafCount > 37284) n = 30;
+        else if (leafCount > 33784) n = 29;
+        else if (leafCount > 30784) n = 28;
+        else if (leafCount > 28284) n = 27;
+        else if (leafCount > 26284) n = 26;
+        else if (leafCount > 24784) n = 25;
+        else if (leafCount > 23784) n = 24;
+        else if (leafCount > 22984) n = 23;
+        else if (leafCount > 22384) n = 22;
+        else if (leafCount > 21984) n = 21;
+        else if (leafCount > 21784) n = 19;       //20号图片改为19号
+        else if (leafCount > 16784) n = 18;
+        else if (leafCount > 12784) n = 17;
+        else if (leafCount > 9284) n = 16;
+        else if (leafCount > 6294) n = 15;
+        else if (leafCount > 4294) n = 14;
+        else if (leafCount > 2694) n = 13;
+        else if (leafCount > 1604) n = 12;
+        else if (leafCount > 1004) n = 11;
+        else if (leafCount > 594) n = 10;
+        else if (leafCount > 354) n = 9;
+        else if (leafCount > 234) n = 8;
+        else if (leafCount > 138) n = 7;
+        else if (leafCount > 79) n = 6;
+        else if (leafCount > 40) n = 5;
+        else if (leafCount > 17) n = 4;
+        else if (leafCount > 7) n = 3;
+        else if (leafCount > 1) n = 2;
 
         return n;
     }

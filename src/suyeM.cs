@@ -20,8 +20,8 @@ public class suyeM : suye
     /// </summary>
     public void addsuye(int n, Transform from, float delay)
     {
-        num = getTreeNum();
-        int shown = num - n;
+        leafCount = getTreeNum();
+        int shown = leafCount - n;
         suyenum.text = shown + "";
         for (int i = 0; i < n; i++)
         {
