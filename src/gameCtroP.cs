@@ -436,10 +436,10 @@ public class gameCtroP : GameScene
 		int letterCount = valuearr [n].Length;
 		List<int> index = new List<int> ();
 
-		// Positions whose Vtype is 0 are passed to the dictionary as the letters still hidden.
+		// Positions whose Vtype is table are passed to the dictionary as the letters still hidden.
 		for (int i = 0; i < letterCount; i++) {
 
-			if (valuearr [n] [i].Vtype == 0) {
+			if (valuearr [n] [i].Vtype == ValueParent.type.table) {
 				index.Add (i);
 			}
 		}
@@ -812,7 +812,7 @@ protected override void ADfinish()
             char[] c = vstr[i].ToCharArray();
             for (int x = 0; x < valuearr[i].Length; x++)
             {
-                if (valuearr[i][x].Vtype == 0)
+                if (valuearr[i][x].Vtype == ValueParent.type.table)
                 {
                     c[x] = '0';
                 }
