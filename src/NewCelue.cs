@@ -175,7 +175,7 @@ public class NewCelue
         StasticsReporter.reportUserContry(Country);
         PlayerPrefs.SetString("Contry", Country);
         bool isTest = true;
-        if (Math.Abs(PlayerPrefs.GetFloat("banben") - 5.9f) < 0.01f)
+        if (Math.Abs(PlayerPrefs.GetFloat("banben") - GameData.banbenNow) < 0.01f)
         {
             if (isTest)
             {

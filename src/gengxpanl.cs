@@ -52,7 +52,7 @@ public class gengxpanl : tanchuang
         }
         // The version is written here unconditionally, so the version-update branch can fire only
         // once per install.
-        PlayerPrefs.SetFloat("banben", 5.9f); //提示框只提一次 
+        PlayerPrefs.SetFloat("banben", GameData.banbenNow); //提示框只提一次 
         if (noticeType == 0)
         {
             int remind = NewCelue.single.getRemindTimes();
