@@ -237,8 +237,8 @@ public class FrogAndUFO : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Moves to the first cell of type table at index startIndex or later. NotM is cleared when the letter
-	/// changes, so the frog then jumps instead of snapping.
+	/// Moves to the first cell of type table at index startIndex or later. NotM is cleared when the
+	/// letter changes, so the frog then jumps instead of snapping.
 	/// </summary>
 	private void letterPosion(int n, int startIndex = 0)
 	{
